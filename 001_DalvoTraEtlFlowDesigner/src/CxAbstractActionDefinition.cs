@@ -7,7 +7,7 @@ using DalvoTra.GraphServices;
 
 namespace DalvoTra.EtlFlowDesigner
 {
-	public abstract class CxAbstractActionDefinition: CxAbstractRunnableDefinition, IxActionDefinition
+	public abstract class CxAbstractActionDefinition: CxAbstractRunnableDefinition, IxActionDefinition, IxConnectionUser
 	{
 		#region Properties
 

@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using ComboBox = System.Windows.Forms.ComboBox;
 
 namespace DalvoTra.EtlFlowDesigner
 {

@@ -203,7 +203,7 @@ namespace DalvoTra.EtlFlowDesigner
 				// With no local date or size the result is NotDefined. Matching date and size give
 				// Equal, an empty remote side gives NewFile, and anything else gives Different.
 				// Values are compared as plain strings.
-				return (CxUtils.IsEmpty(LocalFile.Date) || CxUtils.IsEmpty(LocalFile.Size)) ? NxFilesCompare.NotDefined : ((RemoteFile.Date == LocalFile.Date) && (RemoteFile.Size == LocalFile.Size)) ? NxFilesCompare.EqualFileDateSize : ((RemoteFile.Date == "") || (RemoteFile.Size == "")) ? NxFilesCompare.NewFile : NxFilesCompare.DiferentFileDateSize;
+				return (CxUtils.IsEmpty(LocalFile.Date) || CxUtils.IsEmpty(LocalFile.Size)) ? NxFilesCompare.Unknown : ((RemoteFile.Date == LocalFile.Date) && (RemoteFile.Size == LocalFile.Size)) ? NxFilesCompare.Identical : ((RemoteFile.Date == "") || (RemoteFile.Size == "")) ? NxFilesCompare.New : NxFilesCompare.Changed;
 			}
 		}
 

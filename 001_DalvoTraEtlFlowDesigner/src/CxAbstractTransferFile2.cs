@@ -242,12 +242,12 @@ namespace DalvoTra.EtlFlowDesigner
 			string sRemoteDate = CxUtils.IsEmpty(RemoteFile.Date) ? RemoteFile.Date : RemoteFile.Date.Substring(0, RemoteFile.Date.Length - 4);
 			// The side the transfer starts from must have a date and size, otherwise NotDefined.
 			// NewFile means the other side has none yet.
-			return (IsLocalFile && (CxUtils.IsEmpty(sLocalDate) || CxUtils.IsEmpty(LocalFile.Size))) ? NxFilesCompare.NotDefined :
-				(!IsLocalFile && (CxUtils.IsEmpty(sRemoteDate) || CxUtils.IsEmpty(RemoteFile.Size))) ? NxFilesCompare.NotDefined :
-				((sRemoteDate == sLocalDate) && (RemoteFile.Size == LocalFile.Size)) ? NxFilesCompare.EqualFileDateSize :
-				(IsLocalFile && ((sRemoteDate == "") || (RemoteFile.Size == ""))) ? NxFilesCompare.NewFile :
-				(!IsLocalFile && ((sLocalDate == "") || (LocalFile.Size == ""))) ? NxFilesCompare.NewFile :
-				NxFilesCompare.DiferentFileDateSize;
+			return (IsLocalFile && (CxUtils.IsEmpty(sLocalDate) || CxUtils.IsEmpty(LocalFile.Size))) ? NxFilesCompare.Unknown :
+				(!IsLocalFile && (CxUtils.IsEmpty(sRemoteDate) || CxUtils.IsEmpty(RemoteFile.Size))) ? NxFilesCompare.Unknown :
+				((sRemoteDate == sLocalDate) && (RemoteFile.Size == LocalFile.Size)) ? NxFilesCompare.Identical :
+				(IsLocalFile && ((sRemoteDate == "") || (RemoteFile.Size == ""))) ? NxFilesCompare.New :
+				(!IsLocalFile && ((sLocalDate == "") || (LocalFile.Size == ""))) ? NxFilesCompare.New :
+				NxFilesCompare.Changed;
 		}
 
 		public static string NxOverrideOptionToString(NxOverrideOption option) {

@@ -60,7 +60,7 @@ namespace DalvoTra.EtlFlowDesigner
 				case "SqlServer":
 					return NxJdbcDriverType.SqlServer;
 				default:
-					return NxJdbcDriverType.odbc;
+					return NxJdbcDriverType.Other;
 			}
 		}
 	}

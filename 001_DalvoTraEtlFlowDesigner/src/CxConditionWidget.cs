@@ -139,7 +139,7 @@ namespace DalvoTra.EtlFlowDesigner
 				m_EtlCondition.SetLinkPoints(m_PointList);
 
       // define line and highlight color based on condition type
-      if ( (int)m_Condition.ConditionDefinition.DelayTypeEn == (int)NxDelayType.AfterStart )
+      if ( (int)m_Condition.ConditionDefinition.DelayTypeEn == (int)NxDelayType.Start )
       {
         m_LineBrush = m_AfterStartBrush;
         m_LineColor = m_AfterStartColor;
@@ -178,7 +178,7 @@ namespace DalvoTra.EtlFlowDesigner
       Pen linePen = new Pen( m_LineBrush, LINE_WIDTH );
 
       // use dashed line when onto OrJoiner
-      if ( Condition.ConditionDefinition.Owner.Definition.IsOrJoiner() )
+      if ( Condition.ConditionDefinition.Owner.ActionDefinition.IsOrJoiner() )
         linePen.DashStyle = DashStyle.Dash;
       else
         linePen.DashStyle = DashStyle.Solid;

@@ -53,7 +53,7 @@ namespace DalvoTra.EtlFlowDesigner
 		public CxAbstractConnectionDefinition FindConnectionByName( string name, NxConnectionTypeLevel connectionTypeLevel )
 		{
 			for ( int i = 0; i < CONNECTION_TYPE_COUNT; i++ ) 
-				if ( GetConnectionTypeLevel( ( NxConnectionType )i ) == connectionTypeLevel )
+				if ( connectionTypeLevel == NxConnectionTypeLevel.All || GetConnectionTypeLevel( ( NxConnectionType )i ) == connectionTypeLevel )
 				{
 					CxAbstractConnectionDefinition result = m_ConnectionLists[ i ].FindConnectionByName( name );
 					if ( result != null ) return result;

@@ -17,7 +17,7 @@ namespace DalvoTra.EtlFlowDesigner
 		public static void FillTable( CxServerConnectionDefinition serverConnection, CxDbConnectionDefinition dbConnection, System.Data.DataTable table, string sql, params object[] paramValues )
 		{
 			string paramencoded = CxXmlUtils.EncodeObjectValues( paramValues );			
-			GSTRNSERVERDotNet.GxControllerService gts = CxServer.GetController( serverConnection );
+			EtlTaskScheduler._Base.GxControllerService gts = CxServer.GetController( serverConnection );
 			string docstr="";
 			string encodedisql;
 			// Each statement is encrypted with the text of a new Guid, which is all zeros, so the

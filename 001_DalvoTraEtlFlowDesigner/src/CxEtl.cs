@@ -12,7 +12,6 @@ namespace DalvoTra.EtlFlowDesigner {
   /// Raised with the view whose zoom changed and the scale it had before the change, so a handler
   /// can compare old and new.
   /// </summary>
-  public delegate void CxEtlViewScaleChangedDelegate(CxEtlView etlView, Single prevScale);
 
   /// <summary>
   /// Summary description for CxEtl.

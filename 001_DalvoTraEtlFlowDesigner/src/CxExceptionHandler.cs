@@ -52,7 +52,7 @@ namespace DalvoTra.EtlFlowDesigner {
       string ErrorCategory = "";
       Exception ToThrow = e;
 
-      NxErrorType ErrorType = e is ExInfoException ? NxErrorType.MsgInformation : NxErrorType.Message;
+      NxErrorType ErrorType = e is ExInfoException ? NxErrorType.Information : NxErrorType.Error;
       // An encapsulated exception with the same message as its inner one is shown as the inner
       // one; otherwise the outer message is kept and the inner stack trace is shown.
       if (e is ExEncapsulatedException) {

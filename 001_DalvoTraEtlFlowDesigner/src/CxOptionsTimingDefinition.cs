@@ -67,7 +67,7 @@ namespace DalvoTra.EtlFlowDesigner {
 				// Matching is case-insensitive. Any text other than minimal or maximal gives
 				// Average.
 				string lower = AggregationType.ToLower();
-				return lower == "minimal" ? NxAggregationType.Minimal : lower == "maximal" ? NxAggregationType.Maximal : NxAggregationType.Average;
+				return lower == "minimal" ? NxAggregationType.Min : lower == "maximal" ? NxAggregationType.Max : NxAggregationType.Avg;
 			}
 		}
 		/// <summary>

@@ -484,7 +484,7 @@ namespace DalvoTra.EtlFlowDesigner
 				m_ProductType = NxProductType.Demo;
 			// The mapping is 0 to Registered, 1 to Unregistered, 2 to Expired, and any other
 			// value, including -1 when no edition matched, to ValidationError.
-			return err == 0 ? NxRegistrationStatus.Registered : err == 1 ? NxRegistrationStatus.Unregistered : err == 2 ? NxRegistrationStatus.Expired : NxRegistrationStatus.ValidationError;
+			return err == 0 ? NxRegistrationStatus.Registered : err == 1 ? NxRegistrationStatus.Unregistered : err == 2 ? NxRegistrationStatus.Expired : NxRegistrationStatus.InvalidCodes;
 		}
 
 		public static NxRegistrationStatus DoValidate()		{ return DoValidate(null, null); }

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
+using ComboBox = System.Windows.Forms.ComboBox;
 
 namespace DalvoTra.EtlFlowDesigner {
 	/// <summary>

@@ -15,6 +15,13 @@ namespace DalvoTra.EtlFlowDesigner {
 		protected PointF m_ViewOrigin;
 		protected int m_ViewScale;
 
+		public CxUndoInfo (CxEtl etl) {
+			m_EtlDoc = etl.GenerateXml ();
+			m_EtlFlowType = etl.CurrentEtlFlow.EtlFlowType;
+			SetViewProps (etl);
+			SetSelection (etl);
+		}
+
 		public void Undo (CxEtl etl) {
 			// InUndo is set for the whole restore and is reset even if loading throws.
 			etl.InUndo = true;

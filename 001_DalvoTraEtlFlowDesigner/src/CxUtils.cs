@@ -452,7 +452,7 @@ namespace DalvoTra.EtlFlowDesigner
 
 		public static int ValidateInteger(String value, String controlName, int minValue, int maxValue)
 		{
-			Exception exc = new ExValidationException(ComposeInvalidIntegerMessage(controlName, minValue, maxValue), null);
+			Exception exc = new ExValidationException(ComposeInvalidIntegerMessage(controlName, minValue, maxValue), (Control)null);
 
 			int intValue = 0;
 			try { intValue = Convert.ToInt32(value); }
@@ -719,7 +719,7 @@ namespace DalvoTra.EtlFlowDesigner
 						return NxExecuteResult.FileAppeared;
 					}
 					p.WaitForExit(100);
-					if (p.HasExited) return NotEmpty(fileToWait) && File.Exists(fileToWait) ? NxExecuteResult.Completed : NxExecuteResult.Done;
+					if (p.HasExited) return NotEmpty(fileToWait) && File.Exists(fileToWait) ? NxExecuteResult.FileAppeared : NxExecuteResult.FinishedWithoutFile;
 				}
 			}
 			finally { p.Close(); }
@@ -2076,7 +2076,7 @@ namespace DalvoTra.EtlFlowDesigner
 			if( !bypasRegistration ) {
 				NxRegistrationStatus status = CxRegistrationForm.DoValidate();
 				
-				if( status != NxRegistrationStatus.OK ) {
+				if( status != NxRegistrationStatus.Registered ) {
 					if( MainForm is CxSplashForm ) {
 						MainForm.Close();
 						MainForm.Dispose();

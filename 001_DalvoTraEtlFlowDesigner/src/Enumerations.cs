@@ -73,7 +73,7 @@ namespace DalvoTra.EtlFlowDesigner
 		ServerConnection,
 	}
 
-	public enum NxConnectionTypeLevel { EtlFile, System }
+	public enum NxConnectionTypeLevel { EtlFile, System, All }
 
 	public enum NxMsOlapObjectType
 	{

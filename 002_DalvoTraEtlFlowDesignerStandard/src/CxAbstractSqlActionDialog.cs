@@ -71,7 +71,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
   }
 
   protected override NxConnectionType GetConnectionType(Control control){
-   return NxConnectionType.Db;
+   return NxConnectionType.DbConnection;
   }
 
   private void llValidateSql_LinkClicked(object sender,System.Windows.Forms.LinkLabelLinkClickedEventArgs e){

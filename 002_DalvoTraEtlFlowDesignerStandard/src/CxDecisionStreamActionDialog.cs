@@ -44,7 +44,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
   }
 
   protected override NxConnectionType GetConnectionType(Control control){
-   return NxConnectionType.DecisionStream;
+   return NxConnectionType.DecisionStreamConnection;
   }
 
   protected CxDecisionStreamConnectionDefinition DsConnection{

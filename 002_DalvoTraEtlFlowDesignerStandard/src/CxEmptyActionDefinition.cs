@@ -12,7 +12,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
   /// Sleep time is stored in seconds; the unit only controls how it is shown and edited.
   /// </summary>
   protected string m_SleepTime="0";
-  protected NxTimeUnit m_SleepTimeUnit=NxTimeUnit.Min;
+  protected NxTimeUnit m_SleepTimeUnit=NxTimeUnit.Minutes;
 
   protected string m_AllConditions="true";
   protected string m_AnyCondition="false";
@@ -66,10 +66,10 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
   /// </summary>
   public string SleepTimeInUnits{
    get{
-    return CxTimeConverter.ConvertTime(SleepTime,NxTimeUnit.Sec,SleepTimeUnitEn);
+    return CxTimeConverter.ConvertTime(SleepTime,NxTimeUnit.Seconds,SleepTimeUnitEn);
    }
    set{
-    SleepTime=CxTimeConverter.ConvertTime(value,SleepTimeUnitEn,NxTimeUnit.Sec);
+    SleepTime=CxTimeConverter.ConvertTime(value,SleepTimeUnitEn,NxTimeUnit.Seconds);
    }
   }
 

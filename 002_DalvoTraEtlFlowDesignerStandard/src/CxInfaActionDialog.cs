@@ -27,7 +27,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 			base.Dispose(disposing);
 		}
 		protected override NxConnectionType GetConnectionType(Control control) {
-			return NxConnectionType.Infa;
+			return NxConnectionType.InformaticaConnection;
 		}
 		/// <summary>
 		/// Folders load before sessions because the session list is filtered by the selected
@@ -110,7 +110,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 				throw new ExValidationException(
 					"Select database connection in Informatica connection first");
 			}
-			CxInfaActionDefinition definition = new CxInfaActionDefinition(Definition.Etl);
+			CxInfaActionDefinition definition = new CxInfaActionDefinition(((IxActionDefinition)Definition).Etl);
 			WriteDataToDefinition(definition);
 			definition.Validate();
 			CxUtils.ShowValidationOk(this, "Session validated successfully.");

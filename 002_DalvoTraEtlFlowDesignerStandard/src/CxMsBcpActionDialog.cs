@@ -82,7 +82,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 		}
 
 		protected override NxConnectionType GetConnectionType(Control control) {
-			return NxConnectionType.MsBcp;
+			return NxConnectionType.MsBcpConnection;
 		}
 
 		protected override bool IsMandatory(string name) {
@@ -99,7 +99,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 		/// </summary>
 		protected void ValidateSql() {
 			using (new CxBaseForm.CxWaitCursor()) {
-				CxMsBcpActionDefinition definition = new CxMsBcpActionDefinition(this.Definition.Etl);
+				CxMsBcpActionDefinition definition = new CxMsBcpActionDefinition(((IxActionDefinition)this.Definition).Etl);
 				WriteDataToDefinition(definition);
 				definition.ValidateSql();
 			}	

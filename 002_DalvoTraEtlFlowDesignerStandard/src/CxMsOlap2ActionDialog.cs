@@ -32,7 +32,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 		}
 
 		protected override NxConnectionType GetConnectionType(Control control) {
-			return NxConnectionType.MsOlap;
+			return NxConnectionType.MsOlapConnection;
 		}
 		/// <summary>
 		/// Without whole-database processing at least one object list must be non-empty.
@@ -69,7 +69,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 		protected virtual void ValidateObjects() {
 			ValidateControls();
 			using (new CxBaseForm.CxWaitCursor()) {
-				CxMsOlap2ActionDefinition definition = new CxMsOlap2ActionDefinition(Definition.Etl);
+				CxMsOlap2ActionDefinition definition = new CxMsOlap2ActionDefinition(((IxActionDefinition)Definition).Etl);
 				WriteDataToDefinition(definition);
 				definition.Validate();
 			}

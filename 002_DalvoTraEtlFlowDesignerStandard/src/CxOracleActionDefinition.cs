@@ -34,11 +34,11 @@ namespace DalvoTra.EtlFlowDesigner._Standard
     {
       string sql =
         "select owner, table_name, " + 
-        (ownerType == NxOwnerType.OnlySelf ? "'N'" : "'Y'") + 
+        (ownerType == NxOwnerType.Default ? "'N'" : "'Y'") + 
         " as use_owner\n" +
         "  from all_tables\n" +
         " where owner not in ('SYS', 'SYSTEM')\n" +
-        (ownerType == NxOwnerType.OnlySelf ? "   and owner = user\n" : "" ) +
+        (ownerType == NxOwnerType.Default ? "   and owner = user\n" : "" ) +
         " order by owner, table_name";
 
       return sql;

@@ -92,7 +92,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard
     /// </summary>
     protected override NxConnectionType GetConnectionType(Control control)
     {
-      return NxConnectionType.Oracle;
+      return NxConnectionType.OracleLoaderConnection;
     }
 
   }

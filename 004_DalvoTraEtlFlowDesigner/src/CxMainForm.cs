@@ -2135,7 +2135,7 @@ namespace DalvoTra.EtlFlowDesigner
             foreach (GoObject obj in CurrentView.Selection)
             {
                 if (obj is CxEtlCondition)
-                    if (((CxEtlCondition)obj).Widget.Condition.ConditionDefinition.DelayTypeEn != NxDelayType.ExecuteConcurrentlyWithOwner && ((CxEtlCondition)obj).Widget.Condition.ConditionDefinition.Type != conditionType)
+                    if (((CxEtlCondition)obj).Widget.Condition.ConditionDefinition.DelayTypeEn != NxDelayType.Start && ((CxEtlCondition)obj).Widget.Condition.ConditionDefinition.Type != conditionType)
                     {
                         ((CxEtlCondition)obj).Widget.Condition.ConditionDefinition.Type = conditionType;
                         dirtyFlag = true;
@@ -2886,22 +2886,22 @@ namespace DalvoTra.EtlFlowDesigner
         
         private void biEditAlignHorizontal_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CxEtl.Etl.Align(NxAlignType.Horizontal);
+            CxEtl.Etl.Align(NxAlignType.HorizontalCenter);
         }
 
         private void biEditAlignVertical_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CxEtl.Etl.Align(NxAlignType.Vertical);
+            CxEtl.Etl.Align(NxAlignType.VerticalCenter);
         }
 
         private void biEditDistribHorizontal_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CxEtl.Etl.Distribute(NxDistributeType.Horizontal);
+            CxEtl.Etl.Distribute(NxDistributeType.HorizontalCenter);
         }
 
         private void biEditDistribVertical_ItemClick(object sender, ItemClickEventArgs e)
         {
-            CxEtl.Etl.Distribute(NxDistributeType.Vertical);
+            CxEtl.Etl.Distribute(NxDistributeType.VerticalCenter);
         }
 
         private void biEditArrangeHorizontal_ItemClick(object sender, ItemClickEventArgs e)
@@ -2950,17 +2950,17 @@ namespace DalvoTra.EtlFlowDesigner
 
         private void biWorkflowAddSuccessCondition_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AddCondition(NxConditionType.Success);
+            AddCondition(NxConditionType.OnSuccess);
         }
 
         private void biWorkflowAddFailureCondition_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AddCondition(NxConditionType.Failure);
+            AddCondition(NxConditionType.OnFailure);
         }
 
         private void biWorkflowAddCondition_ItemClick(object sender, ItemClickEventArgs e)
         {
-            AddCondition(NxConditionType.Complete);
+            AddCondition(NxConditionType.OnComplete);
         }
 
         private void biWorkflowIgnoreSelection_ItemClick(object sender, ItemClickEventArgs e)
@@ -2991,22 +2991,22 @@ namespace DalvoTra.EtlFlowDesigner
         
         private void biToolsDatabaseConnections_ItemClick(object sender, ItemClickEventArgs e)
         {
-            EditConnections(NxConnectionType.DatabaseConnection);
+            EditConnections(NxConnectionType.DbConnection);
         }
 
         private void biToolsMSOlapConnections_ItemClick(object sender, ItemClickEventArgs e)
         {
-            EditConnections(NxConnectionType.MSOlapConnection);
+            EditConnections(NxConnectionType.MsOlapConnection);
         }
 
         private void biToolsMSBcpConnections_ItemClick(object sender, ItemClickEventArgs e)
         {
-            EditConnections(NxConnectionType.MSBcpConnection);
+            EditConnections(NxConnectionType.MsBcpConnection);
         }
 
         private void biToolsSqlLoaderConnections_ItemClick(object sender, ItemClickEventArgs e)
         {
-            EditConnections(NxConnectionType.SqlLoaderConnection);
+            EditConnections(NxConnectionType.OracleLoaderConnection);
         }
         
         private void biToolsInformaticaConnections_ItemClick(object sender, ItemClickEventArgs e)

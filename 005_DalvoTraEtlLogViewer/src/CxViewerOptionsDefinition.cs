@@ -44,7 +44,7 @@ namespace DalvoTra.EtlLogViewer
     public string ConnectionName
     {
       get { return Connection != null ? Connection.Name : ""; }
-      set { Connection = (DalvoTra.EtlFlowDesigner.CxServerConnectionDefinition)DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.FindConnectionByName(value, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.ServerType); }
+      set { Connection = (DalvoTra.EtlFlowDesigner.CxServerConnectionDefinition)DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.FindConnectionByName(value, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.System); }
     }
 
     public DalvoTra.EtlFlowDesigner.CxServerConnectionDefinition Connection
@@ -190,7 +190,7 @@ namespace DalvoTra.EtlLogViewer
       if (System.IO.File.Exists(fileFamilyName))
       {
         XmlDocument sourceDocument = DalvoTra.EtlFlowDesigner.CxXmlUtils.LoadDocument(fileFamilyName);
-        DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.Read(sourceDocument.DocumentElement, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.ServerType);
+        DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.Read(sourceDocument.DocumentElement, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.System);
       }
 
       string fileAppName = DalvoTra.EtlFlowDesigner.CxUtils.GetAppXmlFileName();
@@ -212,7 +212,7 @@ namespace DalvoTra.EtlLogViewer
 
       // save connections
       XmlDocument appConnectionsDocument = DalvoTra.EtlFlowDesigner.CxXmlUtils.CreateDocument("xml");
-      DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.Write(appConnectionsDocument.DocumentElement, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.ServerType);
+      DalvoTra.EtlFlowDesigner.CxEtl.Etl.ConnectionManager.Write(appConnectionsDocument.DocumentElement, DalvoTra.EtlFlowDesigner.NxConnectionTypeLevel.System);
       DalvoTra.EtlFlowDesigner.CxXmlUtils.SaveDocument(appConnectionsDocument, DalvoTra.EtlFlowDesigner.CxUtils.GetFamilyXmlFileName(), System.Guid.NewGuid().ToString());
     }
     #endregion

@@ -187,7 +187,7 @@ namespace DalvoTra.EtlLogViewer {
         /// already exist when the stored values are applied.
         /// </summary>
         protected override void ReadDataFromDefinition(IxDefinition definition) {
-            CxConnectionComboBoxWrapper.Register(this.cbConnectionName, NxConnectionType.ETLRunner);
+            CxConnectionComboBoxWrapper.Register(this.cbConnectionName, NxConnectionType.ServerConnection);
             LoadConnections();
             base.ReadDataFromDefinition(definition);
         }
@@ -196,7 +196,7 @@ namespace DalvoTra.EtlLogViewer {
         /// Only connections of the ETLRunner type are listed.
         /// </summary>
         protected void LoadConnections() {
-            CxUtils.PopulateDxComboBox(this.cbConnectionName, CxEtl.Etl.ConnectionManager[NxConnectionType.ETLRunner].ConnectionList);
+            CxUtils.PopulateDxComboBox(this.cbConnectionName, CxEtl.Etl.ConnectionManager[NxConnectionType.ServerConnection].ConnectionList);
         }
     }
 }
