@@ -3,7 +3,6 @@ using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
-using DalvoTra.GraphServices;
 
 namespace DalvoTra.EtlFlowDesigner
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using DalvoTra.GraphServices;
 
 namespace DalvoTra.EtlFlowDesigner
 {

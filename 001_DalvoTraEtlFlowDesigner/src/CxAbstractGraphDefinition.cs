@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 
-using DalvoTra.Components;
 
 #endregion
 
@@ -185,7 +184,7 @@ namespace DalvoTra.EtlFlowDesigner
 		/// Direction matters: the pair is (owner, predecessor), and the swapped pair is not found.
 		/// Returns the first match, or null when there is none.
 		/// </summary>
-		public virtual CxCondition FindCondition(CxAction owner, CxAction predecessor)
+		public virtual CxCondition FindConditionByActions(CxAction owner, CxAction predecessor)
 		{
 			CxCondition Result = null;
 			foreach (CxCondition cond in ConditionList)

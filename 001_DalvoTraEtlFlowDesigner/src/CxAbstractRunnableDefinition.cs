@@ -1,4 +1,3 @@
-using DalvoTra.GraphServices;
 
 namespace DalvoTra.EtlFlowDesigner
 {

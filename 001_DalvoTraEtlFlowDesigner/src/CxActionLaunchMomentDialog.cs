@@ -1,4 +1,3 @@
-using DalvoTra.EtlCore;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using System;
-using DalvoTra.EtlCore;
 using System.Collections;
 
 namespace DalvoTra.EtlFlowDesigner

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DalvoTra.EtlCore;
 using DevExpress.XtraEditors.Persistent;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;

@@ -12,7 +12,7 @@ namespace DalvoTra.EtlFlowDesigner
 	/// <summary>
 	/// Widget drawing a condition as a link between two actions.
 	/// </summary>
-	public class CxConditionWidget : CxAbstractWidget, IxConditionWidget
+	public class CxConditionWidget : CxAbstractWidget, IxConditionWidget, IxGraphConnection
 	{
 		protected const int LINE_WIDTH = 2;
 

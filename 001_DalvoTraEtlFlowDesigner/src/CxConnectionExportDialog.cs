@@ -1,8 +1,5 @@
 namespace DalvoTra.EtlFlowDesigner {
     using DalvoTra.EtlFlowDesigner;
-    using DalvoTra.EtlFlowDesigner.Controls;
-    using DalvoTra.EtlFlowDesigner.Definitions;
-    using DalvoTra.EtlFlowDesigner.Engine;
     using System.Windows.Forms;
     using System.ComponentModel;
 	using System.Drawing;

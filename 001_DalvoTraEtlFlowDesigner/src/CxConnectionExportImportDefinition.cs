@@ -4,11 +4,7 @@ namespace DalvoTra.EtlFlowDesigner {
 	using System.Xml;
 	using System.Windows.Forms;
 
-    using DalvoTra.EtlFlowDesigner.Definitions;
 	
-	using DalvoTra.EtlFlowDesigner.TreeItems;
-    using DalvoTra.EtlFlowDesigner.Controls;
-    using DalvoTra.EtlFlowDesigner.Engine;
 
 	/// <summary>
 	/// Definition of object(s) to export 

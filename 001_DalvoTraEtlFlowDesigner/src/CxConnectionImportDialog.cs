@@ -2,9 +2,6 @@ namespace DalvoTra.EtlFlowDesigner {
     using System.Collections;
     using System.Windows.Forms;
     using System.Drawing;
-    using DalvoTra.EtlFlowDesigner.Controls;
-    using DalvoTra.EtlFlowDesigner.Definitions;
-    using DalvoTra.EtlFlowDesigner.Engine;
 	
 	/// <summary>
 	/// Dialog for ConnectionExportImportDefinition as a user

@@ -4,7 +4,6 @@ namespace DalvoTra.EtlFlowDesigner {
 	using System.Windows.Forms;
   using System.Web.Services.Protocols;
 	
-	using DalvoTra.EtlFlowDesigner.ControlCompetence;
 
 	/// <summary>
 	/// Routes UI-thread exceptions to a dialog; the user can choose to exit through the Abort

@@ -2,7 +2,6 @@ namespace DalvoTra.EtlFlowDesigner {
 	using System;
   using System.Windows.Forms;
 
-	using DalvoTra.EtlFlowDesigner.ControlCompetence;
 
   /// <summary>
   /// One row in the export or import list. It can be renamed so that it does not clash with

@@ -3,7 +3,6 @@ namespace DalvoTra.EtlFlowDesigner {
   using System.Collections;
   using System.Xml;
 
-  using DalvoTra.EtlFlowDesigner.ControlCompetence;
 
   /// <summary>
   /// A flat list of folders and files read from XML. The root folder comes first.

@@ -4,8 +4,6 @@ namespace DalvoTra.EtlFlowDesigner {
   using System.Collections;
   using System.Xml;
 
-  using DalvoTra.EtlFlowDesigner.CxServerService;
-
   /// <summary>
   /// A folder and file tree in which each entry stores its parent directory plus its name.
   /// LocalFileSystem selects how relative paths are worked out.

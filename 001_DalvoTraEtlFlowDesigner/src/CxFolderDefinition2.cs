@@ -3,8 +3,6 @@ namespace DalvoTra.EtlFlowDesigner {
 	using System.Windows.Forms;    
   using System.IO;
 
-  using DalvoTra.EtlFlowDesigner.CxServerService;
-
   /// <summary>
   /// A folder in a local or remote tree. Path is the parent directory and Name is the entry inside
   /// it.

@@ -9,14 +9,10 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing.Printing;
 using System.IO;
-using GSCheckedListBox;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Scrolling;
-using GSCheckedListView;
-using GSCheckedListView.Filters;
-using GSCheckedListView.Base;
 
 namespace DalvoTra.EtlFlowDesigner
 {

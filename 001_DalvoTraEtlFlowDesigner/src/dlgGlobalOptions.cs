@@ -7,7 +7,6 @@ using System.Xml;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 
-using DalvoTra.EtlFlowDesigner.HtmlHelp;
 
 namespace DalvoTra.EtlFlowDesigner
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using DalvoTra.EtlFlowDesigner._Oracle;
 
 namespace DalvoTra.EtlFlowDesigner._Standard {
 	public class CxInfaActionDefinition : CxAbstractConnectActionDefinition {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using DalvoTra.EtlFlowDesigner._Oracle;
 
 namespace DalvoTra.EtlFlowDesigner._Standard {
 	public partial class CxInfaActionDialog : CxAbstractConnectActionDialog {

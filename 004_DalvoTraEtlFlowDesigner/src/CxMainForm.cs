@@ -209,6 +209,14 @@ namespace DalvoTra.EtlFlowDesigner
         }
 
         #region Global methods: Initialize controls
+        public CxMainForm()
+        {
+            InitializeComponent();
+            InitGoDiagram();
+            m_StatusBarPanel = biInfo;
+            Application.Idle += new EventHandler(OnApplicationIdle);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
 
-using _Base;
+using EtlTaskScheduler._Base;
 using DalvoTra.EtlFlowDesigner;
 
 namespace DalvoTra.EtlLogViewer

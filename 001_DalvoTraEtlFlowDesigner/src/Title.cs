@@ -1,0 +1,9 @@
+namespace DalvoTra.EtlFlowDesigner
+{
+	/// <summary>
+	/// The type of the two title fields of CxEtlView.
+	/// </summary>
+	public class Title
+	{
+	}
+}
