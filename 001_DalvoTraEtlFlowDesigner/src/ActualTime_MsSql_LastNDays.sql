@@ -6,5 +6,5 @@ select a.action_name,
        rta_etl_log e
  where a.etl_id = e.etl_id
    and e.etl_name = ?
-   and e.time_start >= current_timestamp - ?
+   and e.time_start >= getdate() - ?
  group by a.action_name

@@ -8,6 +8,7 @@ namespace Northwoods.Go
 	using System.Collections;
 	using System.Collections.Generic;
 	using System.Drawing;
+	using System.Drawing.Text;
 	using System.Windows.Forms;
 
 	#region Interfaces, enums, events
@@ -370,10 +371,13 @@ namespace Northwoods.Go
 		}
 	}
 
-	/// <summary>Text that sizes itself from its text, font size and wrapping width (its top-left stays put).</summary>
+	/// <summary>
+	/// Text that sizes itself from its text, font size and wrapping width (its top-left stays put). Measured
+	/// and drawn without grid fitting, so the lines stay the same at every zoom.
+	/// </summary>
 	public class GoText : GoObject
 	{
-		private static readonly Graphics s_Measure = Graphics.FromImage(new Bitmap(1, 1));
+		private static readonly Graphics s_Measure = CreateMeasureGraphics();
 		private string m_Text = "";
 		private float m_FontSize = DefaultFontSize;
 		private bool m_Multiline;
@@ -398,6 +402,12 @@ namespace Northwoods.Go
 		public virtual int Alignment { get { return m_Alignment; } set { m_Alignment = value; Measure(); } }
 		public virtual Color TextColor { get { return m_TextColor; } set { m_TextColor = value; Changed(); } }
 
+		private static Graphics CreateMeasureGraphics()
+		{
+			Graphics g = Graphics.FromImage(new Bitmap(1, 1));
+			g.TextRenderingHint = TextRenderingHint.AntiAlias;
+			return g;
+		}
 		private Font Font
 		{
 			get { return m_Font ?? (m_Font = new Font(FontFamily.GenericSansSerif, m_FontSize)); }
@@ -406,7 +416,7 @@ namespace Northwoods.Go
 		{
 			get
 			{
-				StringFormat f = new StringFormat();
+				StringFormat f = new StringFormat(StringFormatFlags.NoClip);
 				if (m_Alignment == MiddleCenter || m_Alignment == MiddleTop || m_Alignment == MiddleBottom)
 					f.Alignment = StringAlignment.Center;
 				else if (m_Alignment == MiddleRight)
@@ -424,9 +434,17 @@ namespace Northwoods.Go
 		internal override void Paint(Graphics g, GoView view)
 		{
 			RectangleF r = Bounds;
-			r.Inflate(2, 0);
+			StringFormat f = Format;
+			if (m_Wrapping)
+			{
+				// lay out at the width it was measured with, placed by the alignment
+				if (f.Alignment == StringAlignment.Center) r.X += (r.Width - m_WrappingWidth) / 2;
+				else if (f.Alignment == StringAlignment.Far) r.X = r.Right - m_WrappingWidth;
+				r.Width = m_WrappingWidth;
+			}
+			g.TextRenderingHint = TextRenderingHint.AntiAlias;
 			using (Brush b = new SolidBrush(m_TextColor))
-				g.DrawString(m_Text, Font, b, r, Format);
+				g.DrawString(m_Text, Font, b, r, f);
 		}
 	}
 

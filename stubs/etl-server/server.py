@@ -4,14 +4,14 @@
 # files of one folder, keeps the rta_* repository in SQLite (schema.sql) and the server properties in a file,
 # both inside that folder. What would command other machines gets plain answers.
 #   python3 server.py --host 127.0.0.1 --port 8080 --root /some/folder     (--port 0: any free port)
-import argparse, base64, datetime, os, socket, sqlite3, sys
+import argparse, base64, datetime, os, socket, sqlite3
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.sax.saxutils import escape
 
 SOAP_ENV = 'http://schemas.xmlsoap.org/soap/envelope/'
 XSI = '{http://www.w3.org/2001/XMLSchema-instance}'
-RESPONSE_NS = 'http://localhost/EtlRunner/services/IxController'
+RESPONSE_NS = 'http://localhost/EtlRunner/services/IxController'  # the proxy's response namespace, not an address
 DATE_FORMAT = '%Y-%m-%d %H:%M:%S.%f'  # the client's yyyy-MM-dd HH:mm:ss.fff, cut to milliseconds
 EPOCH = datetime.datetime(1970, 1, 1)
 # max() loses the declared type, so the task query's LAST_RUN_TIME is named here as a date.
@@ -90,10 +90,8 @@ def encode_value(v):
 def result_set(cursor):
     """A result set in the form CxUtils.FillDataTable reads: METADATA with typed columns, ROWDATA of ROWs."""
     names = [d[0].upper() for d in cursor.description]
-    rows = cursor.fetchall()
-    for i, name in enumerate(names):
-        if name in DATE_ALIASES:
-            rows = [r[:i] + (from_julian(r[i]) if isinstance(r[i], float) else r[i],) + r[i + 1:] for r in rows]
+    rows = [[from_julian(v) if n in DATE_ALIASES and isinstance(v, float) else v for n, v in zip(names, r)]
+            for r in cursor.fetchall()]
     types = []
     for i in range(len(names)):
         v = next((r[i] for r in rows if r[i] is not None), None)
