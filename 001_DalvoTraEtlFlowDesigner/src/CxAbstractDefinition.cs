@@ -7,9 +7,9 @@ using System.Xml;
 namespace DalvoTra.EtlFlowDesigner
 {
 	/// <summary>
-	/// Base of the definitions: a property bag over the public string properties of the runtime
+	/// Base of the definitions: a property bag over the public and protected string properties of the runtime
 	/// type. Names are matched case-insensitively, so a dialog control named after a property
-	/// reaches it whatever the case. Only properties with a public getter and setter are listed as
+	/// reaches it whatever the case. Only properties with a getter and a setter are listed as
 	/// editable or storable; subclasses narrow the lists with IsEditable and IsStorable.
 	/// </summary>
 	public abstract class CxAbstractDefinition : IxDefinition, ICloneable
@@ -130,9 +130,10 @@ namespace DalvoTra.EtlFlowDesigner
 		private IList GetStringProperties()
 		{
 			ArrayList properties = new ArrayList();
-			foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+			foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
 			{
-				if (property.PropertyType == typeof(string) && property.GetGetMethod() != null &&
+				MethodInfo getter = property.GetGetMethod(true);
+				if (property.PropertyType == typeof(string) && getter != null && !getter.IsPrivate &&
 					property.GetIndexParameters().Length == 0)
 					properties.Add(property);
 			}
@@ -148,7 +149,7 @@ namespace DalvoTra.EtlFlowDesigner
 			ArrayList names = new ArrayList();
 			foreach (PropertyInfo property in GetStringProperties())
 			{
-				if (property.GetSetMethod() != null && !names.Contains(property.Name))
+				if (property.GetSetMethod(true) != null && !names.Contains(property.Name))
 					names.Add(property.Name);
 			}
 

@@ -172,7 +172,7 @@ namespace DalvoTra.EtlFlowDesigner
 			m_HelpTopic = helpTopic;
 
 			if (ShowDialog() == DialogResult.OK) {
-				fileName = SelectedFile;
+				fileName = File;
 				// Remote paths are kept relative to the server root as "./..."; with
 				// returnFullSeverPath the prefix is swapped for the root, e.g. "./in/a.csv" with
 				// root "/srv" gives "/srv/in/a.csv". Replace changes every "./" in the string, not
@@ -404,6 +404,8 @@ namespace DalvoTra.EtlFlowDesigner
 		}
 
 		public virtual void DoSelectFile() {
+			// Kept before closing: Mono clears the trees' selection when the dialog closes.
+			File = SelectedFile;
 			DialogResult = DialogResult.OK;
 		}
 		#endregion

@@ -94,7 +94,6 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
    // 
    this.edSleepTimeInUnits.Location = new System.Drawing.Point(0, 0);
    this.edSleepTimeInUnits.Name = "edSleepTimeInUnits";
-   this.edSleepTimeInUnits.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
    this.edSleepTimeInUnits.Properties.MaxValue = new System.Decimal(new int[] {
     1000000,
     0,
