@@ -100,10 +100,8 @@ namespace DalvoTra.EtlFlowDesigner
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(420, 299);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-																		  this.pnMain,
-																		  this.pnDetails,
-																		  this.pnBottom});
+			this.Controls.Add(this.pnDetails);
+			this.Controls.SetChildIndex(this.pnDetails, 1);
 			this.Name = "CxErrorDialog";
 			this.Text = "Error";
 			this.pnMain.ResumeLayout(false);

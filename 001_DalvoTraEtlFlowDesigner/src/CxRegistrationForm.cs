@@ -401,22 +401,9 @@ namespace DalvoTra.EtlFlowDesigner
 			FillProductTypes();
 			SetStatus();
 			SetControlState();
-			Size	extent;
-			using (Graphics	g = CreateGraphics())
-			{
-				IntPtr	hdc  = g.GetHdc();
-				try
-				{
-					CxImports.SelectObject(hdc, this.lbPreStatus.Font.ToHfont());
-					// The text is measured with two trailing spaces so that the bold status label
-					// starts one gap after the prefix text.
-					CxImports.GetTextExtentPoint32(hdc, lbPreStatus.Text + "  ", lbPreStatus.Text.Length + 2, out extent);
-				}
-				finally
-				{
-					g.ReleaseHdc(hdc);
-				}
-			}
+			// The text is measured with two trailing spaces so that the bold status label starts one
+			// gap after the prefix text.
+			Size	extent = TextRenderer.MeasureText(lbPreStatus.Text + "  ", lbPreStatus.Font);
 			// When ClearType is on, 3 extra pixels are added to the measured width.
 			this.lbStatus.Left = lbPreStatus.Left + extent.Width + (CxUtils.IsClearTypeEnabled() ? 3 : 0);
 		}

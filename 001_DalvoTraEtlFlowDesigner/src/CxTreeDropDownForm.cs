@@ -87,6 +87,7 @@ namespace DalvoTra.EtlFlowDesigner
 			this.ClientSize = new System.Drawing.Size(200, 150);
 			this.Name = "CxTreeDropDownForm";
 			this.Text = "CxTreeDropDownForm";
+			this.VisibleChanged += new System.EventHandler(this.CxTreeDropDownForm_VisibleChanged);
 			this.pnMain.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -151,6 +152,14 @@ namespace DalvoTra.EtlFlowDesigner
 				SetResult(tvTree.SelectedNode);
 			else if (e.KeyCode == Keys.Escape)
 				SetResult("");
+		}
+
+		private void CxTreeDropDownForm_VisibleChanged(object sender, System.EventArgs e)
+		{
+			// SetResult hides the form; the dialog result ends ShowDialog cleanly (under Mono a
+			// modal form ended by Hide alone leaves the dialog below it unable to close).
+			if (!Visible)
+				DialogResult = DialogResult.OK;
 		}
 
 		#endregion

@@ -787,7 +787,7 @@ namespace DalvoTra.EtlFlowDesigner
 
 			else
 			{
-				String fullName = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + exeFileName;
+				String fullName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), exeFileName + ".exe");
 				Process p = Process.Start(fullName, parameters);
 				p.Close();
 			}
@@ -2047,9 +2047,7 @@ namespace DalvoTra.EtlFlowDesigner
 		public static bool IsClearTypeEnabled()
 		{
 			//If 2, ClearType shown
-			int outRes = 0;
-			int res = CxImports.SystemParametersInfoA( CxImports.SPI_GETFONTSMOOTHINGTYPE, 0, out outRes, 3 );		
-			return res == 1 ? (outRes==2) : false;  
+			return SystemInformation.FontSmoothingType == 2;
 		}
 
 		public static IFormatProvider GetSpecialFormatProvider()

@@ -89,7 +89,12 @@ namespace DevExpress.XtraBars
         /// <summary>Fills a strip or drop-down with one tool item per link (a separator before a group).</summary>
         internal void Fill(ToolStripItemCollection target, bool menu, bool shortcuts)
         {
+            List<ToolStripItem> hosts = new List<ToolStripItem>();
+            foreach (ToolStripItem old in target)
+                if (old is ToolStripControlHost) hosts.Add(old);
             target.Clear();
+            // a dropped host would dispose its control on the finalizer thread
+            foreach (ToolStripItem host in hosts) host.Dispose();
             foreach (BarItemLink link in m_List)
             {
                 link.m_Separator = null;
@@ -170,10 +175,29 @@ namespace DevExpress.XtraBars
             return toolItem;
         }
 
-        internal virtual Image GetImage()
+        private Image m_Image;
+        private object m_ImageKey;
+
+        /// <summary>The item's image (made once per image list and index: ImageList gives a new copy each time).</summary>
+        internal Image GetImage()
         {
-            ImageList images = Manager?.Images;
-            return images != null && ImageIndex >= 0 && ImageIndex < images.Images.Count ? images.Images[ImageIndex] : null;
+            ImageList images;
+            int index;
+            GetImageSource(out images, out index);
+            if (images == null || index < 0 || index >= images.Images.Count) return null;
+            object key = Tuple.Create(images, index, images.Images.Count);
+            if (!key.Equals(m_ImageKey))
+            {
+                m_Image = images.Images[index];
+                m_ImageKey = key;
+            }
+            return m_Image;
+        }
+
+        internal virtual void GetImageSource(out ImageList images, out int index)
+        {
+            images = Manager?.Images;
+            index = ImageIndex;
         }
 
         /// <summary>Shows the item's state on the tool item of one link.</summary>
@@ -181,13 +205,14 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem toolItem = link.m_ToolItem;
             bool visible = link.Visible && Visibility != BarItemVisibility.Never;
-            toolItem.Available = visible;
-            if (link.m_Separator != null) link.m_Separator.Available = visible;
-            toolItem.Text = Caption;
-            toolItem.ToolTipText = Hint;
-            toolItem.Enabled = Enabled;
+            // only what changed is set: the program sets states on every idle turn
+            if (toolItem.Available != visible) toolItem.Available = visible;
+            if (link.m_Separator != null && link.m_Separator.Available != visible) link.m_Separator.Available = visible;
+            if (toolItem.Text != Caption) toolItem.Text = Caption;
+            if (toolItem.ToolTipText != Hint) toolItem.ToolTipText = Hint;
+            if (toolItem.Enabled != Enabled) toolItem.Enabled = Enabled;
             Image image = GetImage();
-            if (toolItem is ToolStripMenuItem || toolItem is ToolStripButton || toolItem is ToolStripDropDownButton || toolItem is ToolStripSplitButton)
+            if ((toolItem is ToolStripMenuItem || toolItem is ToolStripButton || toolItem is ToolStripDropDownButton || toolItem is ToolStripSplitButton) && toolItem.Image != image)
             {
                 toolItem.Image = image;
                 toolItem.ImageScaling = ToolStripItemImageScaling.None;
@@ -257,9 +282,8 @@ namespace DevExpress.XtraBars
         internal override void ApplyTo(BarItemLink link)
         {
             base.ApplyTo(link);
-            if (link.m_ToolItem is ToolStripButton) ((ToolStripButton)link.m_ToolItem).Checked = Down;
-            else if (link.m_ToolItem is ToolStripMenuItem) ((ToolStripMenuItem)link.m_ToolItem).Checked = Down;
-            if (link.m_ToolItem is ToolStripSplitButton) ((ToolStripSplitButton)link.m_ToolItem).DropDownButtonWidth = DropDownEnabled ? 11 : 0;
+            if (link.m_ToolItem is ToolStripButton && ((ToolStripButton)link.m_ToolItem).Checked != Down) ((ToolStripButton)link.m_ToolItem).Checked = Down;
+            else if (link.m_ToolItem is ToolStripMenuItem && ((ToolStripMenuItem)link.m_ToolItem).Checked != Down) ((ToolStripMenuItem)link.m_ToolItem).Checked = Down;
         }
     }
 
@@ -271,10 +295,14 @@ namespace DevExpress.XtraBars
         public bool ShowCaptionOnBar { get => m_ShowCaptionOnBar; set { m_ShowCaptionOnBar = value; UpdateLinks(); } }
         internal override bool ShowCaption => ShowCaptionOnBar;
 
-        internal override Image GetImage()
+        internal override void GetImageSource(out ImageList images, out int index)
         {
-            ImageList images = Manager?.LargeImages;
-            return images != null && LargeImageIndex >= 0 && LargeImageIndex < images.Images.Count ? images.Images[LargeImageIndex] : base.GetImage();
+            base.GetImageSource(out images, out index);
+            if (Manager?.LargeImages != null && LargeImageIndex >= 0)
+            {
+                images = Manager.LargeImages;
+                index = LargeImageIndex;
+            }
         }
     }
 
@@ -383,7 +411,7 @@ namespace DevExpress.XtraBars
                     int.TryParse(text, out value);
                     ((ToolStripProgressBar)link.m_ToolItem).Value = Math.Max(0, Math.Min(100, value));
                 }
-                else link.m_ToolItem.Text = text;
+                else if (link.m_ToolItem.Text != text) link.m_ToolItem.Text = text;
             }
             finally { m_Showing = false; }
         }
@@ -399,6 +427,7 @@ namespace DevExpress.XtraBars
         internal BarManager m_Manager;
         internal ToolStrip m_Strip;
         private int m_UpdateCount;
+        private bool m_Changed;
         private bool m_RefillPending;
         private BarDockStyle m_DockStyle = BarDockStyle.Top;
 
@@ -424,7 +453,7 @@ namespace DevExpress.XtraBars
         public BarItemLink InsertItem(BarItemLink beforeLink, BarItem item) => ItemLinks.Insert(ItemLinks.IndexOf(beforeLink), item, beforeLink.BeginGroup, beforeLink.m_Width);
         public void ApplyDockRowCol() { m_Manager?.LayoutDocks(); }
         public void BeginUpdate() { m_UpdateCount++; }
-        public void EndUpdate() { if (--m_UpdateCount == 0) Refill(); }
+        public void EndUpdate() { if (--m_UpdateCount == 0 && m_Changed) Refill(); }
         /// <summary>Puts back the links the designer gave.</summary>
         public void Reset() { LinksPersistInfo.Restore(); }
         public void SetOption(BarOptionFlags option, bool value) { Options = value ? Options | option : Options & ~option; }
@@ -445,7 +474,9 @@ namespace DevExpress.XtraBars
 
         private void Refill()
         {
+            m_Changed = true;
             if (m_Strip == null || m_UpdateCount > 0 || m_RefillPending) return;
+            m_Changed = false;
             if (!m_Strip.IsHandleCreated) { Build(); return; }
             // later, so that a tool item's own event (a click, a drag start) never sees it removed
             m_RefillPending = true;

@@ -4,7 +4,7 @@
 # files of one folder, keeps the rta_* repository in SQLite (schema.sql) and the server properties in a file,
 # both inside that folder. What would command other machines gets plain answers.
 #   python3 server.py --host 127.0.0.1 --port 8080 --root /some/folder     (--port 0: any free port)
-import argparse, base64, datetime, os, socket, sqlite3
+import argparse, base64, datetime, decimal, os, socket, sqlite3
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from xml.sax.saxutils import escape
@@ -83,14 +83,17 @@ def encode_value(v):
     if isinstance(v, datetime.datetime):
         return format_date(v)
     if isinstance(v, float):
-        return format(v, '.15f').rstrip('0').rstrip('.')
+        return format(decimal.Decimal(repr(v)), 'f')  # all the digits of the float, no exponent
     return escape(str(v)).replace('\n', '\u9998').replace('\r', '\u9999')  # CxUtils.DecodeCrLf
 
 
 def result_set(cursor):
     """A result set in the form CxUtils.FillDataTable reads: METADATA with typed columns, ROWDATA of ROWs."""
     names = [d[0].upper() for d in cursor.description]
-    rows = [[from_julian(v) if n in DATE_ALIASES and isinstance(v, float) else v for n, v in zip(names, r)]
+    # A duration (F_DUR__ column: TIME_END - TIME_START) is rounded to the millisecond the times were stored with.
+    rows = [[from_julian(v) if n in DATE_ALIASES and isinstance(v, float) else
+             round(v * 86400000) / 86400000 if n.startswith('F_DUR__') and isinstance(v, float) else v
+             for n, v in zip(names, r)]
             for r in cursor.fetchall()]
     types = []
     for i in range(len(names)):
