@@ -442,7 +442,7 @@ namespace DalvoTra.Tests
 					Later(() => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btOk"));
 				}
 				else if (form is CxAbstractLaunchMomentDialog)
-					ClickButton(form, "btOk");
+					Later(() => ClickButton(form, "btOk"));
 				else
 					Harness.Close(form, DialogResult.Cancel);
 			};

@@ -57,6 +57,7 @@ def connect():
     path = os.path.join(ROOT, 'repository.db')
     new = not os.path.exists(path)
     con = sqlite3.connect(path, detect_types=sqlite3.PARSE_DECLTYPES)
+    con.create_function('getdate', 0, lambda: to_julian(datetime.datetime.now()))  # the MS SQL queries' clock
     if new:
         with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), 'schema.sql')) as f:
             con.executescript(f.read())
