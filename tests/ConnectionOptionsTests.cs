@@ -77,6 +77,54 @@ namespace DalvoTra.Tests
 			return connection;
 		}
 
+
+		static void FillAll(Form dialog, string name)
+		{
+			Find<TextBox>(dialog, "edName").Text = name;
+			foreach (Control c in AllControls(dialog))
+			{
+				if (!c.Enabled || !c.Name.StartsWith("ed") && !c.Name.StartsWith("cb")) continue;
+				if (c is TextBox && c.Text == "" && c.Name != "edDescription")
+					c.Text = c.Name.Contains("Port") ? "4001" : c.Name.Contains("Password") ? "pw" : c.Name.Contains("Server_Name") ? "localhost" : c.Name.Contains("Command") ? "pmcmd" : c.Name.Contains("BinDirectory") ? "." : "x";
+				else if (c is ComboBox && ((ComboBox)c).Items.Count > 0 && ((ComboBox)c).SelectedIndex < 0)
+					((ComboBox)c).SelectedIndex = 0;
+				else if (c is ComboBox && c.Text == "")
+					c.Text = "x";
+				else if (c is DevExpress.XtraEditors.ComboBox && ((DevExpress.XtraEditors.ComboBox)c).Properties.Items.Count > 0)
+					((DevExpress.XtraEditors.ComboBox)c).SelectedIndex = 0;
+			}
+		}
+
+		[Fact]
+		public void ExploreAllTypes()
+		{
+			NewEtl("All");
+			File.WriteAllText(Path.Combine(m_Server.Root, "pmcmd"), "");
+			AddDbConnection("Repo db");
+			string messages = "";
+			foreach (NxConnectionType type in Enum.GetValues(typeof(NxConnectionType)))
+			{
+				using (Harness.OnModal(form =>
+				{
+					Log(form);
+					if (form is CxConnectionListDialog)
+						Later(form, delegate { Click(form, "btNew"); File.AppendAllText("/tmp/conn-debug.log", "items " + Find<ListBox>(form, "lxConnections").Items.Count + "\n"); Find<ListBox>(form, "lxConnections").SelectedItem = CxEtl.Etl.ConnectionManager.FindConnectionByName("New " + type, NxConnectionTypeLevel.All); Click(form, "btEdit"); Click(form, "btValidate"); Click(form, "btDelete"); Click(form, "btOk"); });
+					else if (form is CxAbstractConnectionDialog)
+					{
+						if (Find<TextBox>(form, "edName").Text == "") FillAll(form, "New " + type);
+						Click(form, "btOk");
+					}
+					else
+					{
+						messages += type + ": " + form.Text + "|";
+						Harness.Close(form, DialogResult.OK);
+					}
+				}))
+					CxEtl.Etl.EditConnections(type);
+			}
+			File.AppendAllText("/tmp/conn-debug.log", "MESSAGES " + messages + "\n");
+		}
+
 		[Fact]
 		public void ConnectionsOfTwoTypesAreCreatedValidatedAndSavedWhereTheyBelong()
 		{
@@ -103,7 +151,7 @@ namespace DalvoTra.Tests
 				}
 				else
 				{
-					validated = form.Controls.Count > 0 ? CollectText(form) : form.Text;
+					validated = form.Text;
 					Harness.Close(form, DialogResult.OK);
 				}
 			}))
@@ -111,7 +159,7 @@ namespace DalvoTra.Tests
 				CxEtl.Etl.EditConnections(NxConnectionType.DbConnection);
 				CxEtl.Etl.EditConnections(NxConnectionType.ServerConnection);
 			}
-			Assert.Contains("validated successfully", validated);
+			Assert.Equal("Validation Successful", validated);
 			Assert.True(CxEtl.Etl.Dirty);
 
 			string file = Harness.TempFile("connections.etl");
@@ -155,6 +203,7 @@ namespace DalvoTra.Tests
 			{
 				Log(form);
 				Find<DevExpress.XtraEditors.ComboBox>(form, "cbLog__ConnectionName").Text = "Other db";
+				Find<CheckBox>(form, "cbNotifier__Used").Checked = false;
 				Find<TextBox>(form, "edBcp").Text = "bcp";
 				Find<TextBox>(form, "edOracle_Loader").Text = "sqlldr";
 				Click(form, "btOk");
@@ -271,18 +320,23 @@ namespace DalvoTra.Tests
 		/// <summary>Types the file name into an open or save file dialog and accepts it.</summary>
 		static void AnswerFileDialog(Form form, string file)
 		{
-			foreach (Control control in form.Controls)
-				if (control is ComboBox && control.Visible)
-				{
+			Button accept = null;
+			foreach (Control control in AllControls(form))
+				if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
 					control.Text = file;
-					break;
-				}
-			foreach (Control control in form.Controls)
-				if (control is Button && (control.Text == "&Open" || control.Text == "&Save" || control.Text == "Open" || control.Text == "Save"))
-				{
-					((Button)control).PerformClick();
-					return;
-				}
+				else if (control is Button && (control.Text.Replace("&", "") == "Open" || control.Text.Replace("&", "") == "Save"))
+					accept = (Button)control;
+			accept.PerformClick();
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+		{
+			foreach (Control control in parent.Controls)
+			{
+				yield return control;
+				foreach (Control child in AllControls(control))
+					yield return child;
+			}
 		}
 
 		[Fact]

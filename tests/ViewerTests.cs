@@ -83,6 +83,21 @@ namespace DalvoTra.Tests
 		}
 
 		/// <summary>
+		/// Answers the modal dialogs that open while the result is not disposed. Each is first activated as a window
+		/// manager would activate it (Xvfb has none, and without one Mono raises no Activated): the program's forms keep
+		/// CxUtils.CurrentForm from their first activation and put the previous one back when they close.
+		/// </summary>
+		static IDisposable Dialogs(Action<Form> handler)
+		{
+			return Harness.OnModal(form =>
+			{
+				if (form is CxBaseForm && Get<bool>(form, "m_FirstActivate"))
+					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+				handler(form);
+			});
+		}
+
+		/// <summary>
 		/// Runs the steps on later turns of the message loop, one at a time, as a user's successive clicks: a step may
 		/// open a dialog of its own, which the modal handler then answers. An exception from a step goes where Windows
 		/// Forms sends one from a click handler, to the program's exception handler.
@@ -197,13 +212,14 @@ namespace DalvoTra.Tests
 		void OnThreadException(object sender, ThreadExceptionEventArgs e)
 		{
 			m_Errors.Add(CxUtils.GetOriginalException(e.Exception));
-			Console.WriteLine("Error shown to the user: " + e.Exception);
 		}
 
 		void Close(CxViewerMainForm viewer)
 		{
 			viewer.Close();
 			viewer.Dispose();
+			CxUtils.MainForm = null;
+			CxUtils.CurrentForm = null;
 			Assert.Empty(m_Errors);
 		}
 		#endregion
@@ -252,7 +268,7 @@ namespace DalvoTra.Tests
 			List<string> shown = new List<string>();
 			string copied = null, error = null;
 			bool readOnly = true;
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				foreach (Control control in form.Controls.Find("pnProps", true)[0].Controls)
 					if (control is TextBox)
@@ -303,7 +319,7 @@ namespace DalvoTra.Tests
 		{
 			CxViewerMainForm viewer = Open();
 			string title = null;
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				title = form.Text;
 				Get<NumericUpDown>(form, "edTimeout").Value = 25;
@@ -338,7 +354,7 @@ namespace DalvoTra.Tests
 			CxViewerMainForm viewer = Open();
 			Select(viewer, "tcMain", "tpLogs");
 			Focus(viewer, "gvEtls", "ETL_ID", etlId);
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				foreach (Control control in AllControls(form))
 					if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
@@ -402,7 +418,7 @@ namespace DalvoTra.Tests
 		{
 			CxViewerMainForm viewer = Open();
 			string about = null;
-			using (Harness.OnModal(form => { about = form.GetType().Name; Harness.Close(form, DialogResult.OK); }))
+			using (Dialogs(form => { about = form.GetType().Name; Harness.Close(form, DialogResult.OK); }))
 				Click(viewer, "biHelpAbout");
 			Assert.Equal("CxViewerAboutForm", about);
 			Click(viewer, "biHelpHelp");
@@ -414,7 +430,7 @@ namespace DalvoTra.Tests
 		{
 			List<string> shown = new List<string>();
 			CxViewerMainForm viewer;
-			using (Harness.OnModal(form => { shown.Add(form.GetType().Name); Harness.Close(form, DialogResult.Cancel); }))
+			using (Dialogs(form => { shown.Add(form.GetType().Name); Harness.Close(form, DialogResult.Cancel); }))
 			{
 				viewer = Open("1");
 				Select(viewer, "tcMain", "tpLogs");
@@ -438,8 +454,8 @@ namespace DalvoTra.Tests
 					Get<TextBox>(form, "edTASK_NAME").Text = name;
 					Get<TextBox>(form, "edTASK_DESC").Text = "Loads " + name;
 					Get<TextBox>(form, "edETL_FILE").Text = commandLine;
-					Get<TabControl>(form, "tcMain").SelectedTab = Get<TabPage>(form, "tpMain");
-					Later(() => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btOk"));
+					Later(() => Get<TabControl>(form, "tcMain").SelectedTab = Get<TabPage>(form, "tpMain"),
+						() => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btOk"));
 				}
 				else if (form is CxAbstractLaunchMomentDialog)
 					Later(() => ClickButton(form, "btOk"));
@@ -453,9 +469,8 @@ namespace DalvoTra.Tests
 		{
 			CxViewerMainForm viewer = Open();
 			List<string> forms = new List<string>();
-			using (Harness.OnModal(TaskDialog("Inserted task", "daily.etlx", forms)))
+			using (Dialogs(TaskDialog("Inserted task", "daily.etlx", forms)))
 				Click(viewer, "biInsert");
-			Console.WriteLine("DEBUG current form " + CxUtils.CurrentForm + " forms " + string.Join(",", forms));
 			Assert.Contains("CxSchedulerLaunchMomentDialog", forms);
 			Assert.Equal(1, Query("select * from rta_task where task_name = ?", "Inserted task").Rows.Count);
 			Assert.Equal(2, Query("select * from rta_task_schedule where task_name = ?", "Inserted task").Rows.Count);
@@ -466,7 +481,7 @@ namespace DalvoTra.Tests
 			Assert.Equal(2, View(viewer, "gvLaunchMoments").RowCount);
 
 			int moments = -1;
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				moments = Get<GridView>(form, "vwMoments").RowCount;
 				Get<TextBox>(form, "edTASK_DESC").Text = "Changed";
@@ -485,14 +500,14 @@ namespace DalvoTra.Tests
 			InsertTask("Existing task", "load.etlx");
 			CxViewerMainForm viewer = Open();
 			List<string> forms = new List<string>();
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				if (form is CxSchedulerLaunchMomentListDialog)
 				{
 					Get<TextBox>(form, "edTASK_NAME").Text = "Existing task";
 					Get<TextBox>(form, "edETL_FILE").Text = "other.etlx";
-					Get<TabControl>(form, "tcMain").SelectedTab = Get<TabPage>(form, "tpMain");
-					Later(() => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btOk"),
+					Later(() => Get<TabControl>(form, "tcMain").SelectedTab = Get<TabPage>(form, "tpMain"),
+						() => ClickButton(form, "btAddLaunchMoment"), () => ClickButton(form, "btOk"),
 						() => { forms.Add(form.Visible ? "still open" : "closed"); Harness.Close(form, DialogResult.Cancel); });
 				}
 				else if (form is CxAbstractLaunchMomentDialog)
@@ -518,7 +533,7 @@ namespace DalvoTra.Tests
 			CxViewerMainForm viewer = Open();
 
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Task with logs");
-			using (Harness.OnModal(form => Harness.Close(form, DialogResult.OK)))
+			using (Dialogs(form => Harness.Close(form, DialogResult.OK)))
 				Click(viewer, "biDelete");
 			Exception error = Assert.Single(m_Errors);
 			Assert.Contains("Disable it instead", error.Message);
@@ -526,7 +541,7 @@ namespace DalvoTra.Tests
 			Assert.Equal(1, Query("select * from rta_task where task_name = ?", "Task with logs").Rows.Count);
 
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Task without logs");
-			using (Harness.OnModal(form => Harness.Close(form, DialogResult.OK)))
+			using (Dialogs(form => Harness.Close(form, DialogResult.OK)))
 				Click(viewer, "biDelete");
 			Assert.Equal(0, Query("select * from rta_task where task_name = ?", "Task without logs").Rows.Count);
 			Assert.Equal(0, Query("select * from rta_task_schedule where task_name = ?", "Task without logs").Rows.Count);
@@ -541,7 +556,7 @@ namespace DalvoTra.Tests
 			CxViewerMainForm viewer = Open();
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Started task");
 			string message = null;
-			using (Harness.OnModal(form => { message = form.Text; Harness.Close(form, DialogResult.OK); }))
+			using (Dialogs(form => { message = form.Text; Harness.Close(form, DialogResult.OK); }))
 				Click(viewer, "biStartTaskImmediate");
 			Assert.Equal("Task Instance Starting", message);
 			Assert.Equal(1, View(viewer, "gvTaskLog").RowCount);
@@ -562,7 +577,7 @@ namespace DalvoTra.Tests
 			bool softEnabled = false;
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Running etl");
 			Focus(viewer, "gvTaskLog", "TASK_LOG_ID", softly);
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				if (form is CxStopTaskForm)
 				{
@@ -577,7 +592,7 @@ namespace DalvoTra.Tests
 
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Running command");
 			Focus(viewer, "gvTaskLog", "TASK_LOG_ID", immediately);
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
 				if (form is CxStopTaskForm)
 				{
@@ -601,7 +616,7 @@ namespace DalvoTra.Tests
 			Select(viewer, "tcDetail", "tpTaskLogs");
 			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Hanging task");
 			Focus(viewer, "gvTaskLog", "TASK_LOG_ID", taskLogId);
-			using (Harness.OnModal(form => Harness.Close(form, DialogResult.OK)))
+			using (Dialogs(form => Harness.Close(form, DialogResult.OK)))
 				Click(viewer, "biCloseTaskInstance");
 			DataRow row = Query("select time_end, error_message from rta_task_log where task_log_id = ?", taskLogId).Rows[0];
 			Assert.NotEqual(DBNull.Value, row["TIME_END"]);
@@ -623,7 +638,7 @@ namespace DalvoTra.Tests
 			Assert.Equal(DBNull.Value, Query("select prevent_run_flg from rta_etl_log where etl_id = ?", prevented).Rows[0][0]);
 
 			Focus(viewer, "gvEtls", "ETL_ID", endless);
-			using (Harness.OnModal(form => Harness.Close(form, DialogResult.OK)))
+			using (Dialogs(form => Harness.Close(form, DialogResult.OK)))
 				Click(viewer, "biCloseEtl");
 			DataRow row = Query("select * from rta_etl_log where etl_id = ?", endless).Rows[0];
 			Assert.NotEqual(DBNull.Value, row["TIME_END"]);

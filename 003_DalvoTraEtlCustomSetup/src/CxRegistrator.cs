@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.ComponentModel;
 using DalvoTra.EtlFlowDesigner;
 using System.Collections.Specialized;
@@ -78,7 +79,7 @@ namespace DalvoTra.EtlCustomSetup {
             // The resource is run through string.Format, so any literal braces in it must be
             // doubled or Format throws.
             string strText = CxUtils.LoadFileContentsFromResource("RegistryPatch.txt", GetType());
-            string appSubfolder = CxUtils.GetAppFolder( ) + @"\EtlFlowDesigner.exe";
+            string appSubfolder = Path.Combine(CxUtils.GetAppFolder( ), "EtlFlowDesigner.exe");
             // Each "{0}" in the resource becomes the full path of EtlFlowDesigner.exe.
             strText = string.Format(strText, appSubfolder);
             IList lines = CxUtils.DecomposeWithSeparator(strText, "\n");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.ComponentModel;
 using DalvoTra.EtlFlowDesigner;
 using Microsoft.Win32;
@@ -28,7 +29,7 @@ namespace DalvoTra.EtlCustomSetup {
             // break out of the quoted script path. For example, "/GUI /A" passes through
             // unchanged.
             args = Regex.Replace(args ?? "", @"[^A-Za-z0-9_\-/ ]", "");
-            string scriptFile = CxUtils.GetAppFolder() + @"\AlterShortcuts.js";
+            string scriptFile = Path.Combine(CxUtils.GetAppFolder(), "AlterShortcuts.js");
             string param = "\"" + scriptFile + "\" " + args;
             CxUtils.Run("wscript.exe", param);
         }

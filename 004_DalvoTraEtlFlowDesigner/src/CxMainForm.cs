@@ -396,6 +396,7 @@ namespace DalvoTra.EtlFlowDesigner
             tpMainFlow.TabIndex = 0;
             tpMainFlow.Text = "Main Flow";
             tpMainFlow.ToolTipText = "Main ETL Flow";
+            tpMainFlow.Tag = NxEtlFlowType.MainFlow;
             // 
             // pnMainFlow
             // 
@@ -423,6 +424,7 @@ namespace DalvoTra.EtlFlowDesigner
             tpOnErrorFlow.TabIndex = 1;
             tpOnErrorFlow.Text = "OnError Flow";
             tpOnErrorFlow.ToolTipText = "On Error ETL Flow";
+            tpOnErrorFlow.Tag = NxEtlFlowType.OnErrorFlow;
             // 
             // pnOnErrorFlow
             // 
@@ -449,6 +451,7 @@ namespace DalvoTra.EtlFlowDesigner
             tpFinallyFlow.TabIndex = 2;
             tpFinallyFlow.Text = "Finally Flow";
             tpFinallyFlow.ToolTipText = "Finally ETL Flow";
+            tpFinallyFlow.Tag = NxEtlFlowType.FinallyFlow;
             // 
             // pnFinallyFlow
             // 
@@ -1654,6 +1657,7 @@ namespace DalvoTra.EtlFlowDesigner
             etlView.TabIndex = 0;
             etlView.Text = "ETL View";
             etlView.ImageList = ilViewIcon;
+            etlView.EtlPrintDocument = new System.Drawing.Printing.PrintDocument();
 
             etlView.BackgroundSingleClicked += new GoInputEventHandler(evFlowBackgroundSingleClicked);
             etlView.BackgroundDoubleClicked += new GoInputEventHandler(evFlowBackgroundDoubleClicked);
@@ -2542,7 +2546,7 @@ namespace DalvoTra.EtlFlowDesigner
             {
                 Point mouseUpPos = new Point(e.X, e.Y);
                 PointF mouseUpPosInEtlViewF = CurrentView.TranslateScreenPos(new Point(e.X, e.Y));
-                CxImports.ClientToScreen(CurrentView.Handle, ref mouseUpPos);
+                mouseUpPos = CurrentView.PointToScreen(mouseUpPos);
                 foreach (GoObject obj in CurrentView.Document)
                 {
                     if (obj.ContainsPoint(mouseUpPosInEtlViewF))
@@ -2713,9 +2717,7 @@ namespace DalvoTra.EtlFlowDesigner
         /// </summary>
         protected PointF GetMouseUpPosInEtlView()
         {
-            Point mouseUpPos = new Point(0, 0);
-            CxImports.GetCursorPos(ref mouseUpPos);
-            CxImports.ScreenToClient(CurrentView.Handle, ref mouseUpPos);
+            Point mouseUpPos = CurrentView.PointToClient(Control.MousePosition);
             return CurrentView.TranslateScreenPos(mouseUpPos);
         }
 

@@ -1114,6 +1114,7 @@ namespace DalvoTra.EtlLogViewer
 			this.gdActions.TabIndex = 8;
 			this.gdActions.Enter += new System.EventHandler(this.gdEtls_Enter);
 			this.gdActions.DoubleClick += new System.EventHandler(this.gdEtls_DoubleClick);
+			this.gdActions.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.gdEtls_KeyPress);
 			// 
 			// gvActions
 			// 
@@ -1301,6 +1302,7 @@ namespace DalvoTra.EtlLogViewer
 			this.gdEtls.TabIndex = 7;
 			this.gdEtls.Enter += new System.EventHandler(this.gdEtls_Enter);
 			this.gdEtls.DoubleClick += new System.EventHandler(this.gdEtls_DoubleClick);
+			this.gdEtls.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.gdEtls_KeyPress);
 			// 
 			// gvEtls
 			// 
@@ -1478,6 +1480,7 @@ namespace DalvoTra.EtlLogViewer
 			this.gdSteps.TabIndex = 10;
 			this.gdSteps.Enter += new System.EventHandler(this.gdEtls_Enter);
 			this.gdSteps.DoubleClick += new System.EventHandler(this.gdEtls_DoubleClick);
+			this.gdSteps.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.gdEtls_KeyPress);
 			// 
 			// gvSteps
 			// 

@@ -52,6 +52,7 @@ namespace DalvoTra.EtlLogViewer
       {        
        Form l_Form = new CxViewerMainForm();
        CxUtils.MainForm = l_Form; 
+       CxUtils.CurrentForm = (CxBaseForm)l_Form;
 
        try
         {		 
@@ -63,8 +64,6 @@ namespace DalvoTra.EtlLogViewer
          if(!m_Disposed)
           {
            CxSplashForm.Destroy();
-
-           CxUtils.CurrentForm = (CxBaseForm)l_Form;
 
            Application.Run(l_Form);
           }
