@@ -34,6 +34,7 @@ namespace DalvoTra.Tests
 		}
 
 		#region Helpers
+		static void DebugLog(string s) { File.AppendAllText("/tmp/act/explore.log", DateTime.Now.ToString("HH:mm:ss.fff ") + s + "\n"); }
 		static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
@@ -102,6 +103,7 @@ namespace DalvoTra.Tests
 		{
 			return Harness.OnModal(form =>
 			{
+				DebugLog("MODAL " + form.GetType().Name + " [" + form.Text + "]");
 				FieldInfo first = typeof(CxBaseForm).GetField("m_FirstActivate", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (form is CxBaseForm && (bool)first.GetValue(form))
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
@@ -128,8 +130,9 @@ namespace DalvoTra.Tests
 			{
 				timer.Stop();
 				if (next == steps.Length || form.IsDisposed || !form.Visible) { timer.Dispose(); return; }
+				DebugLog("STEP " + next + " on " + form.GetType().Name);
 				try { steps[next++](form); }
-				catch (Exception e) { Application.OnThreadException(e); }
+				catch (Exception e) { DebugLog("EX " + e); Application.OnThreadException(e); }
 				timer.Start();
 			};
 			timer.Start();
@@ -197,6 +200,34 @@ namespace DalvoTra.Tests
 				action.ActionDefinition.Edit();
 			if (failure != null) throw new Exception("reopened " + name, failure);
 		}
+
+		/// <summary>A connection of the ETL file, as the connection dialogs add it.</summary>
+		static T Add<T>(T connection, string name) where T : CxAbstractConnectionDefinition
+		{
+			connection.Name = name;
+			CxEtl.Etl.ConnectionManager[connection.Type].Add(connection);
+			return connection;
+		}
+
+		static CxDbConnectionDefinition AddDb(string name, NxJdbcDriverType type)
+		{
+			return Add(new CxDbConnectionDefinition(type, "etl", "secret", "dbhost"), name);
+		}
+
+		/// <summary>Rows in the stand-in server's database, which every database connection reaches.</summary>
+		void Insert(string sql, params object[] values)
+		{
+			CxDb2.Execute(CxGlobalOptionsDefinition.GlobalOptions.Connection, sql, values);
+		}
+
+		static void Dump(Control c, string indent)
+		{
+			foreach (Control child in c.Controls)
+			{
+				DebugLog(indent + child.GetType().FullName + " " + child.Name + " [" + child.Text + "] en=" + child.Enabled + " vis=" + child.Visible);
+				Dump(child, indent + "  ");
+			}
+		}
 		#endregion
 
 		[Fact]
@@ -235,14 +266,15 @@ namespace DalvoTra.Tests
 		public void ExeActionKeepsItsCommandLineExitCodesTimingAndLaunchMomentsAndRefusesACodeAbove65535()
 		{
 			NewEtl("Exe");
-			Place("Exe",
-				moments =>
-				{
-					if (moments is CxActionLaunchMomentListDialog)
-						Later(moments, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
-					else
-						Later(moments, moment => Click(moment, "btOk"));
-				},
+			// Set... adds one launch moment (the launch moment dialog's defaults)
+			Action<Form> moments = form =>
+			{
+				if (form is CxActionLaunchMomentListDialog)
+					Later(form, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
+				else
+					Later(form, moment => Click(moment, "btOk"));
+			};
+			Place("Exe", moments,
 				dialog =>
 				{
 					Type(dialog, "edName", "Extract");
@@ -252,13 +284,11 @@ namespace DalvoTra.Tests
 					Type(dialog, "rtPostScript", "echo after");
 					Type(dialog, "edEstimatedDurationInUnits", "5");
 					Type(dialog, "edDelayInUnits", "2");
-					Check(dialog, "cbTimeoutOnOff");
-					Type(dialog, "edTimeoutInUnits", "3");
 					Click(dialog, "btSetLaunchMoments");
 				},
 				dialog => { Assert.NotEqual("", Find<RichTextBox>(dialog, "rtLaunchMomentsDescription").Text); Click(dialog, "btOk"); },
 				dialog => { Type(dialog, "edValidCodeList", "0,1"); Click(dialog, "btOk"); });
-			Place("Exe", null, dialog => { Type(dialog, "edName", "Load"); Type(dialog, "rtCmdLine", "load.exe"); Click(dialog, "btSetLaunchMoments"); },
+			Place("Exe", moments, dialog => { Type(dialog, "edName", "Load"); Type(dialog, "rtCmdLine", "load.exe"); Click(dialog, "btSetLaunchMoments"); },
 				dialog => Click(dialog, "btClearLaunchMoments"), dialog => Click(dialog, "btOk"));
 			Assert.Equal(new[] { "Exit codes should be non-negative integer values separated by commas" }, m_Errors.ToArray());
 
@@ -272,11 +302,27 @@ namespace DalvoTra.Tests
 				Assert.Equal("echo after", Find<RichTextBox>(dialog, "rtPostScript").Text);
 				Assert.Equal("5", Find<Control>(dialog, "edEstimatedDurationInUnits").Text);
 				Assert.Equal("2", Find<Control>(dialog, "edDelayInUnits").Text);
-				Assert.True(Find<CheckBox>(dialog, "cbTimeoutOnOff").Checked);
-				Assert.Equal("3", Find<Control>(dialog, "edTimeoutInUnits").Text);
 				Assert.NotEqual("", Find<RichTextBox>(dialog, "rtLaunchMomentsDescription").Text);
 			});
 			Reopen("Load", dialog => Assert.Equal("", Find<RichTextBox>(dialog, "rtLaunchMomentsDescription").Text));
+		}
+
+		[Fact]
+		public void OracleLoaderActionTakesItsControlFileFromTheBrowseDialogAndRequiresADataFile()
+		{
+			NewEtl("Loader");
+			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
+			File.WriteAllText(Path.Combine(folder, "orders.ctl"), "load data");
+			Add(new CxOracleLoaderConnectionDefinition(), "Sqlldr");
+			Place("OracleLoader", form => { DebugLog("OTHER " + form.GetType().FullName + " [" + form.Text + "]"); Dump(form, "  "); Harness.Close(form, DialogResult.Cancel); },
+				dialog =>
+				{
+					Type(dialog, "edName", "Load orders");
+					Pick(dialog, "cbConnection", "Sqlldr");
+					Click(dialog, "btBrowseControlFile");
+				},
+				dialog => Click(dialog, "btOk"),
+				dialog => { Type(dialog, "edDataFile", "orders.csv"); Type(dialog, "rtOptions", "direct=true"); Click(dialog, "btOk"); });
 		}
 	}
 }

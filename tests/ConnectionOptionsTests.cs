@@ -36,7 +36,7 @@ namespace DalvoTra.Tests
 		/// <summary>Runs the steps after the handler returns, so that a step may open a nested modal dialog.</summary>
 		static void Later(Form form, Action steps)
 		{
-			form.BeginInvoke((MethodInvoker)delegate { try { steps(); } catch (Exception e) { File.AppendAllText("/tmp/conn-debug.log", "LATER: " + e + "\n"); } });
+			form.BeginInvoke((MethodInvoker)delegate { try { steps(); } catch (Exception e) { File.AppendAllText("/tmp/conn-debug.log", "LATER: " + e.GetType().Name + ": " + e.Message + "\n"); } });
 		}
 
 		/// <summary>A new ETL, as File > New gives it, with the stand-in server as the default server connection.</summary>
@@ -78,14 +78,17 @@ namespace DalvoTra.Tests
 		}
 
 
+		static string s_Port;
 		static void FillAll(Form dialog, string name)
 		{
 			Find<TextBox>(dialog, "edName").Text = name;
 			foreach (Control c in AllControls(dialog))
 			{
 				if (!c.Enabled || !c.Name.StartsWith("ed") && !c.Name.StartsWith("cb")) continue;
-				if (c is TextBox && c.Text == "" && c.Name != "edDescription")
-					c.Text = c.Name.Contains("Port") ? "4001" : c.Name.Contains("Password") ? "pw" : c.Name.Contains("Server_Name") ? "localhost" : c.Name.Contains("Command") ? "pmcmd" : c.Name.Contains("BinDirectory") ? "." : "x";
+				if (c is DevExpress.XtraEditors.ComboBox && ((DevExpress.XtraEditors.ComboBox)c).Properties.Items.Count > 0)
+					((DevExpress.XtraEditors.ComboBox)c).SelectedIndex = 0;
+				else if (c is TextBox && c.Text == "" && c.Name != "edDescription" )
+					c.Text = c.Name.Contains("Port") ? s_Port : c.Name == "edHost" ? "127.0.0.1" : c.Name.Contains("Password") ? "pw" : c.Name.Contains("Server_Name") ? "localhost" : c.Name.Contains("Command") ? "pmcmd" : c.Name.Contains("BinDirectory") ? "." : "x";
 				else if (c is ComboBox && ((ComboBox)c).Items.Count > 0 && ((ComboBox)c).SelectedIndex < 0)
 					((ComboBox)c).SelectedIndex = 0;
 				else if (c is ComboBox && c.Text == "")
@@ -99,6 +102,7 @@ namespace DalvoTra.Tests
 		public void ExploreAllTypes()
 		{
 			NewEtl("All");
+			s_Port = m_Server.Port.ToString();
 			File.WriteAllText(Path.Combine(m_Server.Root, "pmcmd"), "");
 			AddDbConnection("Repo db");
 			string messages = "";

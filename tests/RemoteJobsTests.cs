@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,7 +11,7 @@ namespace DalvoTra.Tests
 {
 	/// <summary>
 	/// The designer's jobs on the server (File > Open Remote, Save As Remote, Upload, Download, WorkFlow > Validate,
-	/// Run, the server properties), against the stand-in server set as the default server connection.
+	/// Run, the server properties), through its menus, against the stand-in server as the default server connection.
 	/// </summary>
 	public class RemoteJobsTests : IClassFixture<EtlServer>
 	{
@@ -23,8 +24,6 @@ namespace DalvoTra.Tests
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		static void Log(string text) { File.AppendAllText("/tmp/remote-work/debug.log", text + "\n"); }
-
 		static string CollectText(Control control)
 		{
 			string text = control.Text;
@@ -33,28 +32,49 @@ namespace DalvoTra.Tests
 			return text;
 		}
 
-		static void Dump(Control c, string indent)
+		static void Shot(string name)
 		{
-			Log(indent + c.GetType().FullName + " name=" + c.Name + " text=" + c.Text + " visible=" + c.Visible);
-			foreach (Control child in c.Controls) Dump(child, indent + "  ");
+			if (Environment.GetEnvironmentVariable("REMOTE_SHOTS") == null) return;
+			System.Diagnostics.Process.Start("sh", "-c \"sleep 1; import -window root /tmp/remote-work/" + name + ".png\"");
+			DateTime until = DateTime.Now.AddSeconds(2);
+			while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 		}
 
-		/// <summary>Clicks a menu item of the main window as a user would.</summary>
+		static void Log(string text) { File.AppendAllText("/tmp/remote-work/debug.log", text + "\n"); }
+
+		/// <summary>Clicks a menu item of the main window.</summary>
 		static void Click(CxMainForm form, string item)
 		{
-			BarItem barItem = (BarItem)typeof(CxMainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+			BarItem barItem = (BarItem)typeof(CxMainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			ToolStripItem toolItem = (ToolStripItem)typeof(BarItemLink).GetField("m_ToolItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(barItem.Links[0]);
 			toolItem.PerformClick();
 			Application.DoEvents();
 		}
 
+		/// <summary>
+		/// Runs the steps once the handler has returned, so that a step may open a nested modal dialog, and once
+		/// the form has loaded (the transfer dialogs let events run while they load).
+		/// </summary>
 		static void Later(Form form, Action steps)
 		{
-			form.BeginInvoke((MethodInvoker)delegate { try { steps(); } catch (Exception e) { Log("LATER: " + e); } });
+			if (new System.Diagnostics.StackTrace().ToString().Contains("Form.OnLoad"))
+				form.Shown += delegate { form.BeginInvoke((MethodInvoker)delegate { steps(); }); };
+			else
+				form.BeginInvoke((MethodInvoker)delegate { steps(); });
 		}
 
-		/// <summary>File > New, dropping unsaved changes; the stand-in server is the default server connection.</summary>
-		void NewEtl(CxMainForm form, string name)
+		/// <summary>The designer's window with a new ETL (File > New) and the stand-in server as the default server connection.</summary>
+		TestMainForm Start(string etlName)
+		{
+			TestMainForm form = new TestMainForm();
+			form.Show();
+			CxUtils.MainForm = form;
+			Application.DoEvents();
+			NewEtl(form, etlName);
+			return form;
+		}
+
+		void NewEtl(CxMainForm form, string etlName)
 		{
 			using (Harness.OnModal(f => Harness.Close(f, DialogResult.No)))
 				Click(form, "biFileNew");
@@ -66,54 +86,108 @@ namespace DalvoTra.Tests
 			}
 			server.Port = m_Server.Port.ToString();
 			CxGlobalOptionsDefinition.GlobalOptions.Connection = server;
-			CxEtl.Etl.Name = name;
+			CxEtl.Etl.Name = etlName;
 		}
 
-		static void Shot(string name)
+		/// <summary>An MS SQL action reading its script from a file, as its dialog sets it up.</summary>
+		static void AddScriptAction(string name, string scriptFile)
 		{
-			System.Diagnostics.Process.Start("sh", "-c \"sleep 1; xwininfo -root -tree > /tmp/remote-work/" + name + ".tree; xwininfo -name \\\"Upload Files\\\" >> /tmp/remote-work/" + name + ".tree; import -window root /tmp/remote-work/" + name + ".png\"");
-			DateTime until = DateTime.Now.AddSeconds(2);
-			while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+			CxAction action = CxActionConfig.ActionConfig.CreateActionByTypeName(CxEtl.Etl, "MsSql");
+			CxAbstractDefinition definition = (CxAbstractDefinition)action.ActionDefinition;
+			definition["Name"] = name;
+			definition["Script"] = "false";
+			definition["File"] = "true";
+			definition["FileName"] = scriptFile;
+			definition["Connection"] = "Warehouse";
+			CxEtl.Etl.AddAction(action);
+		}
+
+		static void AddDbConnection()
+		{
+			CxDbConnectionDefinition connection = new CxDbConnectionDefinition(NxJdbcDriverType.SqlServer, "etl", "secret", "dbhost");
+			connection.Name = "Warehouse";
+			CxEtl.Etl.ConnectionManager[NxConnectionType.DbConnection].Add(connection);
+		}
+
+		static DataTable Rows(Form transferDialog)
+		{
+			return (DataTable)Find<DevExpress.XtraGrid.GridControl>(transferDialog, "gdTransferFiles").DataSource;
+		}
+
+		[Fact]
+		public void RemoteSaveThenOpenReturnsTheSameEtl()
+		{
+			Directory.CreateDirectory("/tmp/remote-work");
+			using (TestMainForm form = Start("Remote round trip"))
+			{
+				AddDbConnection();
+				AddScriptAction("Load", "load.sql");
+				using (Harness.OnModal(f =>
+				{
+					Find<Control>(f, "edRemoteFile").Text = "round.etlx";
+					Later(f, delegate { Find<Button>(f, "btFile").PerformClick(); });
+				}))
+					Click(form, "biFileSaveAsRemote");
+				string saved = Path.Combine(m_Server.Root, "round.etlx");
+				Assert.DoesNotContain("Warehouse", File.ReadAllText(saved));
+
+				NewEtl(form, "");
+				using (Harness.OnModal(f =>
+				{
+					TreeView files = Find<TreeView>(f, "tvRemoteFiles");
+					foreach (TreeNode node in files.Nodes)
+						if (node.Text == "round.etlx")
+							files.SelectedNode = node;
+					Find<Control>(f, "edRemoteFile").Text = files.SelectedNode.Text;
+					Later(f, delegate { Shot("open"); Find<Button>(f, "btFile").PerformClick(); });
+				}))
+					Click(form, "biFileOpenRemote");
+				Assert.Equal("Remote round trip", CxEtl.Etl.Name);
+				Assert.Equal("Load", ((CxAction)CxEtl.Etl.MainEtlFlow.ActionList[0]).ActionDefinition.Name);
+				Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse", NxConnectionTypeLevel.EtlFile));
+				Assert.EndsWith("[Remote file] round.etlx", form.Text);
+
+				// File > Save of the remote ETL writes it back to the server.
+				CxEtl.Etl.Name = "Renamed on the server";
+				Click(form, "biFileSave");
+				NewEtl(form, "");
+				CxEtl.Etl.OpenRemote("./round.etlx", CxGlobalOptionsDefinition.GlobalOptions.Connection);
+				Assert.Equal("Renamed on the server", CxEtl.Etl.Name);
+				form.Close();
+			}
 		}
 
 		[Fact]
 		public void UploadReplacesTheServersOlderCopyUnderIfDateLater()
 		{
-			Directory.CreateDirectory("/tmp/remote-work");
-			using (TestMainForm form = new TestMainForm())
+			using (TestMainForm form = Start("Upload"))
 			{
-				form.Show();
-				CxUtils.MainForm = form;
-				Application.DoEvents();
-				NewEtl(form, "Upload");
 				string etlFile = Harness.TempFile("upload.etl");
-				string script = Path.Combine(Path.GetDirectoryName(etlFile), "load.sql");
-				File.WriteAllText(script, "insert into target select * from source");
-				CxAction action = CxActionConfig.ActionConfig.CreateActionByTypeName(CxEtl.Etl, "MsSql");
-				action.ActionDefinition.Name = "Load";
-				CxAbstractDefinition definition = (CxAbstractDefinition)action.ActionDefinition;
-				definition["File"] = "true";
-				definition["Script"] = "false";
-				definition["FileName"] = "load.sql";
-				CxEtl.Etl.AddAction(action);
+				File.WriteAllText(Path.Combine(Path.GetDirectoryName(etlFile), "load.sql"), "insert into target select * from source");
+				AddDbConnection();
+				AddScriptAction("Load", "load.sql");
 				CxEtl.Etl.Save(etlFile);
-
 				string remote = Path.Combine(m_Server.Root, "load.sql");
-				File.WriteAllText(remote, "old");
+				File.WriteAllText(remote, "older");
 				File.SetLastWriteTime(remote, DateTime.Now.AddDays(-1));
 
+				string[] compared = null;
 				using (Harness.OnModal(f =>
 				{
-					Log("modal " + f.GetType().Name + " [" + f.Text + "] " + CollectText(f));
-					if (f is CxUploadFileListForm)
+					Later(f, delegate
 					{
-						Dump(f, "");
-						Log("bounds " + f.Bounds + " " + f.WindowState + " " + f.Visible); Later(f, delegate { Shot("upload"); Find<Button>(f, "btTransfer").PerformClick(); Shot("upload2"); Find<Button>(f, "btCancel").PerformClick(); });
-					}
-					else
-						Harness.Close(f, DialogResult.OK);
+						foreach (DataRow row in Rows(f).Rows)
+							row["OverrideOption"] = "Override if file date later";
+						compared = new string[Rows(f).Rows.Count];
+						for (int i = 0; i < compared.Length; i++)
+							compared[i] = Rows(f).Rows[i]["RemoteFileName"] + " " + Rows(f).Rows[i]["FilesCompare"];
+						Find<Button>(f, "btTransfer").PerformClick();
+						Shot("upload");
+						Find<Button>(f, "btCancel").PerformClick();
+					});
 				}))
 					Click(form, "biFileUploadEtlFiles");
+				Assert.Equal(new string[] { "upload.etl New", "load.sql Changed" }, compared);
 				Assert.Equal("insert into target select * from source", File.ReadAllText(remote));
 				Assert.True(File.Exists(Path.Combine(m_Server.Root, "upload.etl")));
 				form.Close();
@@ -121,57 +195,193 @@ namespace DalvoTra.Tests
 		}
 
 		[Fact]
-		public void RemoteSaveThenOpenReturnsTheSameEtl()
+		public void DownloadCopiesTheChosenRemoteFileUnderTheLocalFolderWithItsDate()
 		{
-			Directory.CreateDirectory("/tmp/remote-work");
-			using (TestMainForm form = new TestMainForm())
+			using (TestMainForm form = Start("Download"))
 			{
-				form.Show();
-				CxUtils.MainForm = form;
-				Application.DoEvents();
-				NewEtl(form, "Remote round trip");
-				CxAction action = CxActionConfig.ActionConfig.CreateActionByTypeName(CxEtl.Etl, "Exe");
-				action.ActionDefinition.Name = "Run report";
-				CxEtl.Etl.AddAction(action);
+				string etlFile = Harness.TempFile("download.etl");
+				CxEtl.Etl.Save(etlFile);
+				Directory.CreateDirectory(Path.Combine(m_Server.Root, "data"));
+				string remote = Path.Combine(m_Server.Root, "data", "orders.csv");
+				File.WriteAllText(remote, "1;first order");
+				DateTime date = new DateTime(2026, 3, 1, 8, 30, 0);
+				File.SetLastWriteTime(remote, date);
 
 				using (Harness.OnModal(f =>
 				{
-					Log("modal " + f.GetType().Name + " [" + f.Text + "] " + CollectText(f));
-					if (f is CxSaveRemoteFileForm)
+					Later(f, delegate
 					{
-						Dump(f, "");
-						Find<Control>(f, "edRemoteFile").Text = "round.etlx";
-						Later(f, delegate { Shot("save"); Find<Button>(f, "btFile").PerformClick(); });
-					}
-					else
-						Harness.Close(f, DialogResult.OK);
+						foreach (DataRow row in Rows(f).Rows)
+							if (row["RemoteFileName"].ToString() == "orders.csv")
+								row["NeedProcess"] = "True";
+						Shot("download1");
+						Find<Button>(f, "btTransfer").PerformClick();
+						Shot("download");
+						Find<Button>(f, "btCancel").PerformClick();
+					});
 				}))
-					Click(form, "biFileSaveAsRemote");
-				Log("title " + form.Text);
-				string saved = Path.Combine(m_Server.Root, "round.etlx");
-				Assert.True(File.Exists(saved));
-				Assert.DoesNotContain("Run report", File.ReadAllText(saved));
+					Click(form, "biFileDownloadEtlFiles");
+				string local = Path.Combine(Path.GetDirectoryName(etlFile), "data", "orders.csv");
+				Assert.Equal("1;first order", File.ReadAllText(local));
+				Assert.Equal(date, File.GetLastWriteTime(local));
+				Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(etlFile), "repository.db")));
+				form.Close();
+			}
+		}
 
-				NewEtl(form, "");
+		[Fact]
+		public void ValidationOfAnEtlWhoseScriptFileIsMissingReportsThatProblem()
+		{
+			using (TestMainForm form = Start("Validate"))
+			{
+				AddDbConnection();
+				AddScriptAction("Load", "missing.sql");
+				string etlFile = Harness.TempFile("validate.etl");
+				CxEtl.Etl.Save(etlFile);
+
+				string problem = null;
 				using (Harness.OnModal(f =>
 				{
-					Log("modal " + f.GetType().Name + " [" + f.Text + "] " + CollectText(f));
-					if (f is CxOpenRemoteFileForm)
+					if (f is CxValidationForm)
+						Later(f, delegate
+						{
+							Find<Button>(f, "btValidate").PerformClick();
+							Shot("validate");
+							foreach (ListViewItem item in Find<ListView>(f, "lvObjects").Items)
+								if (item.Text == "Load")
+									problem = item.SubItems[2].Text;
+							Find<Button>(f, "btSaveLog").PerformClick();
+							Find<Button>(f, "btClose").PerformClick();
+						});
+					else
+						AnswerFileDialog(f, etlFile + ".log");
+				}))
+					Click(form, "biWorkflowValidate");
+				Assert.Contains("File \"missing.sql\" does not exist", problem);
+				string log = File.ReadAllText(etlFile + ".log");
+				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
+				Assert.Contains("Warehouse", log);
+				form.Close();
+			}
+		}
+
+		/// <summary>Types the file name into Mono's file dialog and accepts it.</summary>
+		static void AnswerFileDialog(Form form, string file)
+		{
+			foreach (Control control in form.Controls)
+				if (control is ComboBox && control.Visible)
+				{
+					control.Text = file;
+					break;
+				}
+			foreach (Control control in form.Controls)
+				if (control is Button && (control.Text == "&Open" || control.Text == "&Save" || control.Text == "Open" || control.Text == "Save"))
+				{
+					((Button)control).PerformClick();
+					return;
+				}
+		}
+
+		[Fact]
+		public void RunUploadsTheLocalEtlGeneratesItsCommandFileAndShowsTheServersAnswer()
+		{
+			using (TestMainForm form = Start("Run"))
+			{
+				string etlFile = Harness.TempFile("nightly.etl");
+				CxEtl.Etl.Save(etlFile);
+
+				string answer = null;
+				using (Harness.OnModal(f =>
+				{
+					if (f is CxRunOptionsDialog)
+						Later(f, delegate { Shot("run"); Find<Button>(f, "btOk").PerformClick(); });
+					else
 					{
-						TreeView files = Find<TreeView>(f, "tvRemoteFiles");
-						foreach (TreeNode node in files.Nodes)
-							if (node.Text == "round.etlx")
-								files.SelectedNode = node;
-						Find<Control>(f, "edRemoteFile").Text = "round.etlx";
-						Later(f, delegate { Find<Button>(f, "btFile").PerformClick(); });
+						Later(f, delegate { Shot("runanswer"); });
+						answer = CollectText(f);
+						Harness.Close(f, DialogResult.OK);
+					}
+				}))
+					Click(form, "biWorkflowRun");
+				Assert.True(File.Exists(Path.Combine(m_Server.Root, "nightly.etl")));
+				Assert.Contains("# ETL file: nightly.etl", File.ReadAllText(Path.Combine(m_Server.Root, "nightly.etl.sh")));
+				Assert.Contains("ETL started by ./nightly.etl.sh", answer);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void ServerPropertiesAreValidatedWrittenAndReadBackThroughTheServerConnection()
+		{
+			using (TestMainForm form = Start("Properties"))
+			{
+				string validated = null;
+				string prefixReadBack = null;
+				int opened = 0;
+				using (Harness.OnModal(f =>
+				{
+					if (f is CxConnectionListDialog)
+					{
+						ListBox list = Find<ListBox>(f, "lxConnections");
+						foreach (object item in list.Items)
+							if (item.ToString() == "Stand-in")
+								list.SelectedItem = item;
+						Later(f, delegate { Find<Button>(f, "btEdit").PerformClick(); Find<Button>(f, "btOk").PerformClick(); });
+					}
+					else if (f is CxServerConnectionDialog)
+						Later(f, delegate
+						{
+							Shot("serverconn");
+							Find<Button>(f, "btServerProperties").PerformClick();
+							Find<Button>(f, "btServerProperties").PerformClick();
+							Find<Button>(f, "btCancel").PerformClick();
+						});
+					else if (f is CxServerPropertiesDialog && opened++ == 0)
+					{
+						Find<TextBox>(f, "edRepository__JdbcDriverName").Text = "org.sqlite.JDBC";
+						Find<TextBox>(f, "edRepository__JdbcUrl").Text = "jdbc:sqlite:repository.db";
+						Find<TextBox>(f, "edRepository__LockClause").Text = "for update";
+						Find<TextBox>(f, "edRepository__TablePrefix").Text = "dw_";
+						Later(f, delegate { Shot("props"); Find<Button>(f, "btValidate").PerformClick(); Find<Button>(f, "btOk").PerformClick(); });
+					}
+					else if (f is CxServerPropertiesDialog)
+					{
+						prefixReadBack = Find<TextBox>(f, "edRepository__TablePrefix").Text;
+						Harness.Close(f, DialogResult.Cancel);
 					}
 					else
+					{
+						validated = CollectText(f);
 						Harness.Close(f, DialogResult.OK);
+					}
 				}))
-					Click(form, "biFileOpenRemote");
-				Log("title " + form.Text);
-				Assert.Equal("Remote round trip", CxEtl.Etl.Name);
-				Assert.Contains("[Remote file] round.etlx", form.Text);
+					Click(form, "biToolsServerConnections");
+				Assert.StartsWith("Validation Successful", validated);
+				Assert.Contains("dw_", File.ReadAllText(Path.Combine(m_Server.Root, "server-properties.xml")));
+				Assert.Equal("dw_", prefixReadBack);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void TempUnreachable()
+		{
+			using (TestMainForm form = Start("Unreachable"))
+			{
+				CxGlobalOptionsDefinition.GlobalOptions.Connection.Port = "1";
+				foreach (string item in new string[] { "biFileOpenRemote", "biFileSaveAsRemote", "biFileUploadEtlFiles", "biFileDownloadEtlFiles" })
+				{
+					using (Harness.OnModal(f =>
+					{
+						Log(item + ": " + f.GetType().Name + " [" + f.Text + "] " + CollectText(f).Substring(0, Math.Min(200, CollectText(f).Length)));
+						if (f.GetType().Name == "CxGlobalOptionsDialog")
+							Later(f, delegate { Shot("unreach-" + item); Find<Button>(f, "btCancel").PerformClick(); });
+						else
+							Harness.Close(f, DialogResult.OK);
+					}))
+						Click(form, item);
+					Log(item + " done");
+				}
 				form.Close();
 			}
 		}

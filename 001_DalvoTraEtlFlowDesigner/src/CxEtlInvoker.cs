@@ -17,9 +17,14 @@ namespace DalvoTra.EtlFlowDesigner
 			return CxServer.GetController(connection).generateCmdShellFile(runOptions.RemoteDirectory, etlFileName, GetParameters(runOptions));
 		}
 
+		/// <summary>
+		/// The server's answer comes back as an ExInfoException, which the run dialog shows once
+		/// it has closed.
+		/// </summary>
 		public static void RunEtlCmdFile(CxServerConnectionDefinition connection, string serverCmdFileName)
 		{
-			CxServer.GetController(connection).runEtlCmdFile(serverCmdFileName);
+			string answer = CxServer.GetController(connection).runEtlCmdFile(serverCmdFileName);
+			throw new ExInfoException(CxUtils.Nvl(answer, "ETL was started by " + serverCmdFileName + "."), "Run");
 		}
 
 		/// <summary>

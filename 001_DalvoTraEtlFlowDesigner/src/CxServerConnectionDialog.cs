@@ -14,6 +14,7 @@ namespace DalvoTra.EtlFlowDesigner
 		private System.Windows.Forms.TextBox edHost;
 		private System.Windows.Forms.Label lbPort;
 		private System.Windows.Forms.TextBox edPort;
+		private System.Windows.Forms.Button btServerProperties;
 		// Required designer variable.
 		private System.ComponentModel.Container components = null;
 		#endregion
@@ -45,6 +46,7 @@ namespace DalvoTra.EtlFlowDesigner
 			this.edHost = new System.Windows.Forms.TextBox();
 			this.lbPort = new System.Windows.Forms.Label();
 			this.edPort = new System.Windows.Forms.TextBox();
+			this.btServerProperties = new System.Windows.Forms.Button();
 			this.tpMain.SuspendLayout();
 			this.tcMain.SuspendLayout();
 			this.pnBottom.SuspendLayout();
@@ -87,6 +89,7 @@ namespace DalvoTra.EtlFlowDesigner
 			// 
 			// pnBottom
 			// 
+			this.pnBottom.Controls.Add(this.btServerProperties);
 			this.pnBottom.Location = new System.Drawing.Point(0, 242);
 			this.pnBottom.Visible = true;
 			// 
@@ -138,6 +141,15 @@ namespace DalvoTra.EtlFlowDesigner
 			this.edPort.TabIndex = 7;
 			this.edPort.Text = "";
 			// 
+			// btServerProperties
+			// 
+			this.btServerProperties.Location = new System.Drawing.Point(86, 9);
+			this.btServerProperties.Name = "btServerProperties";
+			this.btServerProperties.Size = new System.Drawing.Size(105, 23);
+			this.btServerProperties.TabIndex = 3;
+			this.btServerProperties.Text = "Server Properties...";
+			this.btServerProperties.Click += new System.EventHandler(this.btServerProperties_Click);
+			// 
 			// CxServerConnectionDialog
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -153,6 +165,20 @@ namespace DalvoTra.EtlFlowDesigner
 			this.pnMain.ResumeLayout(false);
 			this.ResumeLayout(false);
 
+		}
+		#endregion
+
+		#region Event Handlers
+		/// <summary>
+		/// The properties are those of the server at the host and port as they stand in the
+		/// dialog, so a new connection can be set up before it is saved.
+		/// </summary>
+		private void btServerProperties_Click(object sender, System.EventArgs e)
+		{
+			CxServerPropertiesDefinition properties = new CxServerPropertiesDefinition();
+			properties.Connection = new CxServerConnectionDefinition();
+			WriteDataToDefinition(properties.Connection);
+			properties.Edit();
 		}
 		#endregion
 

@@ -86,3 +86,58 @@ create table rta_task_schedule_def (
 -- getNewIds hands out ids from here.
 create table rta_sequence (next_id integer not null);
 insert into rta_sequence values (1);
+
+-- What the Standard plug-in's dialogs list through executeQueryOn (every connection reaches this one database).
+-- Informatica repository: folders and the sessions of a folder that no batch holds (CxInfaActionDefinition).
+create table opb_subject (
+  subj_id   integer primary key,
+  subj_name varchar(255)
+);
+
+create table opb_load_session (
+  session_id integer primary key,
+  sessname   varchar(255),
+  subj_id    integer
+);
+
+create table opb_batch_object (
+  object_id integer,
+  parent_id integer
+);
+
+-- Cognos DecisionStream catalog: component_type B fact build, S dimension build, J job stream.
+create table ds_component (
+  component_name varchar(255),
+  component_type varchar(1)
+);
+
+-- Tables to monitor (CxSelectTableDialog): Oracle's all_tables and SQL Server's sysobjects/sysusers.
+-- USER in their queries (the connected user) reads the user column.
+create table all_tables (
+  owner      varchar(30),
+  table_name varchar(30),
+  user       varchar(30)
+);
+
+create table sysusers (
+  uid  integer primary key,
+  name varchar(128),
+  user varchar(128)
+);
+
+create table sysobjects (
+  name varchar(128),
+  uid  integer,
+  type varchar(2)
+);
+
+-- MS OLAP databases described by describeMsOlapDatabase: object_type Cube, Dimension, MiningModel, or
+-- Partition of the cube named in cube_name; sub_class_type e.g. Virtual or Linked for a cube.
+create table msolap_object (
+  server_name    varchar(255),
+  database_name  varchar(255),
+  object_type    varchar(30),
+  name           varchar(255),
+  sub_class_type varchar(30),
+  cube_name      varchar(255)
+);

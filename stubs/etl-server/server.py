@@ -7,7 +7,7 @@
 import argparse, base64, datetime, decimal, os, socket, sqlite3
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from xml.sax.saxutils import escape
+from xml.sax.saxutils import escape, quoteattr
 
 SOAP_ENV = 'http://schemas.xmlsoap.org/soap/envelope/'
 XSI = '{http://www.w3.org/2001/XMLSchema-instance}'
@@ -240,7 +240,7 @@ def generate_cmd_shell_file(directoryName, etlFileName, parameters):
 def run_etl_cmd_file(etlCmdFileName):
     if not os.path.isfile(resolve(etlCmdFileName)):
         raise FileNotFoundError('%s not found' % etlCmdFileName)
-    return ''
+    return 'ETL started by %s' % etlCmdFileName
 
 
 # --- plain answers for what would reach other machines ---
@@ -253,6 +253,22 @@ def ping_host(host, port):
 def validate(xml):
     # <xml><Connection|Sql|Script|...>...</...></xml>: reported as valid
     return '<xml><%s code="success"/></xml>' % ET.fromstring(xml)[0].tag
+
+
+def describe_msolap_database(serverName, databaseName, objectType):
+    """The objects of one type in an MS OLAP database, from the msolap_object table; a cube lists its partitions."""
+    where = 'server_name = ? and database_name = ? and object_type = ?'
+    with connect() as con:
+        objects = []
+        for name, sub_class_type in con.execute('select name, sub_class_type from msolap_object where ' + where,
+                                                (serverName, databaseName, objectType)).fetchall():
+            partitions = con.execute('select name from msolap_object where %s and cube_name = ?' % where,
+                                     (serverName, databaseName, 'Partition', name)).fetchall()
+            children = ('<Partitions>%s</Partitions>' % ''.join('<Partition name=%s/>' % quoteattr(p) for p, in partitions)
+                        if objectType == 'Cube' else '')
+            objects.append('<%s name=%s subClassType=%s>%s</%s>' % (objectType, quoteattr(name), quoteattr(sub_class_type or ''),
+                                                                   children, objectType))
+    return '<xml><%ss>%s</%ss></xml>' % (objectType, ''.join(objects), objectType)
 
 
 # operation: (function, return type or None for void)
@@ -277,7 +293,7 @@ OPERATIONS = {
     'validate': (validate, 'string'),
     'pingHost': (ping_host, None),
     'getMsOlapDatabaseList': (lambda serverName: [], 'string[]'),
-    'describeMsOlapDatabase': (lambda serverName, databaseName, objectType: '<xml/>', 'string'),
+    'describeMsOlapDatabase': (describe_msolap_database, 'string'),
     'startTaskNow': (start_task_now, None),
     'stopTask': (stop_task, None),
     'generateCmdShellFile': (generate_cmd_shell_file, 'string'),
