@@ -34,7 +34,6 @@ namespace DalvoTra.Tests
 		}
 
 		#region Helpers
-		static void DebugLog(string s) { File.AppendAllText("/tmp/act/explore.log", DateTime.Now.ToString("HH:mm:ss.fff ") + s + "\n"); }
 		static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
@@ -103,7 +102,6 @@ namespace DalvoTra.Tests
 		{
 			return Harness.OnModal(form =>
 			{
-				DebugLog("MODAL " + form.GetType().Name + " [" + form.Text + "]");
 				FieldInfo first = typeof(CxBaseForm).GetField("m_FirstActivate", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (form is CxBaseForm && (bool)first.GetValue(form))
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
@@ -130,9 +128,8 @@ namespace DalvoTra.Tests
 			{
 				timer.Stop();
 				if (next == steps.Length || form.IsDisposed || !form.Visible) { timer.Dispose(); return; }
-				DebugLog("STEP " + next + " on " + form.GetType().Name);
 				try { steps[next++](form); }
-				catch (Exception e) { DebugLog("EX " + e); Application.OnThreadException(e); }
+				catch (Exception e) { Application.OnThreadException(e); }
 				timer.Start();
 			};
 			timer.Start();
@@ -157,7 +154,7 @@ namespace DalvoTra.Tests
 		/// Places an action of the type on the current flow as CxMainForm.CreateNewAction does: its definition's
 		/// Edit opens the type's dialog, whose steps the user takes; OK adds the action.
 		/// </summary>
-		CxAction Place(string typeName, Action<Form> others, params Action<Form>[] steps)
+		void Place(string typeName, Action<Form> others, params Action<Form>[] steps)
 		{
 			CxActionType type = null;
 			foreach (CxActionType actionType in CxActionConfig.ActionConfig.ActionTypeList)
@@ -173,20 +170,19 @@ namespace DalvoTra.Tests
 				placed = action.ActionDefinition.Edit();
 			Assert.True(placed, typeName + " dialog was not confirmed; errors: " + string.Join(" | ", m_Errors.ToArray()));
 			CxEtl.Etl.AddAction(action);
-			return action;
 		}
 
 		/// <summary>Saves the ETL to a new local file and opens that file again; gives the file's text.</summary>
 		static string SaveAndOpen(string fileName)
 		{
-			string file = Harness.TempFile(fileName);
+			string file = Path.IsPathRooted(fileName) ? fileName : Harness.TempFile(fileName);
 			CxEtl.Etl.Save(file);
 			CxEtl.Etl.Open(file);
 			return File.ReadAllText(file);
 		}
 
 		/// <summary>Opens the dialog of the named action again; the check reads what it shows, then Cancel closes it.</summary>
-		void Reopen(string name, Action<Form> check, Action<Form> others = null)
+		void Reopen(string name, Action<Form> check)
 		{
 			CxAction action = CxEtl.Etl.FindActionByName(name);
 			Assert.NotNull(action);
@@ -195,7 +191,6 @@ namespace DalvoTra.Tests
 			{
 				if (form is IxActionDialog)
 					Later(form, dialog => { try { check(dialog); } catch (Exception e) { failure = e; } }, dialog => Click(dialog, "btCancel"));
-				else others(form);
 			}))
 				action.ActionDefinition.Edit();
 			if (failure != null) throw new Exception("reopened " + name, failure);
@@ -220,13 +215,53 @@ namespace DalvoTra.Tests
 			CxDb2.Execute(CxGlobalOptionsDefinition.GlobalOptions.Connection, sql, values);
 		}
 
-		static void Dump(Control c, string indent)
+		/// <summary>Answers a file dialog (Mono's form for it): types the file's full name and clicks Open or Save.</summary>
+		static void ChooseFile(Form form, string fileName)
 		{
-			foreach (Control child in c.Controls)
+			Later(form, dialog =>
 			{
-				DebugLog(indent + child.GetType().FullName + " " + child.Name + " [" + child.Text + "] en=" + child.Enabled + " vis=" + child.Visible);
-				Dump(child, indent + "  ");
+				foreach (Control control in dialog.Controls)
+					if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+						control.Text = fileName;
+				foreach (Control control in dialog.Controls)
+					if (control is Button && (control.Text == "Open" || control.Text == "Save"))
+						((Button)control).PerformClick();
+			});
+		}
+
+		/// <summary>Answers the remote file dialog: opens the folder in the server's tree, types the file's name there and clicks OK.</summary>
+		static void ChooseRemoteFile(Form form, string folder, string file)
+		{
+			Later(form, dialog =>
+			{
+				TreeView folders = Find<TreeView>(dialog, "tvRemoteDirectories");
+				folders.SelectedNode = Node(folders.Nodes, folder);
+				Assert.NotNull(Node(Find<TreeView>(dialog, "tvRemoteFiles").Nodes, file));
+				Type(dialog, "edRemoteFile", file);
+				Click(dialog, "btFile");
+			});
+		}
+
+		static TreeNode Node(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				if (node.Text == text || (node.Tag as string) == text) return node;
+				TreeNode found = Node(node.Nodes, text);
+				if (found != null) return found;
 			}
+			return null;
+		}
+
+		/// <summary>A left click on a cell of a grid, as the mouse gives it.</summary>
+		static void ClickCell(DevExpress.XtraGrid.GridControl grid, string fieldName, int row)
+		{
+			int column = -1;
+			foreach (DataGridViewColumn gridColumn in grid.Columns)
+				if (gridColumn.DataPropertyName == fieldName)
+					column = gridColumn.Index;
+			MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+			typeof(DataGridView).GetMethod("OnCellMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(column, row, 5, 5, mouse) });
 		}
 		#endregion
 
@@ -248,6 +283,7 @@ namespace DalvoTra.Tests
 				},
 				dialog => { Type(dialog, "edName", "Wait"); Click(dialog, "btOk"); },
 				dialog => { Type(dialog, "edName", "Stop"); Click(dialog, "btOk"); });
+			CxEtl.Etl.SetCurrentEtlFlow(NxEtlFlowType.MainFlow);
 			Assert.Equal(new[] { "Name could not be empty.", "Action with the \"Wait\" Name already exists." }, m_Errors.ToArray());
 
 			string xml = SaveAndOpen("empty.etl");
@@ -313,8 +349,9 @@ namespace DalvoTra.Tests
 			NewEtl("Loader");
 			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
 			File.WriteAllText(Path.Combine(folder, "orders.ctl"), "load data");
+			CxEtl.Etl.Save(Path.Combine(folder, "loader.etl"));
 			Add(new CxOracleLoaderConnectionDefinition(), "Sqlldr");
-			Place("OracleLoader", form => { DebugLog("OTHER " + form.GetType().FullName + " [" + form.Text + "]"); Dump(form, "  "); Harness.Close(form, DialogResult.Cancel); },
+			Place("OracleLoader", form => ChooseFile(form, Path.Combine(folder, "orders.ctl")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Load orders");
@@ -323,6 +360,337 @@ namespace DalvoTra.Tests
 				},
 				dialog => Click(dialog, "btOk"),
 				dialog => { Type(dialog, "edDataFile", "orders.csv"); Type(dialog, "rtOptions", "direct=true"); Click(dialog, "btOk"); });
+			Assert.Equal(new[] { "Data File could not be empty." }, m_Errors.ToArray());
+
+			string xml = SaveAndOpen(Path.Combine(folder, "loader.etl"));
+			Assert.Contains("direct=true", xml);
+			Reopen("Load orders", dialog =>
+			{
+				Assert.Equal("Sqlldr", Find<Control>(dialog, "cbConnection").Text);
+				Assert.Equal("orders.ctl", Find<TextBox>(dialog, "edControlFile").Text);
+				Assert.Equal("orders.csv", Find<TextBox>(dialog, "edDataFile").Text);
+				Assert.Equal("direct=true", Find<RichTextBox>(dialog, "rtOptions").Text);
+			});
 		}
+
+		[Fact]
+		public void Dts2ActionOfARemoteEtlTakesItsPackageFromTheServersFiles()
+		{
+			NewEtl("Dts");
+			Directory.CreateDirectory(Path.Combine(m_Server.Root, "packages"));
+			File.WriteAllText(Path.Combine(m_Server.Root, "packages", "load.dts"), "package");
+			CxEtl.Etl.SaveRemote("./flows/dts.etl", CxGlobalOptionsDefinition.GlobalOptions.Connection);
+			Place("Dts2", form => ChooseRemoteFile(form, "./packages", "load.dts"),
+				dialog => { Type(dialog, "edName", "Run package"); Type(dialog, "edPrefix", "PRE_"); Click(dialog, "btOk"); },
+				dialog => Click(dialog, "btBrowse"),
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "DTS Package File could not be empty." }, m_Errors.ToArray());
+
+			CxEtl.Etl.SaveRemote("./flows/dts.etl", CxGlobalOptionsDefinition.GlobalOptions.Connection);
+			CxEtl.Etl.OpenRemote("./flows/dts.etl", CxGlobalOptionsDefinition.GlobalOptions.Connection);
+			Assert.Contains("load.dts", File.ReadAllText(Path.Combine(m_Server.Root, "flows", "dts.etl")));
+			Reopen("Run package", dialog =>
+			{
+				Assert.Equal("./packages/load.dts", Find<TextBox>(dialog, "edPackageFileName").Text);
+				Assert.Equal("PRE_", Find<TextBox>(dialog, "edPrefix").Text);
+			});
+		}
+
+		[Fact]
+		public void SqlToCsvActionWritesItsQueryToTheOutputFileChosenInTheSaveDialog()
+		{
+			NewEtl("Csv");
+			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
+			CxEtl.Etl.Save(Path.Combine(folder, "csv.etl"));
+			AddDb("Warehouse", NxJdbcDriverType.SqlServer);
+			Place("SqlToCsv", form => ChooseFile(form, Path.Combine(folder, "out", "orders.csv")),
+				dialog =>
+				{
+					Type(dialog, "edName", "Orders to CSV");
+					Pick(dialog, "cbConnection", "Warehouse");
+					Type(dialog, "rtSql", "select * from orders");
+					Click(dialog, "btOk");
+				},
+				dialog => Click(dialog, "btBrowseOutput"),
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "Output CSV File could not be empty." }, m_Errors.ToArray());
+
+			string xml = SaveAndOpen(Path.Combine(folder, "csv.etl"));
+			Assert.Contains("select * from orders", xml);
+			Reopen("Orders to CSV", dialog =>
+			{
+				Assert.Equal("Warehouse", Find<Control>(dialog, "cbConnection").Text);
+				Assert.Equal("select * from orders", Find<RichTextBox>(dialog, "rtSql").Text);
+				Assert.Equal(Path.Combine("out", "orders.csv"), Find<TextBox>(dialog, "edOutputFileName").Text);
+			});
+		}
+
+		[Fact]
+		public void MsBcpActionImportsATableWithTheFormatFileChosenInTheOpenDialog()
+		{
+			NewEtl("Bcp");
+			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
+			File.WriteAllText(Path.Combine(folder, "orders.fmt"), "9.0");
+			CxEtl.Etl.Save(Path.Combine(folder, "bcp.etl"));
+			CxMsBcpConnectionDefinition bcp = Add(new CxMsBcpConnectionDefinition(), "Bcp");
+			bcp.Server = "dbhost";
+			Place("MsBcp", form => ChooseFile(form, Path.Combine(folder, "orders.fmt")),
+				dialog =>
+				{
+					Type(dialog, "edName", "Import orders");
+					Pick(dialog, "cbConnection", "Bcp");
+					Check(dialog, "rbImport");
+					Type(dialog, "rtQuery", "dbo.orders");
+					Type(dialog, "edFile", "orders.dat");
+					Type(dialog, "rtOptions", "-c -t,");
+					Click(dialog, "btOk");
+				},
+				dialog => { Assert.Equal("Table", Find<Label>(dialog, "lbQuery").Text); Click(dialog, "btBrowseFmtFile"); },
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "Format File could not be empty." }, m_Errors.ToArray());
+
+			string xml = SaveAndOpen(Path.Combine(folder, "bcp.etl"));
+			Assert.Contains("dbo.orders", xml);
+			Reopen("Import orders", dialog =>
+			{
+				Assert.True(Find<RadioButton>(dialog, "rbImport").Checked);
+				Assert.Equal("dbo.orders", Find<RichTextBox>(dialog, "rtQuery").Text);
+				Assert.Equal("orders.dat", Find<TextBox>(dialog, "edFile").Text);
+				Assert.Equal("orders.fmt", Find<TextBox>(dialog, "edFormatFile").Text);
+				Assert.Equal("-c -t,", Find<RichTextBox>(dialog, "rtOptions").Text);
+			});
+		}
+
+		[Fact]
+		public void MsSqlActionMonitorsATablePickedFromTheDatabasesUserTables()
+		{
+			NewEtl("MsSql");
+			AddDb("Dwh", NxJdbcDriverType.SqlServer);
+			Insert("insert into sysusers (uid, name, user) values (?, ?, ?)", 7, "dbo", "etl");
+			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "orders", 7, "U");
+			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "customers", 7, "U");
+			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "v_orders", 7, "V");
+			List<string> listed = new List<string>();
+			Place("MsSql", form => Later(form, tables =>
+				{
+					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
+					for (int i = 0; i < view.RowCount; i++)
+						listed.Add(view.GetDataRow(i)["TABLE_NAME"].ToString());
+					view.FocusedRowHandle = listed.IndexOf("orders");
+					Click(tables, "btOk");
+				}),
+				dialog =>
+				{
+					Type(dialog, "edName", "Update orders");
+					Pick(dialog, "cbConnection", "Dwh");
+					Click(dialog, "btOk");
+				},
+				dialog => { Type(dialog, "rtSql", "update orders set done = 1"); Click(dialog, "btAddTable"); },
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "SQL could not be empty." }, m_Errors.ToArray());
+			Assert.Equal(new[] { "customers", "orders" }, listed.ToArray());
+
+			string xml = SaveAndOpen("mssql.etl");
+			Assert.Contains("dbo.orders", xml);
+			Reopen("Update orders", dialog =>
+			{
+				Assert.Equal("update orders set done = 1", Find<RichTextBox>(dialog, "rtSql").Text);
+				Assert.True(Find<CheckBox>(dialog, "cxMonitoring").Checked);
+				ListView tables = Find<ListView>(dialog, "lvTables");
+				Assert.Single(tables.Items);
+				Assert.Equal("dbo", tables.Items[0].Text);
+				Assert.Equal("orders", tables.Items[0].SubItems[1].Text);
+			});
+		}
+
+		[Fact]
+		public void OracleActionRunsAScriptFileWithTheProfilerAndMonitorsTheUsersOwnTable()
+		{
+			NewEtl("Oracle");
+			AddDb("Ora", NxJdbcDriverType.OracleOci);
+			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "ETL", "STAGE_ORDERS", "ETL");
+			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "HR", "EMPLOYEES", "ETL");
+			List<string> listed = new List<string>();
+			Place("Oracle", form => Later(form, tables =>
+				{
+					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
+					for (int i = 0; i < view.RowCount; i++)
+						listed.Add(view.GetDataRow(i)["TABLE_NAME"].ToString());
+					view.FocusedRowHandle = 0;
+					Click(tables, "btOk");
+				}),
+				dialog =>
+				{
+					Type(dialog, "edName", "Stage orders");
+					Check(dialog, "rbFile");
+					Type(dialog, "edFileName", "sql/stage_orders.sql");
+					Check(dialog, "cxIsProfilerActive");
+					Click(dialog, "btOk");
+				},
+				dialog => { Pick(dialog, "cbConnection", "Ora"); Click(dialog, "btAddTable"); },
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "Connection could not be empty." }, m_Errors.ToArray());
+			Assert.Equal(new[] { "STAGE_ORDERS" }, listed.ToArray());
+
+			string xml = SaveAndOpen("oracle.etl");
+			Assert.Contains("sql/stage_orders.sql", xml);
+			Reopen("Stage orders", dialog =>
+			{
+				Assert.Equal("Ora", Find<Control>(dialog, "cbConnection").Text);
+				Assert.True(Find<RadioButton>(dialog, "rbFile").Checked);
+				Assert.Equal("sql/stage_orders.sql", Find<TextBox>(dialog, "edFileName").Text);
+				Assert.True(Find<CheckBox>(dialog, "cxIsProfilerActive").Checked);
+				Assert.Equal("STAGE_ORDERS", Find<ListView>(dialog, "lvTables").Items[0].SubItems[1].Text);
+			});
+		}
+
+		[Fact]
+		public void InfaActionListsTheRepositorysFoldersAndTheFoldersSessionsOutsideBatches()
+		{
+			NewEtl("Infa");
+			CxInformaticaConnectionDefinition infa = Add(new CxInformaticaConnectionDefinition(), "Infa");
+			infa.Connection = AddDb("Repository", NxJdbcDriverType.SqlServer);
+			Insert("insert into opb_subject (subj_id, subj_name) values (?, ?)", 1, "Sales");
+			Insert("insert into opb_subject (subj_id, subj_name) values (?, ?)", 2, "Finance");
+			Insert("insert into opb_load_session (session_id, sessname, subj_id) values (?, ?, ?)", 10, "s_load_orders", 1);
+			Insert("insert into opb_load_session (session_id, sessname, subj_id) values (?, ?, ?)", 11, "s_load_items", 1);
+			Insert("insert into opb_load_session (session_id, sessname, subj_id) values (?, ?, ?)", 12, "s_in_batch", 1);
+			Insert("insert into opb_load_session (session_id, sessname, subj_id) values (?, ?, ?)", 20, "s_ledger", 2);
+			Insert("insert into opb_batch_object (object_id, parent_id) values (?, ?)", 12, 5);
+			List<string> folders = null, sessions = null;
+			Place("Infa", null,
+				dialog =>
+				{
+					Type(dialog, "edName", "Load orders session");
+					Pick(dialog, "cbConnection", "Infa");
+					folders = Items(dialog, "cbFolder");
+					Click(dialog, "btOk");
+				},
+				dialog => { Pick(dialog, "cbFolder", "Sales"); sessions = Items(dialog, "cbSession"); Pick(dialog, "cbSession", "s_load_orders"); },
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "Folder could not be empty." }, m_Errors.ToArray());
+			Assert.Equal(new[] { "Finance", "Sales" }, folders.ToArray());
+			Assert.Equal(new[] { "s_load_items", "s_load_orders" }, sessions.ToArray());
+
+			string xml = SaveAndOpen("infa.etl");
+			Assert.Contains("s_load_orders", xml);
+			Reopen("Load orders session", dialog =>
+			{
+				Assert.Equal("Infa", Find<Control>(dialog, "cbConnection").Text);
+				Assert.Equal("Sales", Find<ComboBox>(dialog, "cbFolder").Text);
+				Assert.Equal("s_load_orders", Find<ComboBox>(dialog, "cbSession").Text);
+			});
+		}
+
+		[Fact]
+		public void DecisionStreamActionTakesAJobStreamFromTheCatalogOrABuildFromItsFiles()
+		{
+			NewEtl("DecisionStream");
+			CxDecisionStreamConnectionDefinition ds = Add(new CxDecisionStreamConnectionDefinition(), "DS");
+			ds.Connection = AddDb("Catalog", NxJdbcDriverType.SqlServer);
+			Insert("insert into ds_component (component_name, component_type) values (?, ?)", "f_sales", "B");
+			Insert("insert into ds_component (component_name, component_type) values (?, ?)", "f_stock", "B");
+			Insert("insert into ds_component (component_name, component_type) values (?, ?)", "j_nightly", "J");
+			List<string> builds = null, streams = null;
+			Place("DecisionStream", null,
+				dialog =>
+				{
+					Type(dialog, "edName", "Nightly stream");
+					Pick(dialog, "cbConnection", "DS");
+					builds = Items(dialog, "cbObjectName");
+					Check(dialog, "rbJobStream");
+					streams = Items(dialog, "cbObjectName");
+					Type(dialog, "edOptions", "-V");
+					Click(dialog, "btOk");
+				},
+				dialog => { Pick(dialog, "cbObjectName", "j_nightly"); Click(dialog, "btOk"); });
+			Place("DecisionStream", null,
+				dialog =>
+				{
+					Type(dialog, "edName", "Sales build");
+					Pick(dialog, "cbConnection", "DS");
+					Check(dialog, "rbFromFile");
+					Type(dialog, "edBuildFileName", "builds/sales.bld");
+					Type(dialog, "edRefFileName", "builds/sales.ref");
+					Click(dialog, "btOk");
+				});
+			Assert.Equal(new[] { "Object Name could not be empty." }, m_Errors.ToArray());
+			Assert.Equal(new[] { "f_stock", "f_sales" }, builds.ToArray());
+			Assert.Equal(new[] { "j_nightly" }, streams.ToArray());
+
+			string xml = SaveAndOpen("ds.etl");
+			Assert.Contains("j_nightly", xml);
+			Assert.Contains("builds/sales.ref", xml);
+			Reopen("Nightly stream", dialog =>
+			{
+				Assert.True(Find<RadioButton>(dialog, "rbJobStream").Checked);
+				Assert.Equal("j_nightly", Find<ComboBox>(dialog, "cbObjectName").Text);
+				Assert.Equal("-V", Find<TextBox>(dialog, "edOptions").Text);
+			});
+			Reopen("Sales build", dialog =>
+			{
+				Assert.True(Find<RadioButton>(dialog, "rbFactBuild").Checked);
+				Assert.True(Find<RadioButton>(dialog, "rbFromFile").Checked);
+				Assert.Equal("builds/sales.bld", Find<TextBox>(dialog, "edBuildFileName").Text);
+				Assert.Equal("builds/sales.ref", Find<TextBox>(dialog, "edRefFileName").Text);
+			});
+		}
+
+		[Fact]
+		public void MsOlap2ActionProcessesTheCubesAndDimensionsChosenFromTheOlapDatabase()
+		{
+			NewEtl("Olap");
+			CxMsOlapConnectionDefinition olap = Add(new CxMsOlapConnectionDefinition(), "Olap");
+			olap.Server = "olapsrv";
+			olap.Database = "SalesDW";
+			string insert = "insert into msolap_object (server_name, database_name, object_type, name, sub_class_type, cube_name) values ('olapsrv', 'SalesDW', ?, ?, ?, ?)";
+			Insert(insert, "Cube", "Sales", "Regular", null);
+			Insert(insert, "Partition", "P2025", null, "Sales");
+			Insert(insert, "Partition", "P2026", null, "Sales");
+			Insert(insert, "Cube", "Budget", "Virtual", null);
+			Insert(insert, "Dimension", "Time", null, null);
+			Insert(insert, "Dimension", "Product", null, null);
+			List<string> cubes = new List<string>();
+			Place("MsOlap2", form =>
+				{
+					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(form, "gdObjects").MainView;
+					if (form.Text.Contains("Cube"))
+						Later(form, objects =>
+						{
+							for (int i = 0; i < view.RowCount; i++)
+								cubes.Add(view.GetDataRow(i)["Name"] + "." + view.GetDataRow(i)["SubObjectName"]);
+							Click(objects, "btSelectAll");
+							Click(objects, "btOk");
+						});
+					else
+						Later(form, objects =>
+						{
+							ClickCell(Find<DevExpress.XtraGrid.GridControl>(objects, "gdObjects"), "Selected", 1);
+							Click(objects, "btOk");
+						});
+				},
+				dialog =>
+				{
+					Type(dialog, "edName", "Process sales");
+					Pick(dialog, "cbConnection", "Olap");
+					Check(dialog, "cxProcessEntireDatabase", false);
+					Click(dialog, "btOk");
+				},
+				dialog => Click(dialog, "btBrowseForCubes"),
+				dialog => Click(dialog, "btBrowseForDimensions"),
+				dialog => Click(dialog, "btOk"));
+			Assert.Equal(new[] { "List either dimesnions or cubes or mining models to process or mark Process whole database checkbox." }, m_Errors.ToArray());
+			Assert.Equal(new[] { "Sales.Entire cube", "Sales.P2025", "Sales.P2026", "Budget.Entire cube" }, cubes.ToArray());
+
+			string xml = SaveAndOpen("olap.etl");
+			Assert.Contains("Sales,Budget", xml);
+			Reopen("Process sales", dialog =>
+			{
+				Assert.False(Find<CheckBox>(dialog, "cxProcessEntireDatabase").Checked);
+				Assert.Equal("Sales,Budget", Find<TextBox>(dialog, "edCubes").Text);
+				Assert.Equal("Product", Find<TextBox>(dialog, "edDimensions").Text);
+			});
+		}
+
 	}
 }

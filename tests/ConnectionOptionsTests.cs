@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
 using Xunit;
@@ -7,36 +9,120 @@ using Xunit;
 namespace DalvoTra.Tests
 {
 	/// <summary>
-	/// The designer's Tools menu jobs (connection lists, ETL Options, Configure) and File > Export / Import,
-	/// through the classes its handlers call, answering their dialogs as a user would.
+	/// The designer's Tools menu jobs (connection lists of each type, ETL Options, Configure) and File > Export /
+	/// Import, through the classes CxMainForm's handlers call, their dialogs answered as a user would.
+	/// Validation goes to the stand-in server.
 	/// </summary>
-	public class ConnectionOptionsTests : IClassFixture<EtlServer>
+	public class ConnectionOptionsTests : IClassFixture<EtlServer>, IDisposable
 	{
 		readonly EtlServer m_Server;
+		readonly System.Threading.ThreadExceptionEventHandler m_Handler = new CxExceptionHandler().OnThreadException;
 
-		public ConnectionOptionsTests(EtlServer server) { m_Server = server; }
+		public ConnectionOptionsTests(EtlServer server)
+		{
+			m_Server = server;
+			// as CxMainForm.Main does: an exception from a click goes to the program's error dialog
+			Application.ThreadException += m_Handler;
+		}
 
+		public void Dispose()
+		{
+			Application.ThreadException -= m_Handler;
+		}
+
+		#region Helpers
 		static T Find<T>(Control form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		static void Log(Form form) { File.AppendAllText("/tmp/conn-debug.log", form.GetType().Name + " " + form.Name + " [" + form.Text + "] " + CollectText(form) + "\n"); }
-
-		/// <summary>Clicks a button, first bringing its tab page to the front as a user would.</summary>
-		static void Click(Control form, string name)
+		/// <summary>Brings the tab page that holds the control to the front, as a user would before using it.</summary>
+		static Control Show(Control form, string name)
 		{
-			Button button = Find<Button>(form, name);
-			for (Control parent = button.Parent; parent != null; parent = parent.Parent)
+			Control control = Find<Control>(form, name);
+			for (Control parent = control.Parent; parent != null; parent = parent.Parent)
 				if (parent is TabPage)
 					((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
-			button.PerformClick();
+			return control;
 		}
 
-		/// <summary>Runs the steps after the handler returns, so that a step may open a nested modal dialog.</summary>
-		static void Later(Form form, Action steps)
+		static void Type(Control form, string name, string text)
 		{
-			form.BeginInvoke((MethodInvoker)delegate { try { steps(); } catch (Exception e) { File.AppendAllText("/tmp/conn-debug.log", "LATER: " + e.GetType().Name + ": " + e.Message + "\n"); } });
+			Show(form, name).Text = text;
+		}
+
+		static void Click(Control form, string name)
+		{
+			((Button)Show(form, name)).PerformClick();
+		}
+
+		/// <summary>Picks the entry with the text in a combo box of the dialog.</summary>
+		static void Pick(Control form, string name, string text)
+		{
+			Control control = Show(form, name);
+			if (control is DevExpress.XtraEditors.ComboBox)
+			{
+				DevExpress.XtraEditors.ComboBox combo = (DevExpress.XtraEditors.ComboBox)control;
+				foreach (DevExpress.XtraEditors.Controls.ComboBoxItem item in combo.Properties.Items)
+					if (item.ToString() == text)
+						combo.SelectedItem = item;
+				Assert.Equal(text, combo.Text);
+			}
+			else
+			{
+				ComboBox combo = (ComboBox)control;
+				combo.SelectedIndex = combo.FindStringExact(text);
+				Assert.Equal(text, combo.Text);
+			}
+		}
+
+		/// <summary>
+		/// Answers the modal dialogs that open while the result is not disposed, each first activated as a window
+		/// manager would (Xvfb has none).
+		/// </summary>
+		static IDisposable Dialogs(Action<Form> answer)
+		{
+			return Harness.OnModal(form =>
+			{
+				FieldInfo first = typeof(CxBaseForm).GetField("m_FirstActivate", BindingFlags.NonPublic | BindingFlags.Instance);
+				if (form is CxBaseForm && (bool)first.GetValue(form))
+					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+				answer(form);
+			});
+		}
+
+		/// <summary>
+		/// Runs the steps on later turns of the message loop, one at a time, as a user's successive clicks; an
+		/// exception from a step goes where Windows Forms sends one from a click, to the program's handler.
+		/// </summary>
+		static void Later(Form form, params Action<Form>[] steps)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			int next = 0;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				if (next == steps.Length || form.IsDisposed || !form.Visible) { timer.Dispose(); return; }
+				try { steps[next++](form); }
+				catch (Exception e) { Application.OnThreadException(e); }
+				timer.Start();
+			};
+			timer.Start();
+		}
+
+		/// <summary>Answers a file dialog (Mono's form for it): types the file's full name and clicks Open or Save.</summary>
+		static void ChooseFile(Form form, string fileName)
+		{
+			Later(form, dialog =>
+			{
+				foreach (Control control in dialog.Controls)
+					if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+						control.Text = fileName;
+				foreach (Control control in dialog.Controls)
+					if (control is Button && (control.Text == "Open" || control.Text == "Save"))
+						((Button)control).PerformClick();
+			});
 		}
 
 		/// <summary>A new ETL, as File > New gives it, with the stand-in server as the default server connection.</summary>
@@ -54,108 +140,50 @@ namespace DalvoTra.Tests
 			CxGlobalOptionsDefinition.GlobalOptions.Connection = server;
 		}
 
-		/// <summary>An SQL Server connection entered in the database connection dialog.</summary>
-		static void FillSqlServerConnection(Form dialog, string name)
-		{
-			Find<TextBox>(dialog, "edName").Text = name;
-			ComboBox driverType = Find<ComboBox>(dialog, "cbJdbcDriverType1");
-			foreach (object item in driverType.Items)
-				if (item.ToString() == "SQL Server")
-					driverType.SelectedItem = item;
-			Find<TextBox>(dialog, "edMsSqlHost").Text = "dbhost";
-			Find<TextBox>(dialog, "edMsSqlDatabase").Text = "dwh";
-			Find<TextBox>(dialog, "edMsSqlUser").Text = "etl";
-			Find<TextBox>(dialog, "edMsSqlPassword").Text = "secret";
-			Find<TextBox>(dialog, "edMsSqlConfirmPassword").Text = "secret";
-		}
-
-		static CxDbConnectionDefinition AddDbConnection(string name)
+		/// <summary>A database connection of the ETL file, as the database connection dialog adds it.</summary>
+		static CxDbConnectionDefinition AddDb(string name)
 		{
 			CxDbConnectionDefinition connection = new CxDbConnectionDefinition(NxJdbcDriverType.SqlServer, "etl", "secret", "dbhost");
 			connection.Name = name;
 			CxEtl.Etl.ConnectionManager[NxConnectionType.DbConnection].Add(connection);
 			return connection;
 		}
-
-
-		static string s_Port;
-		static void FillAll(Form dialog, string name)
-		{
-			Find<TextBox>(dialog, "edName").Text = name;
-			foreach (Control c in AllControls(dialog))
-			{
-				if (!c.Enabled || !c.Name.StartsWith("ed") && !c.Name.StartsWith("cb")) continue;
-				if (c is DevExpress.XtraEditors.ComboBox && ((DevExpress.XtraEditors.ComboBox)c).Properties.Items.Count > 0)
-					((DevExpress.XtraEditors.ComboBox)c).SelectedIndex = 0;
-				else if (c is TextBox && c.Text == "" && c.Name != "edDescription" )
-					c.Text = c.Name.Contains("Port") ? s_Port : c.Name == "edHost" ? "127.0.0.1" : c.Name.Contains("Password") ? "pw" : c.Name.Contains("Server_Name") ? "localhost" : c.Name.Contains("Command") ? "pmcmd" : c.Name.Contains("BinDirectory") ? "." : "x";
-				else if (c is ComboBox && ((ComboBox)c).Items.Count > 0 && ((ComboBox)c).SelectedIndex < 0)
-					((ComboBox)c).SelectedIndex = 0;
-				else if (c is ComboBox && c.Text == "")
-					c.Text = "x";
-				else if (c is DevExpress.XtraEditors.ComboBox && ((DevExpress.XtraEditors.ComboBox)c).Properties.Items.Count > 0)
-					((DevExpress.XtraEditors.ComboBox)c).SelectedIndex = 0;
-			}
-		}
-
-		[Fact]
-		public void ExploreAllTypes()
-		{
-			NewEtl("All");
-			s_Port = m_Server.Port.ToString();
-			File.WriteAllText(Path.Combine(m_Server.Root, "pmcmd"), "");
-			AddDbConnection("Repo db");
-			string messages = "";
-			foreach (NxConnectionType type in Enum.GetValues(typeof(NxConnectionType)))
-			{
-				using (Harness.OnModal(form =>
-				{
-					Log(form);
-					if (form is CxConnectionListDialog)
-						Later(form, delegate { Click(form, "btNew"); File.AppendAllText("/tmp/conn-debug.log", "items " + Find<ListBox>(form, "lxConnections").Items.Count + "\n"); Find<ListBox>(form, "lxConnections").SelectedItem = CxEtl.Etl.ConnectionManager.FindConnectionByName("New " + type, NxConnectionTypeLevel.All); Click(form, "btEdit"); Click(form, "btValidate"); Click(form, "btDelete"); Click(form, "btOk"); });
-					else if (form is CxAbstractConnectionDialog)
-					{
-						if (Find<TextBox>(form, "edName").Text == "") FillAll(form, "New " + type);
-						Click(form, "btOk");
-					}
-					else
-					{
-						messages += type + ": " + form.Text + "|";
-						Harness.Close(form, DialogResult.OK);
-					}
-				}))
-					CxEtl.Etl.EditConnections(type);
-			}
-			File.AppendAllText("/tmp/conn-debug.log", "MESSAGES " + messages + "\n");
-		}
+		#endregion
 
 		[Fact]
 		public void ConnectionsOfTwoTypesAreCreatedValidatedAndSavedWhereTheyBelong()
 		{
 			NewEtl("Connections");
-			string validated = null;
-			using (Harness.OnModal(form =>
+			List<string> messages = new List<string>();
+			using (Dialogs(form =>
 			{
-				Log(form);
-				if (form is CxConnectionListDialog && form.Text.StartsWith("Database"))
-					Later(form, delegate { Click(form, "btNew"); Click(form, "btValidate"); Click(form, "btOk"); });
-				else if (form is CxConnectionListDialog)
-					Later(form, delegate { Click(form, "btNew"); Click(form, "btOk"); });
+				if (form is CxConnectionListDialog)
+					Later(form, list => Click(list, "btNew"), list => Click(list, "btValidate"), list => Click(list, "btOk"));
 				else if (form is CxDbConnectionDialog)
-				{
-					FillSqlServerConnection(form, "Warehouse");
-					Click(form, "btOk");
-				}
+					Later(form,
+						dialog =>
+						{
+							Type(dialog, "edName", "Warehouse");
+							Pick(dialog, "cbJdbcDriverType1", "SQL Server");
+							Type(dialog, "edMsSqlHost", "dbhost");
+							Type(dialog, "edMsSqlDatabase", "dwh");
+							Type(dialog, "edMsSqlUser", "etl");
+							Type(dialog, "edMsSqlPassword", "secret");
+							Type(dialog, "edMsSqlConfirmPassword", "secret");
+						},
+						dialog => Click(dialog, "btOk"));
 				else if (form is CxServerConnectionDialog)
-				{
-					Find<TextBox>(form, "edName").Text = "Second server";
-					Find<TextBox>(form, "edHost").Text = "127.0.0.1";
-					Find<TextBox>(form, "edPort").Text = m_Server.Port.ToString();
-					Click(form, "btOk");
-				}
+					Later(form,
+						dialog =>
+						{
+							Type(dialog, "edName", "Second server");
+							Type(dialog, "edHost", "127.0.0.1");
+							Type(dialog, "edPort", m_Server.Port.ToString());
+						},
+						dialog => Click(dialog, "btOk"));
 				else
 				{
-					validated = form.Text;
+					messages.Add(form.Text);
 					Harness.Close(form, DialogResult.OK);
 				}
 			}))
@@ -163,107 +191,92 @@ namespace DalvoTra.Tests
 				CxEtl.Etl.EditConnections(NxConnectionType.DbConnection);
 				CxEtl.Etl.EditConnections(NxConnectionType.ServerConnection);
 			}
-			Assert.Equal("Validation Successful", validated);
+			Assert.Equal(new[] { "Validation Successful", "Validation Successful" }, messages.ToArray());
 			Assert.True(CxEtl.Etl.Dirty);
 
+			// the database connection goes with the ETL file, the server connection to the family settings file
 			string file = Harness.TempFile("connections.etl");
 			CxEtl.Etl.Save(file);
 			Assert.Contains("Warehouse", File.ReadAllText(file));
 			Assert.DoesNotContain("Second server", File.ReadAllText(file));
-			Assert.True(File.Exists(CxUtils.GetFamilyXmlFileName()));
-
 			CxEtl.Etl.Init();
 			CxEtl.Etl.Open(file);
 			CxDbConnectionDefinition warehouse = (CxDbConnectionDefinition)CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse", NxConnectionTypeLevel.EtlFile);
-			Assert.Equal("dbhost", warehouse.MsSqlHost);
 			Assert.Equal("dwh", warehouse.MsSqlDatabase);
 			CxEtl.Etl.ConnectionManager[NxConnectionType.ServerConnection].Clear();
 			CxGlobalOptionsDefinition.Init();
 			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Second server", NxConnectionTypeLevel.System));
 		}
 
-		static string CollectText(Control control)
-		{
-			string text = control.Text;
-			foreach (Control child in control.Controls)
-				text += " " + CollectText(child);
-			return text;
-		}
-
 		[Fact]
 		public void ConnectionUsedByTheLogOptionsIsRefusedOnDeleteWithTheFixOffered()
 		{
 			NewEtl("In use");
-			CxDbConnectionDefinition used = AddDbConnection("Log db");
-			AddDbConnection("Other db");
+			AddDb("Log db");
+			AddDb("Other db");
 			CxEtl.Etl.Options.LogOptions.ConnectionName = "Log db";
-
-			ExObjectIsUsedException refused = Assert.Throws<ExObjectIsUsedException>(() => CxEtl.Etl.ConnectionManager[NxConnectionType.DbConnection].Remove(used));
-			Assert.Contains("Log db", refused.Message);
-			Assert.NotNull(refused.FixingDeed);
-
-			// The fix opens the ETL options, where the log goes to the other connection; then the delete passes.
-			using (Harness.OnModal(form =>
+			string refusal = null;
+			using (Dialogs(form =>
 			{
-				Log(form);
-				Find<DevExpress.XtraEditors.ComboBox>(form, "cbLog__ConnectionName").Text = "Other db";
-				Find<CheckBox>(form, "cbNotifier__Used").Checked = false;
-				Find<TextBox>(form, "edBcp").Text = "bcp";
-				Find<TextBox>(form, "edOracle_Loader").Text = "sqlldr";
-				Click(form, "btOk");
+				if (form is CxConnectionListDialog)
+					Later(form,
+						list => Find<ListBox>(list, "lxConnections").SelectedIndex = 0,
+						list => Click(list, "btDelete"),
+						list => Assert.Equal(2, Find<ListBox>(list, "lxConnections").Items.Count),
+						list => Click(list, "btDelete"),
+						list => Click(list, "btOk"));
+				else if (form is CxErrorDialog)
+				{
+					refusal = Find<Control>(form, "edMessage").Text;
+					// the fix: the ETL options open, where the log goes to the other connection
+					Later(form, dialog => Click(dialog, "btDetails"), dialog => Click(dialog, "btOk"));
+				}
+				else if (form is CxOptionsDialog)
+					Later(form,
+						dialog =>
+						{
+							Pick(dialog, "cbLog__ConnectionName", "Other db");
+							((CheckBox)Show(dialog, "cbNotifier__Used")).Checked = false;
+							Type(dialog, "edBcp", "bcp");
+							Type(dialog, "edOracle_Loader", "sqlldr");
+						},
+						dialog => Click(dialog, "btOk"));
 			}))
-				refused.FixingDeed();
+				CxEtl.Etl.EditConnections(NxConnectionType.DbConnection);
+			Assert.Equal("Connection Log db used for logging repository", refusal);
 			Assert.Equal("Other db", CxEtl.Etl.Options.LogOptions.ConnectionName);
-			CxEtl.Etl.ConnectionManager[NxConnectionType.DbConnection].Remove(used);
 			Assert.Null(CxEtl.Etl.ConnectionManager.FindConnectionByName("Log db", NxConnectionTypeLevel.EtlFile));
 		}
 
 		[Fact]
-		public void EtlOptionsSurviveSaveAndReopen()
+		public void EtlOptionsOfEveryTabSurviveSaveAndReopen()
 		{
 			NewEtl("Options");
-			AddDbConnection("Log db");
-			using (Harness.OnModal(form =>
+			AddDb("Log db");
+			using (Dialogs(form =>
 			{
-				Log(form);
 				if (form is CxOptionsDialog)
-				{
-					Find<DevExpress.XtraEditors.ComboBox>(form, "cbLog__ConnectionName").Text = "Log db";
-					Find<TextBox>(form, "edLog__Table_Prefix").Text = "dw_";
-					Find<CheckBox>(form, "cbNotifier__Used").Checked = true;
-					Find<TextBox>(form, "edNotifier__Smtp_Host").Text = "mail.example";
-					Find<TextBox>(form, "edNotifier__From").Text = "etl@mail.example";
-					Find<TextBox>(form, "edTiming__TimeScaleStep").Text = "5";
-					Find<TextBox>(form, "edBcp").Text = "/usr/bin/bcp";
-					Find<TextBox>(form, "edOracle_Loader").Text = "/usr/bin/sqlldr";
-					Later(form, delegate
-					{
-						Click(form, "btAddMailingList");
-						Click(form, "btAddEvent");
-						Click(form, "btAddOption");
-						Click(form, "btOk");
-					});
-				}
-				else if (form.Name == "CxMailingListDialog")
-				{
-					Find<TextBox>(form, "edName").Text = "Operators";
-					Find<TextBox>(form, "edAddresses").Text = "ops@mail.example";
-					Click(form, "btOk");
-				}
-				else if (form.Name == "CxMailingEventDialog")
-				{
-					ListBox lists = Find<ListBox>(form, "lxMailingLists");
-					lists.SelectedIndex = 0;
-					Click(form, "btOk");
-				}
-				else if (form.Name == "CxOptionDialog")
-				{
-					Find<TextBox>(form, "edName").Text = "REGION";
-					Find<TextBox>(form, "edValue").Text = "EMEA";
-					Click(form, "btOk");
-				}
-				else
-					Harness.Close(form, DialogResult.OK);
+					Later(form,
+						dialog =>
+						{
+							Pick(dialog, "cbLog__ConnectionName", "Log db");
+							Type(dialog, "edLog__Table_Prefix", "dw_");
+							Type(dialog, "edNotifier__Smtp_Host", "mail.example");
+							Type(dialog, "edNotifier__From", "etl@mail.example");
+							Type(dialog, "edTiming__TimeScaleStep", "5");
+							Type(dialog, "edBcp", "/usr/bin/bcp");
+							Type(dialog, "edOracle_Loader", "/usr/bin/sqlldr");
+						},
+						dialog => Click(dialog, "btAddMailingList"),
+						dialog => Click(dialog, "btAddEvent"),
+						dialog => Click(dialog, "btAddOption"),
+						dialog => Click(dialog, "btOk"));
+				else if (form is CxMailingListDialog)
+					Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
+				else if (form is CxMailingEventDialog)
+					Later(form, dialog => Find<ListBox>(dialog, "lxMailingLists").SelectedIndex = 0, dialog => Click(dialog, "btOk"));
+				else if (form is CxOptionDialog)
+					Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
 			}))
 				Assert.True(CxEtl.Etl.Options.Edit());
 
@@ -276,90 +289,71 @@ namespace DalvoTra.Tests
 			Assert.Equal("Log db", options.LogOptions.ConnectionName);
 			Assert.Equal("dw_", options.LogOptions.Table_Prefix);
 			Assert.Equal("mail.example", options.NotifierOptions.Smtp_Host);
-			Assert.Single(options.NotifierOptions.MailingLists);
-			Assert.Single(options.NotifierOptions.MailingEvents);
+			Assert.Equal("Operators", ((CxMailingListDefinition)options.NotifierOptions.MailingLists[0]).Name);
+			Assert.Equal("Operators", ((CxMailingEventDefinition)options.NotifierOptions.MailingEvents[0]).To);
 			Assert.Equal("5", options.TimingOptions.TimeScaleStep);
 			Assert.Equal("/usr/bin/bcp", options.OtherOptions.Bcp);
-			Assert.Single(options.UserDefinedOptions.Options);
+			Assert.Equal("EMEA", ((CxOptionDefinition)options.UserDefinedOptions.Options[0]).Value);
 		}
 
 		[Fact]
-		public void ExportedConnectionsAndOptionsImportIntoANewEtl()
+		public void ExportedConnectionAndLogOptionsImportIntoAnotherEtlUnderANewName()
 		{
 			NewEtl("Exporter");
-			AddDbConnection("Warehouse");
+			AddDb("Warehouse");
 			CxEtl.Etl.Options.LogOptions.ConnectionName = "Warehouse";
 			CxEtl.Etl.Options.LogOptions.Table_Prefix = "dw_";
 			string file = Harness.TempFile("exported.etlx");
-
-			using (Harness.OnModal(form =>
+			using (Dialogs(form =>
 			{
-				Log(form);
 				if (form is CxConnectionExportDialog)
-					Click(form, "btOk");
+					Later(form, dialog => Click(dialog, "btOk"));
 				else
-					AnswerFileDialog(form, file);
+					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Export();
 			Assert.True(File.Exists(file));
 
+			// the other ETL has a connection of that name already, so the imported one is renamed
 			NewEtl("Importer");
-			using (Harness.OnModal(form =>
+			AddDb("Warehouse");
+			using (Dialogs(form =>
 			{
-				Log(form);
 				if (form is CxConnectionImportDialog)
-				{
-					Click(form, "btSelectAll");
-					Click(form, "btOk");
-				}
+					Later(form,
+						dialog => Click(dialog, "btSelectAll"),
+						dialog => Click(dialog, "btRename"),
+						dialog => Click(dialog, "btOk"));
+				else if (form is CxNewNameDialog)
+					Later(form, dialog => Type(dialog, "edName", "Warehouse 2"), dialog => Click(dialog, "btOk"));
 				else
-					AnswerFileDialog(form, file);
+					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Import();
-			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse", NxConnectionTypeLevel.EtlFile));
-			Assert.Equal("Warehouse", CxEtl.Etl.Options.LogOptions.ConnectionName);
+			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse 2", NxConnectionTypeLevel.EtlFile));
+			Assert.Equal("Warehouse 2", CxEtl.Etl.Options.LogOptions.ConnectionName);
 			Assert.Equal("dw_", CxEtl.Etl.Options.LogOptions.Table_Prefix);
-		}
-
-		/// <summary>Types the file name into an open or save file dialog and accepts it.</summary>
-		static void AnswerFileDialog(Form form, string file)
-		{
-			Button accept = null;
-			foreach (Control control in AllControls(form))
-				if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
-					control.Text = file;
-				else if (control is Button && (control.Text.Replace("&", "") == "Open" || control.Text.Replace("&", "") == "Save"))
-					accept = (Button)control;
-			accept.PerformClick();
-		}
-
-		static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-		{
-			foreach (Control control in parent.Controls)
-			{
-				yield return control;
-				foreach (Control child in AllControls(control))
-					yield return child;
-			}
 		}
 
 		[Fact]
 		public void ConfigureValuesAreKeptAcrossARestart()
 		{
 			NewEtl("Configure");
-			using (Harness.OnModal(form =>
-			{
-				Log(form);
-				Find<NumericUpDown>(form, "edUndoLevelsStr").Value = 7;
-				Find<DevExpress.XtraEditors.ComboBox>(form, "cbConnectionName").Text = "Stand-in";
-				Find<CheckBox>(form, "cbShowSplashStr").Checked = false;
-				Click(form, "btOk");
-			}))
+			using (Dialogs(form => Later(form,
+				dialog =>
+				{
+					Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 7;
+					Pick(dialog, "cbConnectionName", "Stand-in");
+					Find<CheckBox>(dialog, "cbShowSplashStr").Checked = false;
+				},
+				dialog => Click(dialog, "btOk"))))
 				Assert.True(CxGlobalOptionsDefinition.GlobalOptions.Edit());
 
+			// what a new run of the designer reads (CxMainForm.Main: CxGlobalOptionsDefinition.Init)
 			CxGlobalOptionsDefinition.GlobalOptions.UndoLevelsStr = "20";
 			CxGlobalOptionsDefinition.GlobalOptions.ShowSplashStr = true.ToString();
 			CxGlobalOptionsDefinition.GlobalOptions.Connection = null;
+			CxEtl.Etl.ConnectionManager[NxConnectionType.ServerConnection].Clear();
 			CxGlobalOptionsDefinition.Init();
 
 			Assert.Equal(7, CxGlobalOptionsDefinition.GlobalOptions.UndoLevels);

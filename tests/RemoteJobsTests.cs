@@ -32,35 +32,35 @@ namespace DalvoTra.Tests
 			return text;
 		}
 
-		static void Shot(string name)
-		{
-			if (Environment.GetEnvironmentVariable("REMOTE_SHOTS") == null) return;
-			System.Diagnostics.Process.Start("sh", "-c \"sleep 1; import -window root /tmp/remote-work/" + name + ".png\"");
-			DateTime until = DateTime.Now.AddSeconds(2);
-			while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-		}
+		static Exception m_StepFailure;
 
-		static void Log(string text) { File.AppendAllText("/tmp/remote-work/debug.log", text + "\n"); }
-
-		/// <summary>Clicks a menu item of the main window.</summary>
+		/// <summary>Clicks a menu item of the main window; a failed dialog step fails the test.</summary>
 		static void Click(CxMainForm form, string item)
 		{
+			m_StepFailure = null;
 			BarItem barItem = (BarItem)typeof(CxMainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 			ToolStripItem toolItem = (ToolStripItem)typeof(BarItemLink).GetField("m_ToolItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(barItem.Links[0]);
 			toolItem.PerformClick();
 			Application.DoEvents();
+			if (m_StepFailure != null)
+				throw new Exception("A dialog step failed", m_StepFailure);
 		}
 
 		/// <summary>
 		/// Runs the steps once the handler has returned, so that a step may open a nested modal dialog, and once
-		/// the form has loaded (the transfer dialogs let events run while they load).
+		/// the form has loaded (the transfer dialogs let events run while they load). A failed step closes the form.
 		/// </summary>
 		static void Later(Form form, Action steps)
 		{
+			MethodInvoker run = delegate
+			{
+				try { steps(); }
+				catch (Exception e) { m_StepFailure = e; form.DialogResult = DialogResult.Cancel; }
+			};
 			if (new System.Diagnostics.StackTrace().ToString().Contains("Form.OnLoad"))
-				form.Shown += delegate { form.BeginInvoke((MethodInvoker)delegate { steps(); }); };
+				form.Shown += delegate { form.BeginInvoke(run); };
 			else
-				form.BeginInvoke((MethodInvoker)delegate { steps(); });
+				form.BeginInvoke(run);
 		}
 
 		/// <summary>The designer's window with a new ETL (File > New) and the stand-in server as the default server connection.</summary>
@@ -117,7 +117,6 @@ namespace DalvoTra.Tests
 		[Fact]
 		public void RemoteSaveThenOpenReturnsTheSameEtl()
 		{
-			Directory.CreateDirectory("/tmp/remote-work");
 			using (TestMainForm form = Start("Remote round trip"))
 			{
 				AddDbConnection();
@@ -139,7 +138,7 @@ namespace DalvoTra.Tests
 						if (node.Text == "round.etlx")
 							files.SelectedNode = node;
 					Find<Control>(f, "edRemoteFile").Text = files.SelectedNode.Text;
-					Later(f, delegate { Shot("open"); Find<Button>(f, "btFile").PerformClick(); });
+					Later(f, delegate { Find<Button>(f, "btFile").PerformClick(); });
 				}))
 					Click(form, "biFileOpenRemote");
 				Assert.Equal("Remote round trip", CxEtl.Etl.Name);
@@ -164,12 +163,17 @@ namespace DalvoTra.Tests
 			{
 				string etlFile = Harness.TempFile("upload.etl");
 				File.WriteAllText(Path.Combine(Path.GetDirectoryName(etlFile), "load.sql"), "insert into target select * from source");
+				File.WriteAllText(Path.Combine(Path.GetDirectoryName(etlFile), "keep.sql"), "local");
 				AddDbConnection();
 				AddScriptAction("Load", "load.sql");
+				AddScriptAction("Keep", "keep.sql");
 				CxEtl.Etl.Save(etlFile);
 				string remote = Path.Combine(m_Server.Root, "load.sql");
 				File.WriteAllText(remote, "older");
 				File.SetLastWriteTime(remote, DateTime.Now.AddDays(-1));
+				string newer = Path.Combine(m_Server.Root, "keep.sql");
+				File.WriteAllText(newer, "newer on the server");
+				File.SetLastWriteTime(newer, DateTime.Now.AddDays(1));
 
 				string[] compared = null;
 				using (Harness.OnModal(f =>
@@ -182,13 +186,13 @@ namespace DalvoTra.Tests
 						for (int i = 0; i < compared.Length; i++)
 							compared[i] = Rows(f).Rows[i]["RemoteFileName"] + " " + Rows(f).Rows[i]["FilesCompare"];
 						Find<Button>(f, "btTransfer").PerformClick();
-						Shot("upload");
 						Find<Button>(f, "btCancel").PerformClick();
 					});
 				}))
 					Click(form, "biFileUploadEtlFiles");
-				Assert.Equal(new string[] { "upload.etl New", "load.sql Changed" }, compared);
+				Assert.Equal(new string[] { "upload.etl New", "load.sql Changed", "keep.sql Changed" }, compared);
 				Assert.Equal("insert into target select * from source", File.ReadAllText(remote));
+				Assert.Equal("newer on the server", File.ReadAllText(newer));
 				Assert.True(File.Exists(Path.Combine(m_Server.Root, "upload.etl")));
 				form.Close();
 			}
@@ -214,9 +218,7 @@ namespace DalvoTra.Tests
 						foreach (DataRow row in Rows(f).Rows)
 							if (row["RemoteFileName"].ToString() == "orders.csv")
 								row["NeedProcess"] = "True";
-						Shot("download1");
 						Find<Button>(f, "btTransfer").PerformClick();
-						Shot("download");
 						Find<Button>(f, "btCancel").PerformClick();
 					});
 				}))
@@ -246,7 +248,6 @@ namespace DalvoTra.Tests
 						Later(f, delegate
 						{
 							Find<Button>(f, "btValidate").PerformClick();
-							Shot("validate");
 							foreach (ListViewItem item in Find<ListView>(f, "lvObjects").Items)
 								if (item.Text == "Load")
 									problem = item.SubItems[2].Text;
@@ -260,7 +261,7 @@ namespace DalvoTra.Tests
 				Assert.Contains("File \"missing.sql\" does not exist", problem);
 				string log = File.ReadAllText(etlFile + ".log");
 				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
-				Assert.Contains("Warehouse", log);
+				Assert.Contains("Warehouse (Database Connection) passed.", log);
 				form.Close();
 			}
 		}
@@ -294,10 +295,9 @@ namespace DalvoTra.Tests
 				using (Harness.OnModal(f =>
 				{
 					if (f is CxRunOptionsDialog)
-						Later(f, delegate { Shot("run"); Find<Button>(f, "btOk").PerformClick(); });
+						Later(f, delegate { Find<Button>(f, "btOk").PerformClick(); });
 					else
 					{
-						Later(f, delegate { Shot("runanswer"); });
 						answer = CollectText(f);
 						Harness.Close(f, DialogResult.OK);
 					}
@@ -331,7 +331,6 @@ namespace DalvoTra.Tests
 					else if (f is CxServerConnectionDialog)
 						Later(f, delegate
 						{
-							Shot("serverconn");
 							Find<Button>(f, "btServerProperties").PerformClick();
 							Find<Button>(f, "btServerProperties").PerformClick();
 							Find<Button>(f, "btCancel").PerformClick();
@@ -342,7 +341,7 @@ namespace DalvoTra.Tests
 						Find<TextBox>(f, "edRepository__JdbcUrl").Text = "jdbc:sqlite:repository.db";
 						Find<TextBox>(f, "edRepository__LockClause").Text = "for update";
 						Find<TextBox>(f, "edRepository__TablePrefix").Text = "dw_";
-						Later(f, delegate { Shot("props"); Find<Button>(f, "btValidate").PerformClick(); Find<Button>(f, "btOk").PerformClick(); });
+						Later(f, delegate { Find<Button>(f, "btValidate").PerformClick(); Find<Button>(f, "btOk").PerformClick(); });
 					}
 					else if (f is CxServerPropertiesDialog)
 					{
@@ -359,29 +358,6 @@ namespace DalvoTra.Tests
 				Assert.StartsWith("Validation Successful", validated);
 				Assert.Contains("dw_", File.ReadAllText(Path.Combine(m_Server.Root, "server-properties.xml")));
 				Assert.Equal("dw_", prefixReadBack);
-				form.Close();
-			}
-		}
-
-		[Fact]
-		public void TempUnreachable()
-		{
-			using (TestMainForm form = Start("Unreachable"))
-			{
-				CxGlobalOptionsDefinition.GlobalOptions.Connection.Port = "1";
-				foreach (string item in new string[] { "biFileOpenRemote", "biFileSaveAsRemote", "biFileUploadEtlFiles", "biFileDownloadEtlFiles" })
-				{
-					using (Harness.OnModal(f =>
-					{
-						Log(item + ": " + f.GetType().Name + " [" + f.Text + "] " + CollectText(f).Substring(0, Math.Min(200, CollectText(f).Length)));
-						if (f.GetType().Name == "CxGlobalOptionsDialog")
-							Later(f, delegate { Shot("unreach-" + item); Find<Button>(f, "btCancel").PerformClick(); });
-						else
-							Harness.Close(f, DialogResult.OK);
-					}))
-						Click(form, item);
-					Log(item + " done");
-				}
 				form.Close();
 			}
 		}

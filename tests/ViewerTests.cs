@@ -244,6 +244,7 @@ namespace DalvoTra.Tests
 			Assert.Equal(90.0, Convert.ToDouble(run["F_DUR__DURATION"]) * 24 * 60, 1);
 			Assert.Equal("Y", run["SUCCESS_FLG"].ToString());
 			Assert.Equal(new[] { "Load orders", "Load customers" }, Values(viewer, "gvActions", "ACTION_NAME"));
+			Assert.Equal("30 min 0 sec", CxUtils.ConvertTimeToString(View(viewer, "gvActions").GetDataRow(1)["F_DUR__DURATION"]));
 
 			Focus(viewer, "gvActions", "ACTION_ID", actionId);
 			Click(viewer, "biLogShowSteps");

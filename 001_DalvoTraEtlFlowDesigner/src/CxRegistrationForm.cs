@@ -481,7 +481,11 @@ namespace DalvoTra.EtlFlowDesigner
 			if(m_Status == NxRegistrationStatus.Registered)
 				e.Cancel = !(m_Status == NxRegistrationStatus.Registered);
 			else
+			{
+				// Mono's Application.Exit raises Closing again on this form: the handler leaves first.
+				this.Closing -= new System.ComponentModel.CancelEventHandler(this.CxRegistrationForm_Closing);
 				Application.Exit();
+			}
 		}
 
 		private void btQuit_Click(object sender, System.EventArgs e)	{ this.Close(); }

@@ -105,6 +105,11 @@ create table opb_batch_object (
   parent_id integer
 );
 
+-- Repository users, which the Informatica connection's Validate looks its user name up in.
+create table opb_users (
+  user_name varchar(255)
+);
+
 -- Cognos DecisionStream catalog: component_type B fact build, S dimension build, J job stream.
 create table ds_component (
   component_name varchar(255),
