@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
@@ -11,7 +12,7 @@ using Xunit;
 namespace DalvoTra.Tests
 {
 	/// <summary>
-	/// Drawing and editing the flows in the designer behind the licence check: the palette, the views and the
+	/// Drawing and editing the flows in the designer behind the licence check: the palette, the flow views and the
 	/// Edit, View and WorkFlow menus, through the main form's own handlers; dialogs are answered as a user would.
 	/// </summary>
 	public class DrawingTests
@@ -20,7 +21,7 @@ namespace DalvoTra.Tests
 		/// <summary>The designer with its protected views and items at hand.</summary>
 		class Designer : TestMainForm
 		{
-			public readonly List<string> Errors = new List<string>();
+			public readonly List<Exception> Errors = new List<Exception>();
 
 			public Designer()
 			{
@@ -29,37 +30,44 @@ namespace DalvoTra.Tests
 
 			void OnError(object sender, System.Threading.ThreadExceptionEventArgs e)
 			{
-				Errors.Add(e.Exception.ToString());
+				Errors.Add(e.Exception);
 			}
 
+			/// <summary>Closes as a user would, declining to save the changes.</summary>
 			protected override void Dispose(bool disposing)
 			{
+				if (disposing && Visible)
+					using (Harness.OnModal(form => form.DialogResult = DialogResult.No))
+						Close();
 				Application.ThreadException -= OnError;
 				base.Dispose(disposing);
 			}
 
 			public CxEtlView View { get { return CurrentView; } }
 			public TabControl Tabs { get { return tcEtlFlows; } }
+			public BarEditItem ZoomBox { get { return biViewZoomScale; } }
 
-			/// <summary>Clicks a menu, toolbar or palette item as a user would.</summary>
-			public void Click(string item)
+			public BarItem Item(string name)
 			{
-				BarItem barItem = (BarItem)typeof(CxMainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
-				Click(barItem);
+				return (BarItem)typeof(CxMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
 			}
 
-			public BarItem Get(string item) { return (BarItem)typeof(CxMainForm).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
-
-			public void Click(BarItem barItem)
+			/// <summary>Clicks a menu, toolbar, popup or palette item as a user would.</summary>
+			public void Click(string item)
 			{
-				Assert.True(barItem.Enabled, barItem.Name + " is disabled");
-				ToolStripItem toolItem = (ToolStripItem)typeof(BarItemLink).GetField("m_ToolItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(barItem.Links[0]);
+				Click(Item(item));
+			}
+
+			public void Click(BarItem item)
+			{
+				Assert.True(item.Enabled, item.Name + " is disabled");
+				ToolStripItem toolItem = (ToolStripItem)typeof(BarItemLink).GetField("m_ToolItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item.Links[0]);
 				toolItem.PerformClick();
 				Application.DoEvents();
 			}
 
 			/// <summary>The palette button of an action type.</summary>
-			public BarLargeButtonItem PaletteButton(string typeName)
+			public BarLargeButtonItem Palette(string typeName)
 			{
 				foreach (BarItemLink link in GetPaletteBar().ItemLinks)
 					if (link.Item.Tag is CxActionType && ((CxActionType)link.Item.Tag).Name == typeName)
@@ -67,34 +75,63 @@ namespace DalvoTra.Tests
 				throw new ArgumentException(typeName);
 			}
 
-			/// <summary>A left click with the mouse at a point of the current view.</summary>
-			public void ClickView(Point at)
+			/// <summary>The program's idle turn, which sets the menu states.</summary>
+			public void Idle()
+			{
+				OnApplicationIdle(this, EventArgs.Empty);
+			}
+
+			public void Key(char key)
+			{
+				OnKeyPress(new KeyPressEventArgs(key));
+			}
+
+			/// <summary>A press and release of a mouse button with the mouse at a point of the current view.</summary>
+			public void ClickView(Point at, MouseButtons button = MouseButtons.Left, int clicks = 1)
 			{
 				Cursor.Position = View.PointToScreen(at);
 				Application.DoEvents();
-				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
-				Invoke(View, "OnMouseDown", e);
-				Invoke(View, "OnMouseUp", e);
+				MouseEventArgs e = new MouseEventArgs(button, clicks, at.X, at.Y, 0);
+				CallView("OnMouseDown", e);
+				if (clicks == 1)
+					CallView("OnMouseUp", e);
 				Application.DoEvents();
 			}
 
-			static void Invoke(Control control, string method, MouseEventArgs e)
+			/// <summary>The left button released at a point of the current view after a drag from the palette.</summary>
+			public void Drop(Point at)
 			{
-				typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+				Cursor.Position = View.PointToScreen(at);
+				Point screen = View.PointToScreen(at);
+				CallView("OnDragDrop", new DragEventArgs(new DataObject("palette"), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+				Application.DoEvents();
+			}
+
+			void CallView(string method, EventArgs e)
+			{
+				typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(View, new object[] { e });
+			}
+
+			public void Select(params CxAbstractEtlFlowElement[] elements)
+			{
+				View.Selection.Clear();
+				foreach (CxAbstractEtlFlowElement element in elements)
+					View.Selection.Add(element is CxAction ? ((CxAction)element).ActionWidget.EtlNode
+						: element is CxCondition ? (GoObject)((CxCondition)element).ConditionWidget.EtlCondition : ((CxComment)element).CommentWidget.EtlComment);
+				Application.DoEvents();
+			}
+
+			/// <summary>Draws an Empty action with the given name at a point of the current view.</summary>
+			public CxAction Draw(string name, Point at)
+			{
+				Click(Palette("Empty"));
+				using (Answer(name))
+					ClickView(at);
+				return Flow.FindActionByName(name);
 			}
 		}
 
-		/// <summary>Answers the action dialog with a name, then OK.</summary>
-		static IDisposable NameAndOk(string name)
-		{
-			return Harness.OnModal(form =>
-			{
-				Control[] names = form.Controls.Find("edName", true);
-				if (names.Length > 0)
-					names[0].Text = name;
-				((Button)form.Controls.Find("btOk", true)[0]).PerformClick();
-			});
-		}
+		static CxEtlFlowDefinition Flow { get { return CxEtl.Etl.CurrentEtlFlow; } }
 
 		static Designer Open()
 		{
@@ -102,101 +139,390 @@ namespace DalvoTra.Tests
 			form.Show();
 			CxUtils.MainForm = form;
 			Application.DoEvents();
-			form.Click("biFileNew");
+			using (Harness.OnModal(f => f.DialogResult = DialogResult.No))
+				form.Click("biFileNew");
 			return form;
+		}
+
+		/// <summary>Answers a dialog with a name (when it has one), then OK.</summary>
+		static IDisposable Answer(string name)
+		{
+			return Harness.OnModal(form =>
+			{
+				Control[] names = form.Controls.Find("edName", true);
+				if (names.Length > 0 && name != null)
+					names[0].Text = name;
+				Ok(form);
+			});
+		}
+
+		static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		static void Ok(Form form)
+		{
+			Find<Button>(form, "btOk").PerformClick();
+		}
+
+		static PointF Center(CxAction action)
+		{
+			return action.ActionWidget.Center;
 		}
 		#endregion
 
-		static void Log(string s) { System.IO.File.AppendAllText("/tmp/drawx/explore.log", s + "\n"); }
-
-		static void Step(Designer form, string name, Action a)
-		{
-			try { a(); Application.DoEvents(); Log(name + ": ok; actions=" + CxEtl.Etl.CurrentEtlFlow.ActionList.Count + " conds=" + CxEtl.Etl.CurrentEtlFlow.ConditionList.Count + " comments=" + CxEtl.Etl.CurrentEtlFlow.CommentList.Count + " sel=" + form.View.Selection.Count + " status=" + ((BarStaticItem)typeof(CxMainForm).GetField("m_StatusBarPanel", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Caption); }
-			catch (Exception e) { Log(name + ": EXC " + e); }
-			foreach (string err in form.Errors) Log(name + ": ERR " + err);
-			form.Errors.Clear();
-		}
-
-		static IDisposable Answer(Action<Form> a)
-		{
-			return Harness.OnModal(f => { Log("modal: " + f.GetType().Name + " '" + f.Text + "'"); try { a(f); } catch (Exception e) { Log("answer EXC " + e); f.DialogResult = DialogResult.Cancel; } });
-		}
-
 		[Fact]
-		public void Explore2()
+		public void ActionDrawnFromThePaletteIsAddedWhereClickedOrDroppedAndOnlyOnOk()
 		{
-			System.IO.File.Delete("/tmp/drawx/explore.log");
 			using (Designer form = Open())
 			{
-				Step(form, "palette Empty", () => form.Click(form.PaletteButton("Empty")));
-				Step(form, "draw Extract", () => { using (NameAndOk("Extract")) form.ClickView(new Point(100, 100)); });
-				Step(form, "palette Empty", () => form.Click(form.PaletteButton("Empty")));
-				Step(form, "draw Load", () => { using (NameAndOk("Load")) form.ClickView(new Point(300, 200)); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "add success", () => form.Click("biWorkflowAddSuccessCondition"));
-				Step(form, "select cond", () => { foreach (GoObject o in form.View.Document) if (o is CxEtlCondition) { form.View.Selection.Clear(); form.View.Selection.Add(o); } });
-				Step(form, "edit cond", () => { using (Answer(f => { foreach (Control c in CxUtils.ListAllChildControls(f)) Log("  ctl " + c.Name + " '" + c.Text + "' vis " + c.Visible + " " + c.Bounds + " parent " + c.Parent.Name + " fore " + c.ForeColor); f.DialogResult = DialogResult.Cancel; })) form.Click("biWorkflowEdit"); });
-				Step(form, "ignore", () => { form.View.Selection.Clear(); form.View.Selection.Add(((CxAction)CxEtl.Etl.CurrentEtlFlow.ActionList[0]).ActionWidget.EtlNode); form.Click("biWorkflowIgnoreSelection"); foreach (GoObject o in form.View.Document) { Log("  doc " + o + " vis " + o.Visible + " b " + o.Bounds); if (o is CxEtlNode) { CxEtlNode n = (CxEtlNode)o; Log("   img " + n.Image.Index + " " + n.Image.Visible + " " + n.Image.Bounds + " label " + n.Label.Text + " " + n.Label.Visible + " " + n.Label.Bounds + " " + n.Label.TextColor); } } Image im = form.View.ImageList.Images[23]; Log("  il count " + form.View.ImageList.Images.Count + " px " + ((Bitmap)im).GetPixel(im.Width/2, im.Height/2)); });
-				Step(form, "undo", () => { form.Click("biEditUndo"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name); foreach (GoObject o in form.View.Document) Log("  doc " + o); });
-				using (Answer(f => f.DialogResult = DialogResult.No))
-					form.Close();
+				form.Click(form.Palette("Empty"));
+				using (Harness.OnModal(dialog => dialog.DialogResult = DialogResult.Cancel))
+					form.ClickView(new Point(300, 100));
+				Assert.Empty(Flow.ActionList);
+
+				using (Answer("Extract"))
+					form.ClickView(new Point(100, 80));
+				form.Click(form.Palette("Exe"));
+				using (Harness.OnModal(dialog => { Find<Control>(dialog, "edName").Text = "Load"; Find<Control>(dialog, "rtCmdLine").Text = "load.cmd"; Ok(dialog); }))
+					form.Drop(new Point(260, 200));
+
+				CxAction extract = Flow.FindActionByName("Extract"), load = Flow.FindActionByName("Load");
+				Assert.Equal(new PointF(100, 80), Center(extract));
+				Assert.Equal(new PointF(260, 200), Center(load));
+				Assert.Equal("Exe", load.ActionType.Name);
+				Assert.Equal("Load", load.ActionWidget.EtlNode.Text);
+				Assert.Equal(load.ActionType.ViewIconShift + 2 * load.ActionDefinition.GetImageIndex(), load.ActionWidget.EtlNode.Image.Index);
+				Assert.Contains(load.ActionWidget.EtlNode, form.View.Selection);
+
+				form.Click(form.Palette("Empty"));
+				form.Key(' ');
+				Assert.True(((BarLargeButtonItem)form.Item("biActionArrow")).Down);
+				form.ClickView(new Point(400, 300));
+				Assert.Equal(2, Flow.ActionList.Count);
 			}
 		}
 
 		[Fact]
-		public void Explore()
+		public void SecondActionWithANameAlreadyUsedIsRefused()
 		{
-			System.IO.File.Delete("/tmp/drawx/explore.log");
 			using (Designer form = Open())
 			{
-				Step(form, "palette Empty", () => form.Click(form.PaletteButton("Empty")));
-				Step(form, "draw Load", () => { using (NameAndOk("Load")) form.ClickView(new Point(100, 100)); });
-				Step(form, "palette Exe", () => form.Click(form.PaletteButton("Empty")));
-				Step(form, "draw cancel", () => { using (Answer(f => f.DialogResult = DialogResult.Cancel)) form.ClickView(new Point(300, 100)); });
-				Step(form, "draw Run", () => { using (NameAndOk("Run")) form.ClickView(new Point(300, 200)); });
-				Step(form, "palette Exe again", () => form.Click(form.PaletteButton("Empty")));
-				Step(form, "draw dup name", () => { using (Answer(f => { if (f is CxAbstractDialog) { f.Controls.Find("edName", true)[0].Text = "Load"; Button ok = (Button)f.Controls.Find("btOk", true)[0]; f.BeginInvoke(new Action(ok.PerformClick)); f.BeginInvoke(new Action(() => { Log("  still open " + f.Visible); f.DialogResult = DialogResult.Cancel; })); } else { Log("  other: " + f.Text); f.DialogResult = DialogResult.OK; } })) form.ClickView(new Point(300, 300)); });
-				Step(form, "space", () => { typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyPressEventArgs(' ') }); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "add success", () => form.Click("biWorkflowAddSuccessCondition"));
-				Step(form, "comment palette", () => form.Click("biActionComment"));
-				Step(form, "draw comment", () => { using (Answer(f => { f.Controls.Find("rtCommentText", true)[0].Text = "note"; ((Button)f.Controls.Find("btOk", true)[0]).PerformClick(); })) form.ClickView(new Point(200, 300)); });
-				Step(form, "edit nothing", () => { form.View.Selection.Clear(); using (Answer(f => { Log("  etl dialog controls: " + f.Controls.Find("edName", true).Length); f.DialogResult = DialogResult.Cancel; })) form.Click("biWorkflowEdit"); });
-				Step(form, "select cond", () => { foreach (GoObject o in form.View.Document) if (o is CxEtlCondition) { form.View.Selection.Clear(); form.View.Selection.Add(o); } });
-				Step(form, "edit cond", () => { using (Answer(f => { ((RadioButton)f.Controls.Find("rbOnFailure", true)[0]).Checked = true; ((Button)f.Controls.Find("btOk", true)[0]).PerformClick(); })) form.Click("biWorkflowEdit"); Log("  cond type " + ((CxCondition)CxEtl.Etl.CurrentEtlFlow.ConditionList[0]).ConditionDefinition.Type); });
-				Step(form, "undo", () => { typeof(CxMainForm).GetMethod("OnApplicationIdle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }); Log("  undo en " + form.Get("biEditUndo").Enabled + " redo en " + form.Get("biEditRedo").Enabled); form.Click("biEditUndo"); typeof(CxMainForm).GetMethod("OnApplicationIdle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }); Log("  redoavail " + CxEtl.Etl.UndoManager.RedoAvailable + " redo en " + form.Get("biEditRedo").Enabled + " type " + ((CxCondition)CxEtl.Etl.CurrentEtlFlow.ConditionList[0]).ConditionDefinition.Type); });
-				Step(form, "redo", () => { form.Click("biEditRedo"); Log("  type " + ((CxCondition)CxEtl.Etl.CurrentEtlFlow.ConditionList[0]).ConditionDefinition.Type); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "ignore", () => { form.Click("biWorkflowIgnoreSelection"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " ign " + a.ActionDefinition.Ignore + " img " + a.ActionWidget.EtlNode.Image.Index); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "clear ignore", () => { form.Click("biWorkflowClearIgnoreFlag"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " ign " + a.ActionDefinition.Ignore + " img " + a.ActionWidget.EtlNode.Image.Index); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "copy", () => form.Click("biEditCopy"));
-				Step(form, "paste", () => { form.Click("biEditPaste"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); foreach (CxCondition c in CxEtl.Etl.CurrentEtlFlow.ConditionList) Log("  cond " + c.ConditionDefinition.OwnerName + "<-" + c.ConditionDefinition.PredecessorName); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "copy picture", () => { form.Click("biEditCopyPicture"); Log("  clip image: " + Clipboard.ContainsImage() + " " + Clipboard.GetImage()); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "align h", () => { form.Click("biEditAlignHorizontal"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "align v", () => { form.Click("biEditAlignVertical"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "distrib h", () => { form.Click("biEditDistribHorizontal"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "distrib v", () => { form.Click("biEditDistribVertical"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "arrange h", () => { form.Click("biEditArrangeHorizontal"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "arrange v", () => { form.Click("biEditArrangeVertical"); foreach (CxAction a in CxEtl.Etl.CurrentEtlFlow.ActionList) Log("  " + a.ActionDefinition.Name + " at " + a.ActionWidget.Center); });
-				Step(form, "zoom in", () => { form.Click("biViewZoomIn"); Log("  scale " + form.View.DocScale + " box " + ((BarEditItem)form.Get("biViewZoomScale")).EditValue); });
-				Step(form, "zoom box 50", () => { ((BarEditItem)form.Get("biViewZoomScale")).EditValue = "50%"; Log("  scale " + form.View.DocScale + " box " + ((BarEditItem)form.Get("biViewZoomScale")).EditValue); });
-				Step(form, "zoom box 75 typed", () => { ((BarEditItem)form.Get("biViewZoomScale")).EditValue = " 75"; Log("  scale " + form.View.DocScale + " box " + ((BarEditItem)form.Get("biViewZoomScale")).EditValue); });
-				Step(form, "zoom box fit", () => { ((BarEditItem)form.Get("biViewZoomScale")).EditValue = "Fit"; Log("  scale " + form.View.DocScale + " box " + ((BarEditItem)form.Get("biViewZoomScale")).EditValue); });
-				Step(form, "zoom box bad", () => { using (Answer(f => f.DialogResult = DialogResult.OK)) ((BarEditItem)form.Get("biViewZoomScale")).EditValue = "abc"; Log("  scale " + form.View.DocScale + " box " + ((BarEditItem)form.Get("biViewZoomScale")).EditValue); });
-				Step(form, "tab 2", () => { form.Tabs.SelectedIndex = 2; Log("  view " + form.View.Name + " flow " + CxEtl.Etl.CurrentEtlFlow.EtlFlowType + " scale " + form.View.DocScale); });
-				Step(form, "tab 0", () => { form.Tabs.SelectedIndex = 0; Log("  view " + form.View.Name + " scale " + form.View.DocScale); });
-				Step(form, "select all", () => form.Click("biEditSelectAll"));
-				Step(form, "cut", () => form.Click("biEditCut"));
-				Step(form, "tab 1", () => form.Tabs.SelectedIndex = 1);
-				Step(form, "paste", () => form.Click("biEditPaste"));
-				Step(form, "delete all", () => form.Click("biEditDeleteAll"));
-				Step(form, "tab 0", () => form.Tabs.SelectedIndex = 0);
-				using (Answer(f => f.DialogResult = DialogResult.No))
-					form.Close();
+				form.Draw("Load", new Point(100, 80));
+				form.Click(form.Palette("Empty"));
+				Exception refused = null;
+				bool stayedOpen = false;
+				using (Harness.OnModal(dialog =>
+				{
+					Find<Control>(dialog, "edName").Text = "Load";
+					try { Ok(dialog); } catch (ExUniquenessViolationException e) { refused = e; }
+					stayedOpen = dialog.Visible;
+					dialog.DialogResult = DialogResult.Cancel;
+				}))
+					form.ClickView(new Point(300, 200));
+
+				Assert.Contains("Load", refused.Message);
+				Assert.True(stayedOpen);
+				Assert.Single(Flow.ActionList);
+			}
+		}
+
+		[Fact]
+		public void CommentIsDrawnFreeOrAttachedToAnAction()
+		{
+			using (Designer form = Open())
+			{
+				CxAction load = form.Draw("Load", new Point(100, 80));
+				form.Click("biActionComment");
+				using (Harness.OnModal(dialog => { Find<Control>(dialog, "rtCommentText").Text = "nightly"; Ok(dialog); }))
+					form.ClickView(new Point(300, 250));
+				form.Click("biActionComment");
+				using (Harness.OnModal(dialog =>
+				{
+					Find<Control>(dialog, "rtCommentText").Text = "loads the stage";
+					Find<RadioButton>(dialog, "rbCommentOnAction").Checked = true;
+					ComboBox owners = Find<ComboBox>(dialog, "cbOwnerName");
+					owners.SelectedIndex = owners.Items.IndexOf(load);
+					Ok(dialog);
+				}))
+					form.ClickView(new Point(200, 80));
+
+				Assert.Equal(2, Flow.CommentList.Count);
+				CxComment free = (CxComment)Flow.CommentList[0], attached = (CxComment)Flow.CommentList[1];
+				Assert.Null(free.CommentDefinition.Owner);
+				Assert.Equal("nightly", free.CommentWidget.EtlComment.Text);
+				Assert.Same(load, attached.CommentDefinition.Owner);
+				Assert.Same(load.ActionWidget.EtlNode, attached.CommentWidget.EtlComment.Anchor);
+				Assert.True(form.View.Document.Contains(attached.CommentWidget.EtlComment));
+			}
+		}
+
+		[Fact]
+		public void ConditionsLinkTheSelectedActionsFromTheMenuAndThePopup()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(240, 80));
+				CxAction report = form.Draw("Report", new Point(400, 80));
+				form.Select(extract, load);
+				form.Click("biWorkflowAddFailureCondition");
+				form.Select(load, report);
+				form.ClickView(new Point(400, 80), MouseButtons.Right);
+				form.Click("piAddSuccessCondition");
+
+				CxCondition first = Flow.FindConditionByActions(load, extract), second = Flow.FindConditionByActions(report, load);
+				Assert.Equal(NxConditionType.OnFailure, first.ConditionDefinition.Type);
+				Assert.Equal(NxConditionType.OnSuccess, second.ConditionDefinition.Type);
+				Assert.Equal(2, Flow.ConditionList.Count);
+				Assert.True(form.View.Document.Contains(second.ConditionWidget.EtlCondition));
+
+				form.Select(load, report);
+				form.ClickView(new Point(400, 80), MouseButtons.Right);
+				Assert.Empty(form.Item("piAddSuccessCondition").Links);
+			}
+		}
+
+		[Fact]
+		public void EditOpensTheDialogOfTheSelectedElementOrOfTheEtl()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(240, 160));
+				form.Select(extract, load);
+				form.Click("biWorkflowAddSuccessCondition");
+				CxCondition condition = Flow.FindConditionByActions(load, extract);
+
+				form.Select(condition);
+				using (Harness.OnModal(dialog =>
+				{
+					Find<Button>(dialog, "btRevertDirection").PerformClick();
+					Find<RadioButton>(dialog, "rbOnComplete").Checked = true;
+					Find<Control>(dialog, "edDelayInUnits").Text = "2";
+					Ok(dialog);
+				}))
+					form.Click("biWorkflowEdit");
+				Assert.Same(extract, condition.ConditionDefinition.Owner);
+				Assert.Same(load, condition.ConditionDefinition.Predecessor);
+				Assert.Equal(NxConditionType.OnComplete, condition.ConditionDefinition.Type);
+				Assert.Equal("120", condition.ConditionDefinition.Delay);
+
+				form.ClickView(new Point(240, 160));
+				using (Answer("Stage"))
+					form.ClickView(new Point(240, 160), MouseButtons.Left, 2);
+				Assert.Equal("Stage", load.ActionWidget.EtlNode.Text);
+
+				form.View.Selection.Clear();
+				using (Harness.OnModal(dialog => { Find<Control>(dialog, "edName").Text = "Nightly"; Ok(dialog); }))
+					form.Click("biWorkflowEdit");
+				Assert.Equal("Nightly", CxEtl.Etl.Name);
+			}
+		}
+
+		[Fact]
+		public void IgnoreDeleteAndSelectAllActOnTheSelectionOrTheCurrentFlow()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(240, 80));
+				form.Click("biEditSelectAll");
+				form.Click("biWorkflowIgnoreSelection");
+				Assert.Equal("true", load.ActionDefinition.Ignore);
+				Assert.Equal(1, extract.ActionWidget.EtlNode.Image.Index % 2);
+				Assert.Equal(Color.Gray, load.ActionWidget.EtlNode.Label.TextColor);
+
+				form.Select(load);
+				form.Click("biWorkflowClearIgnoreFlag");
+				Assert.Equal("false", load.ActionDefinition.Ignore);
+				Assert.Equal("true", extract.ActionDefinition.Ignore);
+				Assert.Equal(0, load.ActionWidget.EtlNode.Image.Index % 2);
+
+				form.Select(load);
+				form.Click("biEditDelete");
+				Assert.Same(extract, Assert.Single(Flow.ActionList));
+
+				form.Tabs.SelectedIndex = 2;
+				form.Draw("Cleanup", new Point(80, 80));
+				form.Click("biEditDeleteAll");
+				Assert.Empty(CxEtl.Etl.FinallyEtlFlow.ActionList);
+				Assert.Single(CxEtl.Etl.MainEtlFlow.ActionList);
+			}
+		}
+
+		[Fact]
+		public void UndoAndRedoFollowTheHistoryUpToTheLevelsSetInConfigure()
+		{
+			using (Designer form = Open())
+			{
+				using (Harness.OnModal(dialog => { Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 2; Ok(dialog); }))
+					form.Click("biToolsConfigure");
+				try
+				{
+					form.Draw("Extract", new Point(80, 80));
+					form.Draw("Load", new Point(240, 80));
+					form.Draw("Report", new Point(400, 80));
+					form.Idle();
+					Assert.False(form.Item("biEditRedo").Enabled);
+
+					form.Click("biEditUndo");
+					form.Idle();
+					Assert.Null(Flow.FindActionByName("Report"));
+					Assert.True(form.Item("biEditRedo").Enabled);
+					form.Click("biEditUndo");
+					form.Idle();
+					Assert.Equal("Extract", Assert.IsType<CxAction>(Assert.Single(Flow.ActionList)).ActionDefinition.Name);
+					Assert.False(form.Item("biEditUndo").Enabled);
+
+					form.Click("biEditRedo");
+					form.Click("biEditRedo");
+					form.Idle();
+					Assert.Equal(3, Flow.ActionList.Count);
+					Assert.False(form.Item("biEditRedo").Enabled);
+				}
+				finally
+				{
+					CxGlobalOptionsDefinition.GlobalOptions.UndoLevelsStr = "20";
+				}
+			}
+		}
+
+		[Fact]
+		public void CutPasteAndCtrlDragDuplicateCarryTheConditions()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(240, 80));
+				form.Click("biEditSelectAll");
+				form.Click("biWorkflowAddSuccessCondition");
+
+				form.Click("biEditSelectAll");
+				form.ClickView(new Point(80, 80));
+				MethodInfo copied = typeof(CxMainForm).GetMethod("etlViewSelectionCopied", BindingFlags.NonPublic | BindingFlags.Instance);
+				Cursor.Position = form.View.PointToScreen(new Point(80, 200));
+				copied.Invoke(form, new object[] { form.View, EventArgs.Empty });
+				CxAction copy = Flow.FindActionByName("Load (2)");
+				Assert.Equal(new PointF(240, 200), Center(copy));
+				Assert.NotNull(Flow.FindConditionByActions(copy, Flow.FindActionByName("Extract (2)")));
+
+				form.Click("biEditSelectAll");
+				form.Click("biEditCut");
+				Assert.Empty(Flow.ActionList);
+				form.Tabs.SelectedIndex = 1;
+				form.Click("biEditPaste");
+				Assert.Equal(4, Flow.ActionList.Count);
+				Assert.Equal(2, Flow.ConditionList.Count);
+				Assert.Equal(new PointF(240, 80), Center(Flow.FindActionByName("Load")));
+				Assert.NotNull(Flow.FindConditionByActions(Flow.FindActionByName("Load"), Flow.FindActionByName("Extract")));
+			}
+		}
+
+		[Fact]
+		public void FindSelectsTheTypedActionAndNavigatesToItsTab()
+		{
+			using (Designer form = Open())
+			{
+				form.Draw("Extract", new Point(80, 80));
+				form.Tabs.SelectedIndex = 1;
+				CxAction alert = form.Draw("Alert", new Point(200, 120));
+				form.Tabs.SelectedIndex = 0;
+				string found = null;
+				using (Harness.OnModal(dialog =>
+				{
+					Find<TextBox>(dialog, "edFindAction").Text = "al";
+					found = Find<ListBox>(dialog, "lxAllActions").SelectedItem.ToString();
+					Find<Button>(dialog, "btNavigate").PerformClick();
+					Find<Button>(dialog, "btClose").PerformClick();
+				}))
+					form.Click("biEditFind");
+
+				Assert.Equal("Alert", found);
+				Assert.Equal(1, form.Tabs.SelectedIndex);
+				Assert.Same(alert.ActionWidget.EtlNode, form.View.Selection.Primary);
+
+				using (Harness.OnModal(dialog =>
+				{
+					if (dialog is CxFindDialog)
+					{
+						Find<TextBox>(dialog, "edFindAction").Text = "ex";
+						Find<Button>(dialog, "btEdit").PerformClick();
+						Find<Button>(dialog, "btClose").PerformClick();
+					}
+					else
+					{
+						Find<Control>(dialog, "edName").Text = "Extract All";
+						Ok(dialog);
+					}
+				}))
+					form.Click("biEditFind");
+				Assert.NotNull(CxEtl.Etl.MainEtlFlow.FindActionByName("Extract All"));
+			}
+		}
+
+		[Fact]
+		public void AlignDistributeAndArrangeMoveTheSelectedActions()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(200, 140));
+				CxAction report = form.Draw("Report", new Point(500, 100));
+				form.Select(extract, load, report);
+				form.Click("biEditAlignHorizontal");
+				Assert.Equal(80, Center(load).Y);
+				Assert.Equal(80, Center(report).Y);
+				Assert.Equal(3, form.View.Selection.Count);
+
+				form.Click("biEditDistribHorizontal");
+				Assert.Equal(Center(load).X - Center(extract).X, Center(report).X - Center(load).X, 1);
+
+				form.Click("biEditAlignVertical");
+				Assert.Equal(Center(extract).X, Center(report).X);
+
+				form.Click("biEditSelectAll");
+				form.Click("biWorkflowAddSuccessCondition");
+				form.Click("biEditArrangeHorizontal");
+				Assert.True(Center(extract).X < Center(load).X && Center(load).X < Center(report).X);
+				form.Click("biEditArrangeVertical");
+				Assert.True(Center(extract).Y < Center(load).Y && Center(load).Y < Center(report).Y);
+			}
+		}
+
+		[Fact]
+		public void ZoomCommandsAndTheZoomBoxScaleOnlyTheCurrentFlowsView()
+		{
+			using (Designer form = Open())
+			{
+				form.Draw("Extract", new Point(80, 80));
+				form.Click("biViewZoomIn");
+				Assert.Equal(111, form.View.CurrentScale);
+				Assert.Equal("111%", form.ZoomBox.EditValue);
+				form.Click("biViewZoomOut");
+				form.Click("biViewZoomOut");
+				Assert.Equal(90, form.View.CurrentScale);
+				form.ZoomBox.EditValue = " 40% ";
+				Assert.Equal(40, form.View.CurrentScale);
+				form.Click("biViewZoomNormal");
+				Assert.Equal("100%", form.ZoomBox.EditValue);
+
+				form.Tabs.SelectedIndex = 1;
+				form.ZoomBox.EditValue = "40%";
+				form.Draw("Alert", new Point(20, 20));
+				form.Draw("Stop", new Point(600, 250));
+				form.ZoomBox.EditValue = "Fit";
+				Assert.InRange(form.View.CurrentScale, 41, 99);
+				Assert.Equal(form.View.CurrentScale + "%", form.ZoomBox.EditValue);
+				form.Click("biViewRefresh");
+				form.Click("biViewOverview");
+				Assert.Contains(form.OwnedForms, owned => owned is CxOverviewForm && owned.Visible);
+
+				form.Tabs.SelectedIndex = 0;
+				Assert.Equal(100, form.View.CurrentScale);
+				Assert.Equal("100%", form.ZoomBox.EditValue);
+				Assert.Empty(form.Errors);
 			}
 		}
 	}

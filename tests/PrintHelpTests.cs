@@ -36,6 +36,7 @@ namespace DalvoTra.Tests
 		[Fact]
 		public void Explore()
 		{
+			if (Environment.GetEnvironmentVariable("PRINT_EXPLORE") == null) return;
 			Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(new CxExceptionHandler().OnThreadException);
 			using (TestMainForm form = new TestMainForm())
 			{
@@ -78,9 +79,12 @@ namespace DalvoTra.Tests
 				using (Harness.OnModal(f => { Log("MODAL " + f.Text); Dump(f, ""); Application.DoEvents(); Shot("register" + f.Text);
 					if (f.Name == "CxRegistrationForm") {
 						f.Controls.Find("edSN_2_1", true)[0].Text = "ABCD";
-						try { ((Button)f.Controls.Find("btRegister", true)[0]).PerformClick(); } catch (Exception e) { Log("REG EX " + e.Message); Application.OnThreadException(e); }
-						Log("AFTER REGISTER status " + f.Controls.Find("lbStatus", true)[0].Text);
-						((Button)f.Controls.Find("btQuit", true)[0]).PerformClick();
+						f.BeginInvoke((MethodInvoker)delegate {
+							try { ((Button)f.Controls.Find("btRegister", true)[0]).PerformClick(); } catch (Exception e) { Log("REG EX " + e.Message); Application.OnThreadException(e); }
+							Log("AFTER REGISTER status " + f.Controls.Find("lbStatus", true)[0].Text);
+							((Button)f.Controls.Find("btQuit", true)[0]).PerformClick();
+							Log("AFTER QUIT");
+						});
 					} else if (f.GetType().Name == "MessageBoxForm") { foreach (Button bt in Find<Button>(f)) if (bt.Text == "Cancel") bt.PerformClick(); }
 					else { foreach (Button bt in Find<Button>(f)) if (bt.Text == "Cancel" || bt.Text == "OK" || bt.Text == "&OK") { bt.PerformClick(); break; } }
 				 }))
