@@ -87,6 +87,7 @@ namespace DalvoTra.Tests
 				FieldInfo first = typeof(CxBaseForm).GetField("m_FirstActivate", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (form is CxBaseForm && (bool)first.GetValue(form))
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+				File.AppendAllText("/tmp/conn-debug.log", form.GetType().Name + " [" + form.Text + "] " + (form is CxErrorDialog ? Find<Control>(form, "edMessage").Text : "") + "\n");
 				answer(form);
 			});
 		}
@@ -274,7 +275,7 @@ namespace DalvoTra.Tests
 				else if (form is CxMailingListDialog)
 					Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
 				else if (form is CxMailingEventDialog)
-					Later(form, dialog => Find<ListBox>(dialog, "lxMailingLists").SelectedIndex = 0, dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Find<CheckedListBox>(dialog, "lxMailingLists").SetItemChecked(0, true), dialog => Click(dialog, "btOk"));
 				else if (form is CxOptionDialog)
 					Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
 			}))

@@ -22,6 +22,7 @@ namespace DalvoTra.Tests
 		class Designer : TestMainForm
 		{
 			public readonly List<Exception> Errors = new List<Exception>();
+			bool m_Closed;
 
 			public Designer()
 			{
@@ -36,9 +37,12 @@ namespace DalvoTra.Tests
 			/// <summary>Closes as a user would, declining to save the changes.</summary>
 			protected override void Dispose(bool disposing)
 			{
-				if (disposing && Visible)
+				if (disposing && !m_Closed)
+				{
+					m_Closed = true;
 					using (Harness.OnModal(form => form.DialogResult = DialogResult.No))
 						Close();
+				}
 				Application.ThreadException -= OnError;
 				base.Dispose(disposing);
 			}
@@ -254,7 +258,7 @@ namespace DalvoTra.Tests
 				Assert.Equal("nightly", free.CommentWidget.EtlComment.Text);
 				Assert.Same(load, attached.CommentDefinition.Owner);
 				Assert.Same(load.ActionWidget.EtlNode, attached.CommentWidget.EtlComment.Anchor);
-				Assert.True(form.View.Document.Contains(attached.CommentWidget.EtlComment));
+				Assert.Contains(attached.CommentWidget.EtlComment, form.View.Document);
 			}
 		}
 
@@ -276,7 +280,7 @@ namespace DalvoTra.Tests
 				Assert.Equal(NxConditionType.OnFailure, first.ConditionDefinition.Type);
 				Assert.Equal(NxConditionType.OnSuccess, second.ConditionDefinition.Type);
 				Assert.Equal(2, Flow.ConditionList.Count);
-				Assert.True(form.View.Document.Contains(second.ConditionWidget.EtlCondition));
+				Assert.Contains(second.ConditionWidget.EtlCondition, form.View.Document);
 
 				form.Select(load, report);
 				form.ClickView(new Point(400, 80), MouseButtons.Right);
