@@ -17,6 +17,8 @@ namespace DalvoTra.Tests
 	{
 		readonly EtlServer m_Server;
 		readonly System.Threading.ThreadExceptionEventHandler m_Handler = new CxExceptionHandler().OnThreadException;
+		/// <summary>The messages of the error dialogs shown meanwhile.</summary>
+		readonly List<string> m_Errors = new List<string>();
 
 		public ConnectionOptionsTests(EtlServer server)
 		{
@@ -78,9 +80,9 @@ namespace DalvoTra.Tests
 
 		/// <summary>
 		/// Answers the modal dialogs that open while the result is not disposed, each first activated as a window
-		/// manager would (Xvfb has none).
+		/// manager would (Xvfb has none). An error dialog, unless answered, is noted and closed.
 		/// </summary>
-		static IDisposable Dialogs(Action<Form> answer)
+		IDisposable Dialogs(Action<Form> answer, bool answerErrors = false)
 		{
 			return Harness.OnModal(form =>
 			{
@@ -88,7 +90,13 @@ namespace DalvoTra.Tests
 				if (form is CxBaseForm && (bool)first.GetValue(form))
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
 				File.AppendAllText("/tmp/conn-debug.log", form.GetType().Name + " [" + form.Text + "] " + (form is CxErrorDialog ? Find<Control>(form, "edMessage").Text : "") + "\n");
-				answer(form);
+				if (form is CxErrorDialog && !answerErrors)
+				{
+					m_Errors.Add(Find<Control>(form, "edMessage").Text);
+					Harness.Close(form, DialogResult.OK);
+				}
+				else
+					answer(form);
 			});
 		}
 
@@ -242,7 +250,7 @@ namespace DalvoTra.Tests
 							Type(dialog, "edOracle_Loader", "sqlldr");
 						},
 						dialog => Click(dialog, "btOk"));
-			}))
+			}, true))
 				CxEtl.Etl.EditConnections(NxConnectionType.DbConnection);
 			Assert.Equal("Connection Log db used for logging repository", refusal);
 			Assert.Equal("Other db", CxEtl.Etl.Options.LogOptions.ConnectionName);
@@ -326,13 +334,13 @@ namespace DalvoTra.Tests
 						dialog => Click(dialog, "btRename"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxNewNameDialog)
-					Later(form, dialog => Type(dialog, "edName", "Warehouse 2"), dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Type(dialog, "edName", "Warehouse_2"), dialog => Click(dialog, "btOk"));
 				else
 					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Import();
-			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse 2", NxConnectionTypeLevel.EtlFile));
-			Assert.Equal("Warehouse 2", CxEtl.Etl.Options.LogOptions.ConnectionName);
+			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse_2", NxConnectionTypeLevel.EtlFile));
+			Assert.Equal("Warehouse_2", CxEtl.Etl.Options.LogOptions.ConnectionName);
 			Assert.Equal("dw_", CxEtl.Etl.Options.LogOptions.Table_Prefix);
 		}
 

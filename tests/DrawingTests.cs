@@ -139,6 +139,7 @@ namespace DalvoTra.Tests
 
 		static Designer Open()
 		{
+			CxEtl.Etl.OnEtlViewScaleChanged = null;
 			Designer form = new Designer();
 			form.Show();
 			CxUtils.MainForm = form;
@@ -400,7 +401,7 @@ namespace DalvoTra.Tests
 			{
 				CxAction extract = form.Draw("Extract", new Point(80, 80));
 				CxAction load = form.Draw("Load", new Point(240, 80));
-				form.Click("biEditSelectAll");
+				form.Select(extract, load);
 				form.Click("biWorkflowAddSuccessCondition");
 
 				form.Click("biEditSelectAll");
@@ -486,7 +487,7 @@ namespace DalvoTra.Tests
 				form.Click("biEditAlignVertical");
 				Assert.Equal(Center(extract).X, Center(report).X);
 
-				form.Click("biEditSelectAll");
+				form.Select(extract, load, report);
 				form.Click("biWorkflowAddSuccessCondition");
 				form.Click("biEditArrangeHorizontal");
 				Assert.True(Center(extract).X < Center(load).X && Center(load).X < Center(report).X);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
 using DevExpress.XtraBars;
@@ -74,6 +73,14 @@ namespace DalvoTra.Tests
 			foreach (Control control in dialog.Controls)
 				if (control is Button && (control.Text == "Open" || control.Text == "Save"))
 					((Button)control).PerformClick();
+		}
+
+		/// <summary>Drops a file from a file manager on a flow view.</summary>
+		static void Drop(CxEtlView view, string file)
+		{
+			DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file });
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(view, new object[] { new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
 		}
 
 		static int Count(CxEtlView view)
@@ -230,9 +237,7 @@ namespace DalvoTra.Tests
 					Click(form, "biFileNew");
 
 				CxEtlView view = Get<CxEtlView>(form, "evMainFlow");
-				DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file });
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(view, new object[] { new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+				Drop(view, file);
 
 				Assert.Equal(drawn, CxEtl.Etl.GenerateXml().OuterXml);
 				Assert.EndsWith(" - Nightly.etlx", form.Text);
@@ -250,11 +255,8 @@ namespace DalvoTra.Tests
 			{
 				Start(form);
 				List<string> shown = new List<string>();
-				CxEtlView view = Get<CxEtlView>(form, "evMainFlow");
-				DataObject data = new DataObject(DataFormats.FileDrop, new string[] { file });
 				using (Harness.OnModal(dialog => { shown.Add(dialog.GetType().Name + ": " + dialog.Controls.Find("edMessage", true)[0].Text); dialog.DialogResult = DialogResult.OK; }))
-					typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
-						.Invoke(view, new object[] { new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy) });
+					Drop(Get<CxEtlView>(form, "evMainFlow"), file);
 
 				Assert.Single(shown);
 				Assert.StartsWith("CxErrorDialog: ", shown[0]);
@@ -299,6 +301,7 @@ namespace DalvoTra.Tests
 			string file = Harness.TempFile("StartUp.etl");
 			File.WriteAllText(file, "<etl><Name>StartUp</Name><mainFlow><actions><action><Name>Only</Name><typeName>Empty</typeName><widget><x>50</x><y>50</y></widget></action></actions></mainFlow></etl>");
 			StartUpForm.Arguments(file);
+			CxEtl.Etl.CurrentEtlFlow = CxEtl.Etl.MainEtlFlow;
 			try
 			{
 				using (StartUpForm form = new StartUpForm())

@@ -90,6 +90,12 @@ namespace DalvoTra.Tests
 				form.Close();
 		}
 
+		/// <summary>Without a printer Mono has no page settings, and the preview hangs instead of failing.</summary>
+		static void NeedPrinter()
+		{
+			Assert.True(PrinterSettings.InstalledPrinters.Count > 0, "no printer: .ci/run sets up the CUPS PDF printer");
+		}
+
 		static IEnumerable<T> All<T>(Control parent) where T : Control
 		{
 			foreach (Control child in parent.Controls)
@@ -133,6 +139,7 @@ namespace DalvoTra.Tests
 		[Fact]
 		public void PreviewShowsTheFlowOnOnePageOfThePageSetUpBefore()
 		{
+			NeedPrinter();
 			PrintDocument shown = null;
 			using (Designer form = Start())
 			{
@@ -173,6 +180,7 @@ namespace DalvoTra.Tests
 		[Fact]
 		public void PrintToFileWritesTheFlowAsPostScript()
 		{
+			NeedPrinter();
 			string file = Harness.TempFile("flow.ps");
 			using (Designer form = Start())
 			{

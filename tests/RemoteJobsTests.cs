@@ -294,6 +294,7 @@ namespace DalvoTra.Tests
 				string answer = null;
 				using (Harness.OnModal(f =>
 				{
+					File.AppendAllText("/tmp/remote-exp/runlog.txt", f.GetType().Name + " [" + f.Text + "] " + CollectText(f) + "\n");
 					if (f is CxRunOptionsDialog)
 						Later(f, delegate { Find<Button>(f, "btOk").PerformClick(); });
 					else
