@@ -23,6 +23,9 @@ namespace DalvoTra.Tests
 		public ConnectionOptionsTests(EtlServer server)
 		{
 			m_Server = server;
+			// dialogs here open over no main form, whatever the tests before left behind
+			CxUtils.MainForm = null;
+			CxUtils.CurrentForm = null;
 			// as CxMainForm.Main does: an exception from a click goes to the program's error dialog
 			Application.ThreadException += m_Handler;
 		}
@@ -89,7 +92,6 @@ namespace DalvoTra.Tests
 				FieldInfo first = typeof(CxBaseForm).GetField("m_FirstActivate", BindingFlags.NonPublic | BindingFlags.Instance);
 				if (form is CxBaseForm && (bool)first.GetValue(form))
 					typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
-				File.AppendAllText("/tmp/conn-debug.log", form.GetType().Name + " [" + form.Text + "] " + (form is CxErrorDialog ? Find<Control>(form, "edMessage").Text : "") + "\n");
 				if (form is CxErrorDialog && !answerErrors)
 				{
 					m_Errors.Add(Find<Control>(form, "edMessage").Text);
@@ -306,10 +308,14 @@ namespace DalvoTra.Tests
 		}
 
 		[Fact]
-		public void ExportedConnectionAndLogOptionsImportIntoAnotherEtlUnderANewName()
+		public void ExportedConnectionsAndLogOptionsImportIntoAnotherEtlUnderANewName()
 		{
 			NewEtl("Exporter");
 			AddDb("Warehouse");
+			CxInformaticaConnectionDefinition informatica = new CxInformaticaConnectionDefinition();
+			informatica.Name = "Informatica";
+			informatica.ConnectionName = "Warehouse";
+			CxEtl.Etl.ConnectionManager[NxConnectionType.InformaticaConnection].Add(informatica);
 			CxEtl.Etl.Options.LogOptions.ConnectionName = "Warehouse";
 			CxEtl.Etl.Options.LogOptions.Table_Prefix = "dw_";
 			string file = Harness.TempFile("exported.etlx");
@@ -323,7 +329,8 @@ namespace DalvoTra.Tests
 				CxConnectionExportImportDefinition.Export();
 			Assert.True(File.Exists(file));
 
-			// the other ETL has a connection of that name already, so the imported one is renamed
+			// the other ETL has a connection of that name already, so the imported one is renamed; the Informatica
+			// connection can't come without the database connection it uses
 			NewEtl("Importer");
 			AddDb("Warehouse");
 			using (Dialogs(form =>
@@ -331,6 +338,9 @@ namespace DalvoTra.Tests
 				if (form is CxConnectionImportDialog)
 					Later(form,
 						dialog => Click(dialog, "btSelectAll"),
+						dialog => Find<ListView>(dialog, "lvObjects").Items[0].Checked = false,
+						dialog => Click(dialog, "btOk"),
+						dialog => Find<ListView>(dialog, "lvObjects").Items[0].Checked = true,
 						dialog => Click(dialog, "btRename"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxNewNameDialog)
@@ -339,9 +349,15 @@ namespace DalvoTra.Tests
 					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Import();
+			Assert.Equal(new[] { "You should select Warehouse connection because it used by Informatica Informatica Connection" }, m_Errors.ToArray());
 			Assert.NotNull(CxEtl.Etl.ConnectionManager.FindConnectionByName("Warehouse_2", NxConnectionTypeLevel.EtlFile));
 			Assert.Equal("Warehouse_2", CxEtl.Etl.Options.LogOptions.ConnectionName);
 			Assert.Equal("dw_", CxEtl.Etl.Options.LogOptions.Table_Prefix);
+			// the imported Informatica connection belongs to this ETL: it can be switched to this ETL's own connection
+			informatica = (CxInformaticaConnectionDefinition)CxEtl.Etl.ConnectionManager.FindConnectionByName("Informatica", NxConnectionTypeLevel.EtlFile);
+			Assert.Equal("Warehouse_2", informatica.ConnectionName);
+			informatica.ConnectionName = "Warehouse";
+			Assert.Equal("Warehouse", informatica.ConnectionName);
 		}
 
 		[Fact]
@@ -368,6 +384,9 @@ namespace DalvoTra.Tests
 			Assert.Equal(7, CxGlobalOptionsDefinition.GlobalOptions.UndoLevels);
 			Assert.False(CxGlobalOptionsDefinition.GlobalOptions.ShowSplash);
 			Assert.Equal("Stand-in", CxGlobalOptionsDefinition.GlobalOptions.ConnectionName);
+			CxGlobalOptionsDefinition.GlobalOptions.UndoLevelsStr = "20";
+			CxGlobalOptionsDefinition.GlobalOptions.ShowSplashStr = true.ToString();
+			CxGlobalOptionsDefinition.GlobalOptions.Save();
 		}
 	}
 }

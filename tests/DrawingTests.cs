@@ -476,7 +476,9 @@ namespace DalvoTra.Tests
 				CxAction load = form.Draw("Load", new Point(200, 140));
 				CxAction report = form.Draw("Report", new Point(500, 100));
 				form.Select(extract, load, report);
+				foreach (CxAbstractEtlFlowElement e in new CxSelectionDefinition(form.View).ElementList) System.IO.File.AppendAllText("/tmp/drawx/dbg.log", e + " " + e.Widget.Center + "\n");
 				form.Click("biEditAlignHorizontal");
+				foreach (CxAbstractEtlFlowElement e in Flow.ActionList) System.IO.File.AppendAllText("/tmp/drawx/dbg.log", e + " " + e.Widget.Center + "\n");
 				Assert.Equal(80, Center(load).Y);
 				Assert.Equal(80, Center(report).Y);
 				Assert.Equal(3, form.View.Selection.Count);

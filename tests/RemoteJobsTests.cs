@@ -74,6 +74,13 @@ namespace DalvoTra.Tests
 			return form;
 		}
 
+		/// <summary>Closes the window, dropping unsaved changes.</summary>
+		static void Close(CxMainForm form)
+		{
+			using (Harness.OnModal(f => Harness.Close(f, DialogResult.No)))
+				form.Close();
+		}
+
 		void NewEtl(CxMainForm form, string etlName)
 		{
 			using (Harness.OnModal(f => Harness.Close(f, DialogResult.No)))
@@ -86,6 +93,8 @@ namespace DalvoTra.Tests
 			}
 			server.Port = m_Server.Port.ToString();
 			CxGlobalOptionsDefinition.GlobalOptions.Connection = server;
+			// The server's root, as the program starts with; File > New keeps the folder of the last run.
+			CxEtl.Etl.RemoteDirectory = "./";
 			CxEtl.Etl.Name = etlName;
 		}
 
@@ -152,7 +161,7 @@ namespace DalvoTra.Tests
 				NewEtl(form, "");
 				CxEtl.Etl.OpenRemote("./round.etlx", CxGlobalOptionsDefinition.GlobalOptions.Connection);
 				Assert.Equal("Renamed on the server", CxEtl.Etl.Name);
-				form.Close();
+				Close(form);
 			}
 		}
 
@@ -194,7 +203,7 @@ namespace DalvoTra.Tests
 				Assert.Equal("insert into target select * from source", File.ReadAllText(remote));
 				Assert.Equal("newer on the server", File.ReadAllText(newer));
 				Assert.True(File.Exists(Path.Combine(m_Server.Root, "upload.etl")));
-				form.Close();
+				Close(form);
 			}
 		}
 
@@ -227,7 +236,7 @@ namespace DalvoTra.Tests
 				Assert.Equal("1;first order", File.ReadAllText(local));
 				Assert.Equal(date, File.GetLastWriteTime(local));
 				Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(etlFile), "repository.db")));
-				form.Close();
+				Close(form);
 			}
 		}
 
@@ -262,7 +271,7 @@ namespace DalvoTra.Tests
 				string log = File.ReadAllText(etlFile + ".log");
 				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
 				Assert.Contains("Warehouse (Database Connection) passed.", log);
-				form.Close();
+				Close(form);
 			}
 		}
 
@@ -294,7 +303,6 @@ namespace DalvoTra.Tests
 				string answer = null;
 				using (Harness.OnModal(f =>
 				{
-					File.AppendAllText("/tmp/remote-exp/runlog.txt", f.GetType().Name + " [" + f.Text + "] " + CollectText(f) + "\n");
 					if (f is CxRunOptionsDialog)
 						Later(f, delegate { Find<Button>(f, "btOk").PerformClick(); });
 					else
@@ -307,7 +315,7 @@ namespace DalvoTra.Tests
 				Assert.True(File.Exists(Path.Combine(m_Server.Root, "nightly.etl")));
 				Assert.Contains("# ETL file: nightly.etl", File.ReadAllText(Path.Combine(m_Server.Root, "nightly.etl.sh")));
 				Assert.Contains("ETL started by ./nightly.etl.sh", answer);
-				form.Close();
+				Close(form);
 			}
 		}
 
@@ -359,7 +367,7 @@ namespace DalvoTra.Tests
 				Assert.StartsWith("Validation Successful", validated);
 				Assert.Contains("dw_", File.ReadAllText(Path.Combine(m_Server.Root, "server-properties.xml")));
 				Assert.Equal("dw_", prefixReadBack);
-				form.Close();
+				Close(form);
 			}
 		}
 	}

@@ -702,6 +702,9 @@ namespace DalvoTra.EtlFlowDesigner {
           case NxExportableObjectType.Connection:
             el.Object.Name = el.Name;
             conn = (CxAbstractConnectionDefinition)el.Object;
+            // A connection that uses a database connection still points back at newEtl, like the log options below.
+            if (conn is IxEtlBoundedObject)
+              ((IxEtlBoundedObject)conn).Etl = this;
             ConnectionManager[conn.Type].Add(conn);
             break;
           case NxExportableObjectType.MailingList:

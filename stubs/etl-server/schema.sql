@@ -136,8 +136,8 @@ create table sysobjects (
   type varchar(2)
 );
 
--- MS OLAP databases described by describeMsOlapDatabase: object_type Cube, Dimension, MiningModel, or
--- Partition of the cube named in cube_name; sub_class_type e.g. Virtual or Linked for a cube.
+-- MS OLAP databases listed by getMsOlapDatabaseList and described by describeMsOlapDatabase: object_type Cube,
+-- Dimension, MiningModel, or Partition of the cube named in cube_name; sub_class_type e.g. Virtual or Linked for a cube.
 create table msolap_object (
   server_name    varchar(255),
   database_name  varchar(255),

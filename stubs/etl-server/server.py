@@ -255,6 +255,13 @@ def validate(xml):
     return '<xml><%s code="success"/></xml>' % ET.fromstring(xml)[0].tag
 
 
+def msolap_database_list(serverName):
+    """The MS OLAP databases of a server: those the msolap_object table holds objects of."""
+    with connect() as con:
+        return [name for name, in con.execute('select distinct database_name from msolap_object where server_name = ? '
+                                              'order by 1', (serverName,)).fetchall()]
+
+
 def describe_msolap_database(serverName, databaseName, objectType):
     """The objects of one type in an MS OLAP database, from the msolap_object table; a cube lists its partitions."""
     where = 'server_name = ? and database_name = ? and object_type = ?'
@@ -292,7 +299,7 @@ OPERATIONS = {
     'validateServerProperties': (validate_server_properties, None),
     'validate': (validate, 'string'),
     'pingHost': (ping_host, None),
-    'getMsOlapDatabaseList': (lambda serverName: [], 'string[]'),
+    'getMsOlapDatabaseList': (msolap_database_list, 'string[]'),
     'describeMsOlapDatabase': (describe_msolap_database, 'string'),
     'startTaskNow': (start_task_now, None),
     'stopTask': (stop_task, None),
