@@ -139,6 +139,8 @@ namespace DalvoTra.Tests
 
 		static Designer Open()
 		{
+			// As at the program's start: the main flow is current and no earlier window follows the zoom.
+			CxEtl.Etl.CurrentEtlFlow = CxEtl.Etl.MainEtlFlow;
 			CxEtl.Etl.OnEtlViewScaleChanged = null;
 			Designer form = new Designer();
 			form.Show();
@@ -300,6 +302,11 @@ namespace DalvoTra.Tests
 				form.Click("biWorkflowAddSuccessCondition");
 				CxCondition condition = Flow.FindConditionByActions(load, extract);
 
+				form.ClickView(new Point(240, 178));
+				using (Answer("Stage"))
+					form.ClickView(new Point(240, 178), MouseButtons.Left, 2);
+				Assert.Equal("Stage", load.ActionWidget.EtlNode.Text);
+
 				form.Select(condition);
 				using (Harness.OnModal(dialog =>
 				{
@@ -313,11 +320,6 @@ namespace DalvoTra.Tests
 				Assert.Same(load, condition.ConditionDefinition.Predecessor);
 				Assert.Equal(NxConditionType.OnComplete, condition.ConditionDefinition.Type);
 				Assert.Equal("120", condition.ConditionDefinition.Delay);
-
-				form.ClickView(new Point(240, 160));
-				using (Answer("Stage"))
-					form.ClickView(new Point(240, 160), MouseButtons.Left, 2);
-				Assert.Equal("Stage", load.ActionWidget.EtlNode.Text);
 
 				form.View.Selection.Clear();
 				using (Harness.OnModal(dialog => { Find<Control>(dialog, "edName").Text = "Nightly"; Ok(dialog); }))
@@ -450,17 +452,10 @@ namespace DalvoTra.Tests
 
 				using (Harness.OnModal(dialog =>
 				{
-					if (dialog is CxFindDialog)
-					{
-						Find<TextBox>(dialog, "edFindAction").Text = "ex";
+					Find<TextBox>(dialog, "edFindAction").Text = "ex";
+					using (Harness.OnModal(action => { if (action is CxAbstractDialog) { Find<Control>(action, "edName").Text = "Extract All"; Ok(action); } }))
 						Find<Button>(dialog, "btEdit").PerformClick();
-						Find<Button>(dialog, "btClose").PerformClick();
-					}
-					else
-					{
-						Find<Control>(dialog, "edName").Text = "Extract All";
-						Ok(dialog);
-					}
+					Find<Button>(dialog, "btClose").PerformClick();
 				}))
 					form.Click("biEditFind");
 				Assert.NotNull(CxEtl.Etl.MainEtlFlow.FindActionByName("Extract All"));
@@ -476,9 +471,7 @@ namespace DalvoTra.Tests
 				CxAction load = form.Draw("Load", new Point(200, 140));
 				CxAction report = form.Draw("Report", new Point(500, 100));
 				form.Select(extract, load, report);
-				foreach (CxAbstractEtlFlowElement e in new CxSelectionDefinition(form.View).ElementList) System.IO.File.AppendAllText("/tmp/drawx/dbg.log", e + " " + e.Widget.Center + "\n");
 				form.Click("biEditAlignHorizontal");
-				foreach (CxAbstractEtlFlowElement e in Flow.ActionList) System.IO.File.AppendAllText("/tmp/drawx/dbg.log", e + " " + e.Widget.Center + "\n");
 				Assert.Equal(80, Center(load).Y);
 				Assert.Equal(80, Center(report).Y);
 				Assert.Equal(3, form.View.Selection.Count);
@@ -532,5 +525,6 @@ namespace DalvoTra.Tests
 				Assert.Empty(form.Errors);
 			}
 		}
+
 	}
 }

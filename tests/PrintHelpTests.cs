@@ -19,6 +19,7 @@ namespace DalvoTra.Tests
 	public class PrintHelpTests : IDisposable
 	{
 		readonly System.Threading.ThreadExceptionEventHandler m_Handler = new CxExceptionHandler().OnThreadException;
+		readonly Form m_MainForm = CxUtils.MainForm;
 
 		public PrintHelpTests()
 		{
@@ -29,6 +30,8 @@ namespace DalvoTra.Tests
 		public void Dispose()
 		{
 			Application.ThreadException -= m_Handler;
+			// Start() sets the main form as Main does; the next test gets back what was there
+			CxUtils.MainForm = m_MainForm;
 		}
 
 		#region Helpers

@@ -74,6 +74,7 @@ namespace DalvoTra.EtlFlowDesigner
 		// override base
 		public override void AddAction(CxAction action)
 		{
+			m_Etl.CheckActionCount();
 			action.EtlFlowDefinition = this;
 			base.AddAction(action);
 		}
