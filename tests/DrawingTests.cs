@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
@@ -525,6 +524,5 @@ namespace DalvoTra.Tests
 				Assert.Empty(form.Errors);
 			}
 		}
-
 	}
 }

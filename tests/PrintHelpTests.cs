@@ -86,11 +86,14 @@ namespace DalvoTra.Tests
 			return form;
 		}
 
-		/// <summary>Closes the designer, not saving the changed flow.</summary>
+		/// <summary>Closes the designer, not saving the changed flow, and leaves a new unchanged one behind.</summary>
 		static void Close(Designer form)
 		{
 			using (Harness.OnModal(f => f.DialogResult = DialogResult.No))
+			{
+				form.Click("biFileNew");
 				form.Close();
+			}
 		}
 
 		/// <summary>Without a printer Mono has no page settings, and the preview hangs instead of failing.</summary>
@@ -144,6 +147,7 @@ namespace DalvoTra.Tests
 		{
 			NeedPrinter();
 			PrintDocument shown = null;
+			PreviewPrintController preview = new PreviewPrintController();
 			using (Designer form = Start())
 			{
 				using (Harness.OnModal(f =>
@@ -162,14 +166,13 @@ namespace DalvoTra.Tests
 					f.Close();
 				}))
 					form.Click("biFilePrintPreview");
+				Assert.NotNull(shown);
+				// the pages the preview shows, rendered again the way the preview control renders them
+				shown.PrintController = preview;
+				shown.Print();
 				Close(form);
 			}
-			// the pages the preview shows, rendered again the way the preview control renders them
-			Assert.NotNull(shown);
 			Assert.True(shown.DefaultPageSettings.Landscape);
-			PreviewPrintController preview = new PreviewPrintController();
-			shown.PrintController = preview;
-			shown.Print();
 			PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
 			Assert.Single(pages);
 			Bitmap page = (Bitmap)pages[0].Image;

@@ -68,7 +68,9 @@ namespace DalvoTra.Tests
 		{
 			TestMainForm form = new TestMainForm();
 			form.Show();
+			// As Main sets it; cleared with the window, so that later message boxes find no disposed owner.
 			CxUtils.MainForm = form;
+			form.Disposed += delegate { CxUtils.MainForm = null; };
 			Application.DoEvents();
 			NewEtl(form, etlName);
 			return form;
@@ -335,7 +337,8 @@ namespace DalvoTra.Tests
 						foreach (object item in list.Items)
 							if (item.ToString() == "Stand-in")
 								list.SelectedItem = item;
-						Later(f, delegate { Find<Button>(f, "btEdit").PerformClick(); Find<Button>(f, "btOk").PerformClick(); });
+						// Closed without its Close button, which would save the connections with this fixture's port.
+						Later(f, delegate { Find<Button>(f, "btEdit").PerformClick(); Harness.Close(f, DialogResult.Cancel); });
 					}
 					else if (f is CxServerConnectionDialog)
 						Later(f, delegate
