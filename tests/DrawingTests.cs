@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
@@ -361,12 +362,18 @@ namespace DalvoTra.Tests
 		[Fact]
 		public void UndoAndRedoFollowTheHistoryUpToTheLevelsSetInConfigure()
 		{
+			// Configure saves the settings files, which the other tests' windows read: they are put back afterwards.
+			CxGlobalOptionsDefinition options = CxGlobalOptionsDefinition.GlobalOptions;
+			string levels = options.UndoLevelsStr;
+			CxServerConnectionDefinition connection = options.Connection;
+			string[] files = { CxUtils.GetFamilyXmlFileName(), CxIniFile.GetAppIniFileName() };
+			string[] saved = Array.ConvertAll(files, file => File.Exists(file) ? File.ReadAllText(file) : null);
 			using (Designer form = Open())
 			{
-				using (Harness.OnModal(dialog => { Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 2; Ok(dialog); }))
-					form.Click("biToolsConfigure");
 				try
 				{
+					using (Harness.OnModal(dialog => { Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 2; Ok(dialog); }))
+						form.Click("biToolsConfigure");
 					form.Draw("Extract", new Point(80, 80));
 					form.Draw("Load", new Point(240, 80));
 					form.Draw("Report", new Point(400, 80));
@@ -390,7 +397,13 @@ namespace DalvoTra.Tests
 				}
 				finally
 				{
-					CxGlobalOptionsDefinition.GlobalOptions.UndoLevelsStr = "20";
+					options.UndoLevelsStr = levels;
+					options.Connection = connection;
+					for (int i = 0; i < files.Length; i++)
+						if (saved[i] == null)
+							File.Delete(files[i]);
+						else
+							File.WriteAllText(files[i], saved[i]);
 				}
 			}
 		}
