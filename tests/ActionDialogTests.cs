@@ -462,7 +462,7 @@ namespace DalvoTra.Tests
 		}
 
 		[Fact]
-		public void MsSqlActionMonitorsATablePickedFromTheDatabasesUserTables()
+		public void MsSqlActionMonitorsTheTablesPickedFromTheUsersAndDbosTables()
 		{
 			NewEtl("MsSql");
 			AddDb("Dwh", NxJdbcDriverType.SqlServer);
@@ -470,13 +470,18 @@ namespace DalvoTra.Tests
 			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "orders", 7, "U");
 			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "customers", 7, "U");
 			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "v_orders", 7, "V");
+			Insert("insert into sysusers (uid, name, user) values (?, ?, ?)", 8, "sales", "etl");
+			Insert("insert into sysobjects (name, uid, type) values (?, ?, ?)", "quotas", 8, "U");
 			List<string> listed = new List<string>();
+			string[] picks = { "orders", "customers" };
+			int added = 0;
 			Place("MsSql", form => Later(form, tables =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
+					listed.Clear();
 					for (int i = 0; i < view.RowCount; i++)
 						listed.Add(view.GetDataRow(i)["TABLE_NAME"].ToString());
-					view.FocusedRowHandle = listed.IndexOf("orders");
+					view.FocusedRowHandle = listed.IndexOf(picks[added++]);
 					Click(tables, "btOk");
 				}),
 				dialog =>
@@ -486,20 +491,23 @@ namespace DalvoTra.Tests
 					Click(dialog, "btOk");
 				},
 				dialog => { Type(dialog, "rtSql", "update orders set done = 1"); Click(dialog, "btAddTable"); },
+				dialog => Click(dialog, "btAddTable"),
 				dialog => Click(dialog, "btOk"));
 			Assert.Equal(new[] { "SQL could not be empty." }, m_Errors.ToArray());
 			Assert.Equal(new[] { "customers", "orders" }, listed.ToArray());
 
 			string xml = SaveAndOpen("mssql.etl");
-			Assert.Contains("dbo.orders", xml);
+			Assert.Contains("<Monitoring>true</Monitoring>", xml);
+			Assert.Contains("<Tables>dbo.orders,dbo.customers</Tables>", xml);
 			Reopen("Update orders", dialog =>
 			{
 				Assert.Equal("update orders set done = 1", Find<RichTextBox>(dialog, "rtSql").Text);
 				Assert.True(Find<CheckBox>(dialog, "cxMonitoring").Checked);
 				ListView tables = Find<ListView>(dialog, "lvTables");
-				Assert.Single(tables.Items);
+				Assert.Equal(2, tables.Items.Count);
 				Assert.Equal("dbo", tables.Items[0].Text);
 				Assert.Equal("orders", tables.Items[0].SubItems[1].Text);
+				Assert.Equal("customers", tables.Items[1].SubItems[1].Text);
 			});
 		}
 
@@ -637,7 +645,7 @@ namespace DalvoTra.Tests
 		}
 
 		[Fact]
-		public void MsOlap2ActionProcessesTheCubesAndDimensionsChosenFromTheOlapDatabase()
+		public void MsOlap2ActionProcessesTheCubesDimensionsAndMiningModelsChosenFromTheOlapDatabase()
 		{
 			NewEtl("Olap");
 			CxMsOlapConnectionDefinition olap = Add(new CxMsOlapConnectionDefinition(), "Olap");
@@ -650,7 +658,8 @@ namespace DalvoTra.Tests
 			Insert(insert, "Cube", "Budget", "Virtual", null);
 			Insert(insert, "Dimension", "Time", null, null);
 			Insert(insert, "Dimension", "Product", null, null);
-			List<string> cubes = new List<string>();
+			Insert(insert, "MiningModel", "Churn", null, null);
+			List<string> cubes = new List<string>(), defaults = new List<string>();
 			Place("MsOlap2", form =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(form, "gdObjects").MainView;
@@ -665,7 +674,11 @@ namespace DalvoTra.Tests
 					else
 						Later(form, objects =>
 						{
-							ClickCell(Find<DevExpress.XtraGrid.GridControl>(objects, "gdObjects"), "Selected", 1);
+							// the row's default process type is one its list offers
+							string type = view.GetDataRow(0)["ProcessType"].ToString();
+							foreach (DevExpress.XtraEditors.Controls.ComboBoxItem item in ((DevExpress.XtraEditors.Repository.RepositoryItemComboBox)view.Columns["ProcessType"].ColumnEdit).Items)
+								if (item.ToString() == type) defaults.Add(type);
+							ClickCell(Find<DevExpress.XtraGrid.GridControl>(objects, "gdObjects"), "Selected", form.Text.Contains("Dimension") ? 1 : 0);
 							Click(objects, "btOk");
 						});
 				},
@@ -678,9 +691,11 @@ namespace DalvoTra.Tests
 				},
 				dialog => Click(dialog, "btBrowseForCubes"),
 				dialog => Click(dialog, "btBrowseForDimensions"),
+				dialog => Click(dialog, "btrowseForMiningModels"),
 				dialog => Click(dialog, "btOk"));
 			Assert.Equal(new[] { "List either dimesnions or cubes or mining models to process or mark Process whole database checkbox." }, m_Errors.ToArray());
 			Assert.Equal(new[] { "Sales.Entire cube", "Sales.P2025", "Sales.P2026", "Budget.Entire cube" }, cubes.ToArray());
+			Assert.Equal(new[] { "Rebuild Structure", "Full Process" }, defaults.ToArray());
 
 			string xml = SaveAndOpen("olap.etl");
 			Assert.Contains("Sales,Budget", xml);
@@ -689,6 +704,7 @@ namespace DalvoTra.Tests
 				Assert.False(Find<CheckBox>(dialog, "cxProcessEntireDatabase").Checked);
 				Assert.Equal("Sales,Budget", Find<TextBox>(dialog, "edCubes").Text);
 				Assert.Equal("Product", Find<TextBox>(dialog, "edDimensions").Text);
+				Assert.Equal("Churn", Find<TextBox>(dialog, "edMiningModels").Text);
 			});
 		}
 

@@ -118,9 +118,9 @@ namespace DalvoTra.EtlFlowDesigner._Standard {
 					this.lvTables.Refresh();
 				}
 				int cntTablesAfter = lvTables.Items.Count;
-				// Monitoring is turned on only when the list goes from empty to non-empty; any
-				// other add unchecks it.
-				cxMonitoring.Checked = (cntTablesBefore == 0) && (cntTablesAfter > 0);
+				// Monitoring is turned on when the list goes from empty to non-empty; any
+				// other add leaves it as the user set it.
+				cxMonitoring.Checked = cxMonitoring.Checked || ((cntTablesBefore == 0) && (cntTablesAfter > 0));
 
 			} finally {
 				definition.Connection = savedConnection;

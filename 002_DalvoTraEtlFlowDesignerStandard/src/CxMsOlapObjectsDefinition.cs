@@ -191,11 +191,10 @@ namespace DalvoTra.EtlFlowDesigner._Standard
     {
       if (ObjectType == NxMsOlapObjectType.Cube)
         return new string[] { "Full Process", "Refresh Data" };
-      // Cubes and dimensions share the same two process types.
       if (ObjectType == NxMsOlapObjectType.Dimension)
-        return new string[] { "Full Process", "Refresh Data" };
-      else if (ObjectType == NxMsOlapObjectType.MiningModel) 
         return new string[] { "Rebuild Structure", "Incremental Update" };
+      else if (ObjectType == NxMsOlapObjectType.MiningModel) 
+        return new string[] { "Full Process", "Refresh Data" };
       else
         return null;
     }

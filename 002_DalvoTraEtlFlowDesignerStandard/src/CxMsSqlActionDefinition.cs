@@ -23,8 +23,8 @@ namespace DalvoTra.EtlFlowDesigner._Standard
         "       sysusers   su\n" +
         " where so.uid = su.uid\n" +
         "   and so.type = 'U'\n" +
-        (ownerType == NxOwnerType.Default ? "" :
-        "   and su.name in (user, 'dbo')\n" )+
+        (ownerType == NxOwnerType.Default ?
+        "   and su.name in (user, 'dbo')\n" : "")+
         " order by su.name, so.name";
 
       return sql;
