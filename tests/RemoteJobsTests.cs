@@ -243,12 +243,16 @@ namespace DalvoTra.Tests
 		}
 
 		[Fact]
-		public void ValidationOfAnEtlWhoseScriptFileIsMissingReportsThatProblem()
+		public void ValidationOfAnEtlWhoseScriptAndPackageFilesAreMissingReportsBoth()
 		{
 			using (TestMainForm form = Start("Validate"))
 			{
 				AddDbConnection();
 				AddScriptAction("Load", "missing.sql");
+				CxAction package = CxActionConfig.ActionConfig.CreateActionByTypeName(CxEtl.Etl, "Dts2");
+				((CxAbstractDefinition)package.ActionDefinition)["Name"] = "Package";
+				((CxAbstractDefinition)package.ActionDefinition)["PackageFileName"] = "missing.dts";
+				CxEtl.Etl.AddAction(package);
 				string etlFile = Harness.TempFile("validate.etl");
 				CxEtl.Etl.Save(etlFile);
 
@@ -273,6 +277,7 @@ namespace DalvoTra.Tests
 				string log = File.ReadAllText(etlFile + ".log");
 				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
 				Assert.Contains("Warehouse (Database Connection) passed.", log);
+				Assert.Contains("Package (DTS Package) FAILED: DTS package file missing.dts does not exist", log);
 				Close(form);
 			}
 		}

@@ -7,7 +7,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
  /// Base for steps bound to one named connection; the connection is resolved by name when set and
  /// reported by name when read.
  /// </summary>
- public abstract class CxAbstractConnectActionDefinition:CxAbstractActionDefinition{
+ public abstract class CxAbstractConnectActionDefinition:CxAbstractActionDefinition,IxValidatableObject{
   protected CxAbstractConnectionDefinition m_Connection=null;
   public CxAbstractConnectActionDefinition(CxEtl etl):base(etl){
   }

@@ -7,7 +7,7 @@ namespace DalvoTra.EtlFlowDesigner._Standard{
  /// <summary>
  /// A step that runs a DTS package file; the package is transferred for local workflows.
  /// </summary>
- public class CxDts2ActionDefinition : CxAbstractActionDefinition {
+ public class CxDts2ActionDefinition : CxAbstractActionDefinition, IxValidatableObject {
   protected string m_PackageFileName="";
   protected string m_Prefix="";
 
