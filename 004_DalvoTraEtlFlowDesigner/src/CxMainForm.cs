@@ -1611,7 +1611,9 @@ namespace DalvoTra.EtlFlowDesigner
                 // that already has a window.
                 CxUtils.MainForm = cxMainForm;
                 CxSplashForm.Destroy();
-                Application.Run(cxMainForm);
+                // Quit in the registration dialog has disposed the form during Show; Mono's Run would not return.
+                if (!cxMainForm.IsDisposed)
+                    Application.Run(cxMainForm);
             }
             catch (ObjectDisposedException)
             {
