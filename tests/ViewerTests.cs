@@ -667,5 +667,42 @@ namespace DalvoTra.Tests
 			Close(viewer);
 		}
 		#endregion
+
+		#region Issue 23: refresh after a click on the focused task, the options' required fields
+		[Fact]
+		public void RefreshAfterClickingTheFocusedTaskRowKeepsTheTasksInTheGrid()
+		{
+			InsertTask("Clicked task", "a.etlx");
+			InsertTask("Other task", "b.etlx");
+			CxViewerMainForm viewer = Open();
+			Focus(viewer, "gvEtlTasks", "TASK_NAME", "Clicked task");
+			DevExpress.XtraGrid.GridControl grid = Get<DevExpress.XtraGrid.GridControl>(viewer, "gdEtlTasks");
+			System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.CurrentCellAddress.X, grid.CurrentCellAddress.Y, true);
+			MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+			foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+				typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { mouse });
+			Click(viewer, "biLogRefresh");
+			Assert.Contains("Clicked task", Values(viewer, "gvEtlTasks", "TASK_NAME"));
+			Assert.Contains("Other task", Values(viewer, "gvEtlTasks", "TASK_NAME"));
+			Close(viewer);
+		}
+
+		[Fact]
+		public void OptionsWithNoConnectionAreRefusedAndTheDialogStaysOpen()
+		{
+			CxViewerMainForm viewer = Open();
+			bool open = false;
+			using (Dialogs(form =>
+			{
+				Get<DevExpress.XtraEditors.ComboBox>(form, "cbConnectionName").SelectedIndex = -1;
+				Later(() => ClickButton(form, "btOk"), () => { open = form.Visible; Harness.Close(form, DialogResult.Cancel); });
+			}))
+				Click(viewer, "biLogOptions");
+			Assert.True(open);
+			Assert.Contains("could not be empty", Assert.Single(m_Errors).Message);
+			m_Errors.Clear();
+			Close(viewer);
+		}
+		#endregion
 	}
 }

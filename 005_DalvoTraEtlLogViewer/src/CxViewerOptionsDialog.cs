@@ -162,8 +162,8 @@ namespace DalvoTra.EtlLogViewer {
 
         protected override bool IsMandatory(string name) {
             switch(name) {
-                case "ConnectionString":
-                case "Timeuut":
+                case "ConnectionName":
+                case "Timeout":
                     return true;
                 default:
                     return base.IsMandatory(name);
