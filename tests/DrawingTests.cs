@@ -97,8 +97,7 @@ namespace DalvoTra.Tests
 				Application.DoEvents();
 				MouseEventArgs e = new MouseEventArgs(button, clicks, at.X, at.Y, 0);
 				CallView("OnMouseDown", e);
-				if (clicks == 1)
-					CallView("OnMouseUp", e);
+				CallView("OnMouseUp", e);
 				Application.DoEvents();
 			}
 
@@ -325,6 +324,40 @@ namespace DalvoTra.Tests
 				using (Harness.OnModal(dialog => { Find<Control>(dialog, "edName").Text = "Nightly"; Ok(dialog); }))
 					form.Click("biWorkflowEdit");
 				Assert.Equal("Nightly", CxEtl.Etl.Name);
+			}
+		}
+
+		[Fact]
+		public void SingleClickAfterADoubleClickEditOpensNothingAndClearsTheSelection()
+		{
+			using (Designer form = Open())
+			{
+				CxAction extract = form.Draw("Extract", new Point(80, 80));
+				CxAction load = form.Draw("Load", new Point(240, 80));
+				form.Select(extract, load);
+				form.Click("biWorkflowAddSuccessCondition");
+				CxEtl.Etl.Name = "Nightly"; // the flow dialog's OK wants a name
+				// Window messages through Control's own click counting: button down, up, double-click down, up.
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				Action<int, Point> send = (msg, at) => wndProc.Invoke(form.View, new object[] { Message.Create(form.View.Handle, msg, (IntPtr)(msg == 0x0202 ? 0 : 1), (IntPtr)(at.Y << 16 | at.X)) });
+				string[] titles = { "Empty Action Properties", "Condition Properties", "Main Flow Properties" };
+				Point[] points = { new Point(240, 98), new Point(160, 74), new Point(400, 300) };
+				for (int i = 0; i < points.Length; i++)
+				{
+					List<string> dialogs = new List<string>();
+					using (Harness.OnModal(dialog => { dialogs.Add(dialog.Text); Ok(dialog); }))
+					{
+						send(0x0201, points[i]);
+						send(0x0202, points[i]);
+						send(0x0203, points[i]);
+						if (dialogs.Count == 0)
+							send(0x0202, points[i]); // else the dialog took the release
+						send(0x0201, new Point(400, 300));
+						send(0x0202, new Point(400, 300));
+					}
+					Assert.Equal(new[] { titles[i] }, dialogs);
+					Assert.Empty(form.View.Selection);
+				}
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace Northwoods.Go
 	public class GoView : Control
 	{
 		private const float MinimumScale = 0.05f;
-		private enum Gesture { None, Click, BackgroundClick, Move, Rubber, Resize }
+		private enum Gesture { None, Click, DoubleClick, BackgroundClick, Move, Rubber, Resize }
 
 		#region Fields
 		private GoDocument m_Document;
@@ -402,12 +402,8 @@ namespace Northwoods.Go
 			GoObject obj = PickObject(doc, true);
 			if (e.Button == MouseButtons.Left && e.Clicks >= 2)
 			{
-				if (obj != null)
-				{
-					if (ObjectDoubleClicked != null) ObjectDoubleClicked(this, new GoObjectEventArgs(obj, doc));
-				}
-				else if (BackgroundDoubleClicked != null)
-					BackgroundDoubleClicked(this, new GoInputEventArgs(doc));
+				m_DownObject = obj;
+				m_Gesture = Gesture.DoubleClick;
 			}
 			else if (e.Button == MouseButtons.Left)
 			{
@@ -468,6 +464,15 @@ namespace Northwoods.Go
 			m_LastDoc = doc;
 			switch (gesture)
 			{
+				case Gesture.DoubleClick:
+					// On the release: a dialog opened on the press would take it, and Control would not reset its click count.
+					if (m_DownObject != null)
+					{
+						if (ObjectDoubleClicked != null) ObjectDoubleClicked(this, new GoObjectEventArgs(m_DownObject, m_DownDoc));
+					}
+					else if (BackgroundDoubleClicked != null)
+						BackgroundDoubleClicked(this, new GoInputEventArgs(m_DownDoc));
+					break;
 				case Gesture.Click:
 					if (m_DownWasSelected && (ModifierKeys & Keys.Control) != 0) m_Selection.Remove(m_DownObject);
 					break;
