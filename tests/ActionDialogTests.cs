@@ -115,26 +115,6 @@ namespace DalvoTra.Tests
 			});
 		}
 
-		/// <summary>
-		/// Runs the steps on later turns of the message loop, one at a time, as a user's successive clicks; an
-		/// exception from a step goes where Windows Forms sends one from a click, to the program's handler.
-		/// </summary>
-		static void Later(Form form, params Action<Form>[] steps)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			int next = 0;
-			timer.Tick += delegate
-			{
-				timer.Stop();
-				if (next == steps.Length || form.IsDisposed || !form.Visible) { timer.Dispose(); return; }
-				try { steps[next++](form); }
-				catch (Exception e) { Application.OnThreadException(e); }
-				timer.Start();
-			};
-			timer.Start();
-		}
-
 		/// <summary>A new ETL, as File > New gives it, with the stand-in server as the default server connection.</summary>
 		void NewEtl(string name)
 		{
@@ -164,7 +144,7 @@ namespace DalvoTra.Tests
 			bool placed;
 			using (Dialogs(form =>
 			{
-				if (form is IxActionDialog) Later(form, steps);
+				if (form is IxActionDialog) Harness.Later(form, steps);
 				else others(form);
 			}))
 				placed = action.ActionDefinition.Edit();
@@ -190,7 +170,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is IxActionDialog)
-					Later(form, dialog => { try { check(dialog); } catch (Exception e) { failure = e; } }, dialog => Click(dialog, "btCancel"));
+					Harness.Later(form, dialog => { try { check(dialog); } catch (Exception e) { failure = e; } }, dialog => Click(dialog, "btCancel"));
 			}))
 				action.ActionDefinition.Edit();
 			if (failure != null) throw new Exception("reopened " + name, failure);
@@ -215,24 +195,10 @@ namespace DalvoTra.Tests
 			CxDb2.Execute(CxGlobalOptionsDefinition.GlobalOptions.Connection, sql, values);
 		}
 
-		/// <summary>Answers a file dialog (Mono's form for it): types the file's full name and clicks Open or Save.</summary>
-		static void ChooseFile(Form form, string fileName)
-		{
-			Later(form, dialog =>
-			{
-				foreach (Control control in dialog.Controls)
-					if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-						control.Text = fileName;
-				foreach (Control control in dialog.Controls)
-					if (control is Button && (control.Text == "Open" || control.Text == "Save"))
-						((Button)control).PerformClick();
-			});
-		}
-
 		/// <summary>Answers the remote file dialog: opens the folder in the server's tree, types the file's name there and clicks OK.</summary>
 		static void ChooseRemoteFile(Form form, string folder, string file)
 		{
-			Later(form, dialog =>
+			Harness.Later(form, dialog =>
 			{
 				TreeView folders = Find<TreeView>(dialog, "tvRemoteDirectories");
 				folders.SelectedNode = Node(folders.Nodes, folder);
@@ -306,9 +272,9 @@ namespace DalvoTra.Tests
 			Action<Form> moments = form =>
 			{
 				if (form is CxActionLaunchMomentListDialog)
-					Later(form, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
+					Harness.Later(form, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
 				else
-					Later(form, moment => Click(moment, "btOk"));
+					Harness.Later(form, moment => Click(moment, "btOk"));
 			};
 			Place("Exe", moments,
 				dialog =>
@@ -351,7 +317,7 @@ namespace DalvoTra.Tests
 			File.WriteAllText(Path.Combine(folder, "orders.ctl"), "load data");
 			CxEtl.Etl.Save(Path.Combine(folder, "loader.etl"));
 			Add(new CxOracleLoaderConnectionDefinition(), "Sqlldr");
-			Place("OracleLoader", form => ChooseFile(form, Path.Combine(folder, "orders.ctl")),
+			Place("OracleLoader", form => Harness.ChooseFile(form, Path.Combine(folder, "orders.ctl")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Load orders");
@@ -403,7 +369,7 @@ namespace DalvoTra.Tests
 			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
 			CxEtl.Etl.Save(Path.Combine(folder, "csv.etl"));
 			AddDb("Warehouse", NxJdbcDriverType.SqlServer);
-			Place("SqlToCsv", form => ChooseFile(form, Path.Combine(folder, "out", "orders.csv")),
+			Place("SqlToCsv", form => Harness.ChooseFile(form, Path.Combine(folder, "out", "orders.csv")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Orders to CSV");
@@ -434,7 +400,7 @@ namespace DalvoTra.Tests
 			CxEtl.Etl.Save(Path.Combine(folder, "bcp.etl"));
 			CxMsBcpConnectionDefinition bcp = Add(new CxMsBcpConnectionDefinition(), "Bcp");
 			bcp.Server = "dbhost";
-			Place("MsBcp", form => ChooseFile(form, Path.Combine(folder, "orders.fmt")),
+			Place("MsBcp", form => Harness.ChooseFile(form, Path.Combine(folder, "orders.fmt")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Import orders");
@@ -475,7 +441,7 @@ namespace DalvoTra.Tests
 			List<string> listed = new List<string>();
 			string[] picks = { "orders", "customers" };
 			int added = 0;
-			Place("MsSql", form => Later(form, tables =>
+			Place("MsSql", form => Harness.Later(form, tables =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
 					listed.Clear();
@@ -519,7 +485,7 @@ namespace DalvoTra.Tests
 			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "ETL", "STAGE_ORDERS", "ETL");
 			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "HR", "EMPLOYEES", "ETL");
 			List<string> listed = new List<string>();
-			Place("Oracle", form => Later(form, tables =>
+			Place("Oracle", form => Harness.Later(form, tables =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
 					for (int i = 0; i < view.RowCount; i++)
@@ -664,7 +630,7 @@ namespace DalvoTra.Tests
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(form, "gdObjects").MainView;
 					if (form.Text.Contains("Cube"))
-						Later(form, objects =>
+						Harness.Later(form, objects =>
 						{
 							for (int i = 0; i < view.RowCount; i++)
 								cubes.Add(view.GetDataRow(i)["Name"] + "." + view.GetDataRow(i)["SubObjectName"]);
@@ -672,7 +638,7 @@ namespace DalvoTra.Tests
 							Click(objects, "btOk");
 						});
 					else
-						Later(form, objects =>
+						Harness.Later(form, objects =>
 						{
 							// the row's default process type is one its list offers
 							string type = view.GetDataRow(0)["ProcessType"].ToString();

@@ -102,40 +102,6 @@ namespace DalvoTra.Tests
 			});
 		}
 
-		/// <summary>
-		/// Runs the steps on later turns of the message loop, one at a time, as a user's successive clicks; an
-		/// exception from a step goes where Windows Forms sends one from a click, to the program's handler.
-		/// </summary>
-		static void Later(Form form, params Action<Form>[] steps)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			int next = 0;
-			timer.Tick += delegate
-			{
-				timer.Stop();
-				if (next == steps.Length || form.IsDisposed || !form.Visible) { timer.Dispose(); return; }
-				try { steps[next++](form); }
-				catch (Exception e) { Application.OnThreadException(e); }
-				timer.Start();
-			};
-			timer.Start();
-		}
-
-		/// <summary>Answers a file dialog (Mono's form for it): types the file's full name and clicks Open or Save.</summary>
-		static void ChooseFile(Form form, string fileName)
-		{
-			Later(form, dialog =>
-			{
-				foreach (Control control in dialog.Controls)
-					if (control is ComboBox && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
-						control.Text = fileName;
-				foreach (Control control in dialog.Controls)
-					if (control is Button && (control.Text == "Open" || control.Text == "Save"))
-						((Button)control).PerformClick();
-			});
-		}
-
 		/// <summary>A new ETL, as File > New gives it, with the stand-in server as the default server connection.</summary>
 		void NewEtl(string name)
 		{
@@ -169,9 +135,9 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionListDialog)
-					Later(form, list => Click(list, "btNew"), list => Click(list, "btValidate"), list => Click(list, "btOk"));
+					Harness.Later(form, list => Click(list, "btNew"), list => Click(list, "btValidate"), list => Click(list, "btOk"));
 				else if (form is CxDbConnectionDialog)
-					Later(form,
+					Harness.Later(form,
 						dialog =>
 						{
 							Type(dialog, "edName", "Warehouse");
@@ -184,7 +150,7 @@ namespace DalvoTra.Tests
 						},
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxServerConnectionDialog)
-					Later(form,
+					Harness.Later(form,
 						dialog =>
 						{
 							Type(dialog, "edName", "Second server");
@@ -230,7 +196,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionListDialog)
-					Later(form,
+					Harness.Later(form,
 						list => Find<ListBox>(list, "lxConnections").SelectedIndex = 0,
 						list => Click(list, "btDelete"),
 						list => Assert.Equal(2, Find<ListBox>(list, "lxConnections").Items.Count),
@@ -240,10 +206,10 @@ namespace DalvoTra.Tests
 				{
 					refusal = Find<Control>(form, "edMessage").Text;
 					// the fix: the ETL options open, where the log goes to the other connection
-					Later(form, dialog => Click(dialog, "btDetails"), dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => Click(dialog, "btDetails"), dialog => Click(dialog, "btOk"));
 				}
 				else if (form is CxOptionsDialog)
-					Later(form,
+					Harness.Later(form,
 						dialog =>
 						{
 							Pick(dialog, "cbLog__ConnectionName", "Other db");
@@ -267,7 +233,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxOptionsDialog)
-					Later(form,
+					Harness.Later(form,
 						dialog =>
 						{
 							Pick(dialog, "cbLog__ConnectionName", "Log db");
@@ -283,11 +249,11 @@ namespace DalvoTra.Tests
 						dialog => Click(dialog, "btAddOption"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxMailingListDialog)
-					Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
 				else if (form is CxMailingEventDialog)
-					Later(form, dialog => Find<CheckedListBox>(dialog, "lxMailingLists").SetItemChecked(0, true), dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => Find<CheckedListBox>(dialog, "lxMailingLists").SetItemChecked(0, true), dialog => Click(dialog, "btOk"));
 				else if (form is CxOptionDialog)
-					Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
 			}))
 				Assert.True(CxEtl.Etl.Options.Edit());
 
@@ -322,9 +288,9 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionExportDialog)
-					Later(form, dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => Click(dialog, "btOk"));
 				else
-					ChooseFile(form, file);
+					Harness.ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Export();
 			Assert.True(File.Exists(file));
@@ -336,7 +302,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionImportDialog)
-					Later(form,
+					Harness.Later(form,
 						dialog => Click(dialog, "btSelectAll"),
 						dialog => Find<ListView>(dialog, "lvObjects").Items[0].Checked = false,
 						dialog => Click(dialog, "btOk"),
@@ -344,9 +310,9 @@ namespace DalvoTra.Tests
 						dialog => Click(dialog, "btRename"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxNewNameDialog)
-					Later(form, dialog => Type(dialog, "edName", "Warehouse_2"), dialog => Click(dialog, "btOk"));
+					Harness.Later(form, dialog => Type(dialog, "edName", "Warehouse_2"), dialog => Click(dialog, "btOk"));
 				else
-					ChooseFile(form, file);
+					Harness.ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Import();
 			Assert.Equal(new[] { "You should select Warehouse connection because it used by Informatica Informatica Connection" }, m_Errors.ToArray());
@@ -364,7 +330,7 @@ namespace DalvoTra.Tests
 		public void ConfigureValuesAreKeptAcrossARestart()
 		{
 			NewEtl("Configure");
-			using (Dialogs(form => Later(form,
+			using (Dialogs(form => Harness.Later(form,
 				dialog =>
 				{
 					Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 7;
