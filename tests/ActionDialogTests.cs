@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
 using Xunit;
+using static DalvoTra.Tests.Harness;
 
 namespace DalvoTra.Tests
 {
@@ -34,56 +35,11 @@ namespace DalvoTra.Tests
 		}
 
 		#region Helpers
-		static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Brings the tab page that holds the control to the front, as a user would before using it.</summary>
-		static Control Show(Control form, string name)
-		{
-			Control control = Find<Control>(form, name);
-			for (Control parent = control.Parent; parent != null; parent = parent.Parent)
-				if (parent is TabPage)
-					((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
-			return control;
-		}
-
-		static void Type(Control form, string name, string text)
-		{
-			Show(form, name).Text = text;
-		}
-
 		static void Check(Control form, string name, bool value = true)
 		{
 			Control control = Show(form, name);
 			if (control is RadioButton) ((RadioButton)control).Checked = value;
 			else ((CheckBox)control).Checked = value;
-		}
-
-		static void Click(Control form, string name)
-		{
-			((Button)Show(form, name)).PerformClick();
-		}
-
-		/// <summary>Picks the entry with the text in a list box of the dialog.</summary>
-		static void Pick(Control form, string name, string text)
-		{
-			Control control = Show(form, name);
-			if (control is DevExpress.XtraEditors.ComboBox)
-			{
-				DevExpress.XtraEditors.ComboBox combo = (DevExpress.XtraEditors.ComboBox)control;
-				foreach (DevExpress.XtraEditors.Controls.ComboBoxItem item in combo.Properties.Items)
-					if (item.ToString() == text)
-						combo.SelectedItem = item;
-				Assert.Equal(text, combo.Text);
-			}
-			else
-			{
-				ComboBox combo = (ComboBox)control;
-				combo.SelectedIndex = combo.FindStringExact(text);
-				Assert.Equal(text, combo.Text);
-			}
 		}
 
 		static List<string> Items(Control form, string name)
@@ -144,7 +100,7 @@ namespace DalvoTra.Tests
 			bool placed;
 			using (Dialogs(form =>
 			{
-				if (form is IxActionDialog) Harness.Later(form, steps);
+				if (form is IxActionDialog) Later(form, steps);
 				else others(form);
 			}))
 				placed = action.ActionDefinition.Edit();
@@ -170,7 +126,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is IxActionDialog)
-					Harness.Later(form, dialog => { try { check(dialog); } catch (Exception e) { failure = e; } }, dialog => Click(dialog, "btCancel"));
+					Later(form, dialog => { try { check(dialog); } catch (Exception e) { failure = e; } }, dialog => Click(dialog, "btCancel"));
 			}))
 				action.ActionDefinition.Edit();
 			if (failure != null) throw new Exception("reopened " + name, failure);
@@ -198,7 +154,7 @@ namespace DalvoTra.Tests
 		/// <summary>Answers the remote file dialog: opens the folder in the server's tree, types the file's name there and clicks OK.</summary>
 		static void ChooseRemoteFile(Form form, string folder, string file)
 		{
-			Harness.Later(form, dialog =>
+			Later(form, dialog =>
 			{
 				TreeView folders = Find<TreeView>(dialog, "tvRemoteDirectories");
 				folders.SelectedNode = Node(folders.Nodes, folder);
@@ -272,9 +228,9 @@ namespace DalvoTra.Tests
 			Action<Form> moments = form =>
 			{
 				if (form is CxActionLaunchMomentListDialog)
-					Harness.Later(form, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
+					Later(form, list => Click(list, "btAddLaunchMoment"), list => Click(list, "btOk"));
 				else
-					Harness.Later(form, moment => Click(moment, "btOk"));
+					Later(form, moment => Click(moment, "btOk"));
 			};
 			Place("Exe", moments,
 				dialog =>
@@ -317,7 +273,7 @@ namespace DalvoTra.Tests
 			File.WriteAllText(Path.Combine(folder, "orders.ctl"), "load data");
 			CxEtl.Etl.Save(Path.Combine(folder, "loader.etl"));
 			Add(new CxOracleLoaderConnectionDefinition(), "Sqlldr");
-			Place("OracleLoader", form => Harness.ChooseFile(form, Path.Combine(folder, "orders.ctl")),
+			Place("OracleLoader", form => ChooseFile(form, Path.Combine(folder, "orders.ctl")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Load orders");
@@ -369,7 +325,7 @@ namespace DalvoTra.Tests
 			string folder = Path.GetDirectoryName(Harness.TempFile("x"));
 			CxEtl.Etl.Save(Path.Combine(folder, "csv.etl"));
 			AddDb("Warehouse", NxJdbcDriverType.SqlServer);
-			Place("SqlToCsv", form => Harness.ChooseFile(form, Path.Combine(folder, "out", "orders.csv")),
+			Place("SqlToCsv", form => ChooseFile(form, Path.Combine(folder, "out", "orders.csv")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Orders to CSV");
@@ -400,7 +356,7 @@ namespace DalvoTra.Tests
 			CxEtl.Etl.Save(Path.Combine(folder, "bcp.etl"));
 			CxMsBcpConnectionDefinition bcp = Add(new CxMsBcpConnectionDefinition(), "Bcp");
 			bcp.Server = "dbhost";
-			Place("MsBcp", form => Harness.ChooseFile(form, Path.Combine(folder, "orders.fmt")),
+			Place("MsBcp", form => ChooseFile(form, Path.Combine(folder, "orders.fmt")),
 				dialog =>
 				{
 					Type(dialog, "edName", "Import orders");
@@ -441,7 +397,7 @@ namespace DalvoTra.Tests
 			List<string> listed = new List<string>();
 			string[] picks = { "orders", "customers" };
 			int added = 0;
-			Place("MsSql", form => Harness.Later(form, tables =>
+			Place("MsSql", form => Later(form, tables =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
 					listed.Clear();
@@ -485,7 +441,7 @@ namespace DalvoTra.Tests
 			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "ETL", "STAGE_ORDERS", "ETL");
 			Insert("insert into all_tables (owner, table_name, user) values (?, ?, ?)", "HR", "EMPLOYEES", "ETL");
 			List<string> listed = new List<string>();
-			Place("Oracle", form => Harness.Later(form, tables =>
+			Place("Oracle", form => Later(form, tables =>
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(tables, "gdTables").MainView;
 					for (int i = 0; i < view.RowCount; i++)
@@ -630,7 +586,7 @@ namespace DalvoTra.Tests
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(form, "gdObjects").MainView;
 					if (form.Text.Contains("Cube"))
-						Harness.Later(form, objects =>
+						Later(form, objects =>
 						{
 							for (int i = 0; i < view.RowCount; i++)
 								cubes.Add(view.GetDataRow(i)["Name"] + "." + view.GetDataRow(i)["SubObjectName"]);
@@ -638,7 +594,7 @@ namespace DalvoTra.Tests
 							Click(objects, "btOk");
 						});
 					else
-						Harness.Later(form, objects =>
+						Later(form, objects =>
 						{
 							// the row's default process type is one its list offers
 							string type = view.GetDataRow(0)["ProcessType"].ToString();

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
 using Xunit;
+using static DalvoTra.Tests.Harness;
 
 namespace DalvoTra.Tests
 {
@@ -36,51 +37,6 @@ namespace DalvoTra.Tests
 		}
 
 		#region Helpers
-		static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		/// <summary>Brings the tab page that holds the control to the front, as a user would before using it.</summary>
-		static Control Show(Control form, string name)
-		{
-			Control control = Find<Control>(form, name);
-			for (Control parent = control.Parent; parent != null; parent = parent.Parent)
-				if (parent is TabPage)
-					((TabControl)parent.Parent).SelectedTab = (TabPage)parent;
-			return control;
-		}
-
-		static void Type(Control form, string name, string text)
-		{
-			Show(form, name).Text = text;
-		}
-
-		static void Click(Control form, string name)
-		{
-			((Button)Show(form, name)).PerformClick();
-		}
-
-		/// <summary>Picks the entry with the text in a combo box of the dialog.</summary>
-		static void Pick(Control form, string name, string text)
-		{
-			Control control = Show(form, name);
-			if (control is DevExpress.XtraEditors.ComboBox)
-			{
-				DevExpress.XtraEditors.ComboBox combo = (DevExpress.XtraEditors.ComboBox)control;
-				foreach (DevExpress.XtraEditors.Controls.ComboBoxItem item in combo.Properties.Items)
-					if (item.ToString() == text)
-						combo.SelectedItem = item;
-				Assert.Equal(text, combo.Text);
-			}
-			else
-			{
-				ComboBox combo = (ComboBox)control;
-				combo.SelectedIndex = combo.FindStringExact(text);
-				Assert.Equal(text, combo.Text);
-			}
-		}
-
 		/// <summary>
 		/// Answers the modal dialogs that open while the result is not disposed, each first activated as a window
 		/// manager would (Xvfb has none). An error dialog, unless answered, is noted and closed.
@@ -135,9 +91,9 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionListDialog)
-					Harness.Later(form, list => Click(list, "btNew"), list => Click(list, "btValidate"), list => Click(list, "btOk"));
+					Later(form, list => Click(list, "btNew"), list => Click(list, "btValidate"), list => Click(list, "btOk"));
 				else if (form is CxDbConnectionDialog)
-					Harness.Later(form,
+					Later(form,
 						dialog =>
 						{
 							Type(dialog, "edName", "Warehouse");
@@ -150,7 +106,7 @@ namespace DalvoTra.Tests
 						},
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxServerConnectionDialog)
-					Harness.Later(form,
+					Later(form,
 						dialog =>
 						{
 							Type(dialog, "edName", "Second server");
@@ -196,7 +152,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionListDialog)
-					Harness.Later(form,
+					Later(form,
 						list => Find<ListBox>(list, "lxConnections").SelectedIndex = 0,
 						list => Click(list, "btDelete"),
 						list => Assert.Equal(2, Find<ListBox>(list, "lxConnections").Items.Count),
@@ -206,10 +162,10 @@ namespace DalvoTra.Tests
 				{
 					refusal = Find<Control>(form, "edMessage").Text;
 					// the fix: the ETL options open, where the log goes to the other connection
-					Harness.Later(form, dialog => Click(dialog, "btDetails"), dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Click(dialog, "btDetails"), dialog => Click(dialog, "btOk"));
 				}
 				else if (form is CxOptionsDialog)
-					Harness.Later(form,
+					Later(form,
 						dialog =>
 						{
 							Pick(dialog, "cbLog__ConnectionName", "Other db");
@@ -233,7 +189,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxOptionsDialog)
-					Harness.Later(form,
+					Later(form,
 						dialog =>
 						{
 							Pick(dialog, "cbLog__ConnectionName", "Log db");
@@ -249,11 +205,11 @@ namespace DalvoTra.Tests
 						dialog => Click(dialog, "btAddOption"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxMailingListDialog)
-					Harness.Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
+					Later(form, dialog => { Type(dialog, "edName", "Operators"); Type(dialog, "edAddresses", "ops@mail.example"); }, dialog => Click(dialog, "btOk"));
 				else if (form is CxMailingEventDialog)
-					Harness.Later(form, dialog => Find<CheckedListBox>(dialog, "lxMailingLists").SetItemChecked(0, true), dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Find<CheckedListBox>(dialog, "lxMailingLists").SetItemChecked(0, true), dialog => Click(dialog, "btOk"));
 				else if (form is CxOptionDialog)
-					Harness.Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
+					Later(form, dialog => { Type(dialog, "edName", "REGION"); Type(dialog, "edValue", "EMEA"); }, dialog => Click(dialog, "btOk"));
 			}))
 				Assert.True(CxEtl.Etl.Options.Edit());
 
@@ -288,9 +244,9 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionExportDialog)
-					Harness.Later(form, dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Click(dialog, "btOk"));
 				else
-					Harness.ChooseFile(form, file);
+					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Export();
 			Assert.True(File.Exists(file));
@@ -302,7 +258,7 @@ namespace DalvoTra.Tests
 			using (Dialogs(form =>
 			{
 				if (form is CxConnectionImportDialog)
-					Harness.Later(form,
+					Later(form,
 						dialog => Click(dialog, "btSelectAll"),
 						dialog => Find<ListView>(dialog, "lvObjects").Items[0].Checked = false,
 						dialog => Click(dialog, "btOk"),
@@ -310,9 +266,9 @@ namespace DalvoTra.Tests
 						dialog => Click(dialog, "btRename"),
 						dialog => Click(dialog, "btOk"));
 				else if (form is CxNewNameDialog)
-					Harness.Later(form, dialog => Type(dialog, "edName", "Warehouse_2"), dialog => Click(dialog, "btOk"));
+					Later(form, dialog => Type(dialog, "edName", "Warehouse_2"), dialog => Click(dialog, "btOk"));
 				else
-					Harness.ChooseFile(form, file);
+					ChooseFile(form, file);
 			}))
 				CxConnectionExportImportDefinition.Import();
 			Assert.Equal(new[] { "You should select Warehouse connection because it used by Informatica Informatica Connection" }, m_Errors.ToArray());
@@ -330,7 +286,7 @@ namespace DalvoTra.Tests
 		public void ConfigureValuesAreKeptAcrossARestart()
 		{
 			NewEtl("Configure");
-			using (Dialogs(form => Harness.Later(form,
+			using (Dialogs(form => Later(form,
 				dialog =>
 				{
 					Find<NumericUpDown>(dialog, "edUndoLevelsStr").Value = 7;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DalvoTra.EtlFlowDesigner;
 using DevExpress.XtraBars;
 using Xunit;
+using static DalvoTra.Tests.Harness;
 
 namespace DalvoTra.Tests
 {
@@ -18,11 +19,6 @@ namespace DalvoTra.Tests
 		readonly EtlServer m_Server;
 
 		public RemoteJobsTests(EtlServer server) { m_Server = server; }
-
-		static T Find<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
 
 		static string CollectText(Control control)
 		{
