@@ -198,6 +198,9 @@ namespace DalvoTra.EtlFlowDesigner
 		public CxAbstractActionDefinition(CxEtl etl) 
 		{
 			Etl = etl;
+			// A new action that allows a safe stop starts with the soft stop; a stored stop type
+			// replaces it on load.
+			if (IsSafeStopEnable()) m_StopType = NxStopType.Soft;
 		}
 		
 		#region Properties

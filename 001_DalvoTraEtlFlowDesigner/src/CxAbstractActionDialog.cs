@@ -659,15 +659,6 @@ namespace DalvoTra.EtlFlowDesigner
 					SetTimeoutControlState();
 				}
 
-		protected override void ReadDataFromDefinition(IxDefinition definition)
-			{
-					base.ReadDataFromDefinition(definition);
-
-					// Forces the stop type to Soft after the base class has read the stored value,
-					// overriding it whenever a safe stop is allowed.
-					if (Action.ActionDefinition.IsSafeStopEnable()) this["StopType"] = CxSchedulerLaunchMomentListDefinition.StopTypeToString(NxStopType.Soft);
-				}
-
 		#endregion
 
 		#endregion
