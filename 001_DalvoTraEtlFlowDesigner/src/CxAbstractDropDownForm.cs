@@ -52,6 +52,8 @@ namespace DalvoTra.EtlFlowDesigner
 			// set these first to proper fill grid
 			m_LoadData = loadData;
 			OwnerControl = owner;
+
+			InitializeComponent();
 		}
 
 		#endregion
