@@ -248,8 +248,8 @@ namespace DalvoTra.EtlFlowDesigner
 
 		public bool Equal(string fileName) {
 			FileInfo fileInfo = new FileInfo(fileName);
-			// PathSeparator is the list separator (';' on Windows), not the directory separator.
-			string fName = LocalFullPath + Path.PathSeparator + LocalFileName;
+			// DirectorySeparatorChar joins the directory and the file name.
+			string fName = LocalFullPath + Path.DirectorySeparatorChar + LocalFileName;
 			string fName2 = Path.GetFullPath(fileName);
 			return (fName == fName2);
 		}
