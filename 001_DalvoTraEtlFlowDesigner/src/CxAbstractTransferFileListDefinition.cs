@@ -59,15 +59,15 @@ namespace DalvoTra.EtlFlowDesigner
                 // entry; its actions are merged into the existing entry instead.
                 if (tf.LocalPath == transferFile.LocalPath && tf.LocalFileName == transferFile.LocalFileName)
                 {
-                    // Only the first action of the incoming file is merged, because the loop
-                    // returns on its first pass. An incoming duplicate with no actions makes Add
-                    // return false.
+                    // Every action of the incoming file is merged. An incoming duplicate with no
+                    // actions makes Add return false.
+                    bool merged = false;
                     foreach (IxActionDefinition action in transferFile.ActionList)
                     {
                         tf.AddAction(action);
-                        return true;
+                        merged = true;
                     }
-                    return false;
+                    return merged;
                 }
             }
             m_TransferFilesList.Add(transferFile);
@@ -227,8 +227,8 @@ namespace DalvoTra.EtlFlowDesigner
             m_RemoteFileSystem = GetRemoteFileSystem();
             
             // The length of the initial root folder is removed. With "./data" this gives "data".
-            // If remoteDirectory is shorter than "./", Remove throws.
-            string relativePath = remoteDirectory.Remove(0, m_InitialRootFolder.Length);
+            // If remoteDirectory is shorter than "./", the result is empty.
+            string relativePath = remoteDirectory.Remove(0, Math.Min(remoteDirectory.Length, m_InitialRootFolder.Length));
             
             foreach (CxAbstractTransferFile2 transferFile in TransferFilesList)
             {
