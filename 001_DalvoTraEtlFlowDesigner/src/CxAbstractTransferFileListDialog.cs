@@ -796,15 +796,15 @@ namespace DalvoTra.EtlFlowDesigner
 			if (CxUtils.NotEmpty(file.LocalFileDate))
 				row[gcLocalFileDate.FieldName] = CxUtils.ParseDateTime(file.LocalFileDate);
 			row[gcLocalFileSize.FieldName] = file.LocalFileSize;
-			// Int32.Parse throws on a non-numeric size and on sizes above int range, about 2 GB. A
+			// Int64.Parse throws on a non-numeric size. A
 			// null or empty size is replaced by "0" first.
-			row[gcLocalFileSizeEx.FieldName] = Int32.Parse(CxUtils.Nvl(file.LocalFileSize, "0"));
+			row[gcLocalFileSizeEx.FieldName] = Int64.Parse(CxUtils.Nvl(file.LocalFileSize, "0"));
 			row[gcRemoteFilePath.FieldName] = file.RemotePath;
 			row[gcRemoteFileName.FieldName] = file.RemoteFileName;
 			if (CxUtils.NotEmpty(file.RemoteFileDate))
 				row[gcRemoteFileDate.FieldName] = CxUtils.ParseDateTime(file.RemoteFileDate);
 			row[gcRemoteFileSize.FieldName] = file.RemoteFileSize;
-			row[gcRemoteFileSizeEx.FieldName] = Int32.Parse(CxUtils.Nvl(file.RemoteFileSize, "0"));
+			row[gcRemoteFileSizeEx.FieldName] = Int64.Parse(CxUtils.Nvl(file.RemoteFileSize, "0"));
 			row[gcOverrideOption.FieldName] = CxAbstractTransferFile.NxOverrideOptionToString(file.OverrideOption);
 			row[gcActionNameList.FieldName] = file.ActionNameList;
 			row[gcFilesCompare.FieldName] = file.FilesCompare;
@@ -912,6 +912,7 @@ namespace DalvoTra.EtlFlowDesigner
 
 		protected void SelectUnselectAll(bool select)
 		{
+			UpdateData();
 			TransferFileListDefinition.SelectAllToProcess(select);
 			LoadData();
 		}
@@ -1105,11 +1106,11 @@ namespace DalvoTra.EtlFlowDesigner
 					// on the same tick. A missing date is therefore not a reliable tie.
 					DateTime LocalFileDate = DateTime.Now;
 					DateTime RemoteFileDate = DateTime.Now;
-					// The comparison is against null, while an unset DataRow cell holds
-					// DBNull.Value. A row built without a date reaches the cast below.
-					if (row[gcLocalFileDate.FieldName] != null)
+					// An unset DataRow cell holds DBNull.Value, so a row built without a date
+					// keeps the default above.
+					if (row[gcLocalFileDate.FieldName] != null && row[gcLocalFileDate.FieldName] != DBNull.Value)
 						LocalFileDate = (DateTime)row[gcLocalFileDate.FieldName];
-					if (row[gcRemoteFileDate.FieldName] != null)
+					if (row[gcRemoteFileDate.FieldName] != null && row[gcRemoteFileDate.FieldName] != DBNull.Value)
 						RemoteFileDate = (DateTime)row[gcRemoteFileDate.FieldName];
 					// For a local file the local copy must be strictly newer. Equal dates count as
 					// up to date, so nothing is transferred.
