@@ -330,15 +330,17 @@ namespace DalvoTra.EtlFlowDesigner
 				PointF cMinMax = GetMinMax(NxAxis.AxisX);
 				float fDelta = GetDelta(cMinMax.X, cMinMax.Y);
 
-				for (int i = 0; i < elementsSortedByX.Count; i++)
+				IList cSorted = elementsSortedByX;
+
+				for (int i = 0; i < cSorted.Count; i++)
 				{
 					float fCenterX = cMinMax.X + fDelta * i;
-					float fCenterY = ((IxAlignable)elementsSortedByX[i]).CenterObj.Y;
-					float fMovX = fCenterX - ((IxAlignable)elementsSortedByX[i]).CenterObj.X;
+					float fCenterY = ((IxAlignable)cSorted[i]).CenterObj.Y;
+					float fMovX = fCenterX - ((IxAlignable)cSorted[i]).CenterObj.X;
 
 					if (fMovX != 0)
 					{
-						((IxAlignable)elementsSortedByX[i]).MoveBy(fMovX,0);
+						((IxAlignable)cSorted[i]).MoveBy(fMovX,0);
 						bDist = true;
 					}
 
@@ -357,15 +359,17 @@ namespace DalvoTra.EtlFlowDesigner
 				PointF cMinMax = GetMinMax(NxAxis.AxisY);
 				float fDelta = GetDelta(cMinMax.X, cMinMax.Y);
 
-				for (int i = 0; i < elementsSortedByY.Count; i++)
+				IList cSorted = elementsSortedByY;
+
+				for (int i = 0; i < cSorted.Count; i++)
 				{
-					float fCenterX = ((IxAlignable)elementsSortedByY[i]).CenterObj.X;
+					float fCenterX = ((IxAlignable)cSorted[i]).CenterObj.X;
 					float fCenterY = cMinMax.X + fDelta * i;
-					float fMovY = fCenterY - ((IxAlignable)elementsSortedByY[i]).CenterObj.Y;
+					float fMovY = fCenterY - ((IxAlignable)cSorted[i]).CenterObj.Y;
 
 					if (fMovY != 0)
 					{
-						((IxAlignable)elementsSortedByY[i]).MoveBy(0, fMovY);
+						((IxAlignable)cSorted[i]).MoveBy(0, fMovY);
 						bDist = true;
 					}
 
