@@ -613,6 +613,7 @@ namespace DalvoTra.EtlFlowDesigner {
 				| DevExpress.Utils.StyleOptions.UseForeColor) 
 				| DevExpress.Utils.StyleOptions.UseImage))), true, false, false, DevExpress.Utils.HorzAlignment.Default, DevExpress.Utils.VertAlignment.Center, null, System.Drawing.SystemColors.Info, System.Drawing.SystemColors.WindowText));
 			DevExpress.XtraGrid.Views.Grid.GridView mainView = GetGridView(grid);
+			if (mainView == null) return;
 			mainView.ShowButtonMode = DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum.ShowAlways;
 			mainView.IndicatorWidth = GRID_INDICATOR_WIDTH;
 			mainView.ViewOptions = mainView.ViewOptions | DevExpress.XtraGrid.Views.Grid.ViewOptionsFlags.HeaderSort;
