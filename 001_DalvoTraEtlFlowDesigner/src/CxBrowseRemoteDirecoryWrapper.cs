@@ -29,7 +29,7 @@ namespace DalvoTra.EtlFlowDesigner
 		}
 
 		/// <summary>
-		/// Sets only the connection; the load delegate stays null.
+		/// Sets the connection; the load delegate reads the folders of that connection.
 		/// </summary>
 		protected CxBrowseRemoteDirecoryWrapper(ButtonEdit control, CxServerConnectionDefinition connection)
 		{
@@ -37,6 +37,7 @@ namespace DalvoTra.EtlFlowDesigner
 			m_Control.ButtonClick += new ButtonClickEventHandler(this.ControlButtonClick);
 			m_Control.KeyDown += new KeyEventHandler(ControlKeyDown);
 			m_Connection = connection;
+			m_LoadDataDelegate = new DxLoadDataDelegate(LoadFolderData);
 		}
 
 		/// <summary>
