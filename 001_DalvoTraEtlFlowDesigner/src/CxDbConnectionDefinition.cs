@@ -542,12 +542,13 @@ namespace DalvoTra.EtlFlowDesigner
 
         public string GetSqlServerConnectionString()
         {
-            // Returns an empty string for non-SQL Server types; the port is not part of this
-            // string, only the host as Data Source.
+            // Returns an empty string for non-SQL Server types; the Data Source is the host,
+            // followed by ",port" when a port is set.
             return 
                 (JdbcDriverTypeEn != NxJdbcDriverType.SqlServer) ? "" : 
                 (string.Format("User Id={0};Password={1};Database={2};Data Source={3}",
-                MsSqlUser, MsSqlPassword, MsSqlDatabase, MsSqlHost));
+                MsSqlUser, MsSqlPassword, MsSqlDatabase,
+                string.IsNullOrEmpty(MsSqlPort) ? MsSqlHost : MsSqlHost + "," + MsSqlPort));
         }
 
         //- Protected data members ----------------------------------
