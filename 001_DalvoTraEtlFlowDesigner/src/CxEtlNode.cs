@@ -130,10 +130,12 @@ namespace DalvoTra.EtlFlowDesigner
 		/// </summary>
 		public void DeleteLinks()
 		{
-			// The enumerator is rewound first so every destination link is visited from the start.
-			Port.DestinationLinks.Reset();
-			while (Port.DestinationLinks.MoveNext())
-				m_ActionWidget.CurrentView.Document.Remove((GoObject)Port.DestinationLinks.Current);
+			// The destination links are copied first so every one is visited while they are removed.
+			ArrayList links = new ArrayList();
+			foreach (IGoLink link in Port.DestinationLinks)
+				links.Add(link);
+			foreach (IGoLink link in links)
+				m_ActionWidget.CurrentView.Document.Remove((GoObject)link);
 		}
 
 		public static bool IsLinked(CxEtlNode a, CxEtlNode b)
