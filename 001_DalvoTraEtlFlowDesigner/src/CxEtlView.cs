@@ -102,8 +102,9 @@ namespace DalvoTra.EtlFlowDesigner
 			m_ScalePanel = panel;
 			if (m_ScalePanel != null)
 			{
-				// The paint handler is attached each time a panel is set, so setting the same
-				// panel twice paints the scale twice per Paint event.
+				// The paint handler is detached before it is attached, so setting the same
+				// panel again keeps a single handler.
+				m_ScalePanel.Paint -= new PaintEventHandler(PanelOnPaint);
 				m_ScalePanel.Paint += new PaintEventHandler(PanelOnPaint);
 				// The ruler is visible only in Gantt mode, and the grid lines are drawn only then.
 				m_ScalePanel.Visible = m_PaintMode == NxPaintMode.GanttChart ? true : false;
@@ -163,7 +164,7 @@ namespace DalvoTra.EtlFlowDesigner
 					float start = (float) Math.Ceiling( (double) (int) (docPosition / GridCellSize.Width) );
 					for (float i = start; i < start + scalePanelWidth / drawShift; i = i + 1f)
 					{
-						float xPos = 2 + (i-start) * drawShift - (float) (docPosition - (start * drawShift));
+						float xPos = 2 + (i-start) * drawShift - (float) (docPosition - (start * GridCellSize.Width)) * DocScale;
 						Font font = new Font(ScalePanel.Font.FontFamily, 7);
 						float y = center;
 						float lineLength = center * 2;
@@ -199,8 +200,11 @@ namespace DalvoTra.EtlFlowDesigner
 							Brushes.Black, 
 							xPos + 2, 
 							center);
+						font.Dispose();
 					}
 				}
+				pen.Dispose();
+				g.Dispose();
 			}
 		}
 
@@ -523,12 +527,11 @@ namespace DalvoTra.EtlFlowDesigner
 		/// Removes all selected objects from the document
 		public void DeleteSelectionFromDocument()
 		{
-			GoCollectionEnumerator it = Selection.GetEnumerator();
-			// Objects are removed while the selection is enumerated; removing them can also change
+			GoObject[] items = Selection.CopyArray();
+			// Objects are removed from a copy of the selection, since removing them can also change
 			// the selection.
-			while (it.MoveNext())
+			foreach (GoObject node in items)
 			{
-				GoObject node = it.Current;
 				Document.Remove(node);
 			}
 		}

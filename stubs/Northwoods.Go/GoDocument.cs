@@ -68,6 +68,7 @@ namespace Northwoods.Go
 		internal virtual void Remove(GoObject obj) { m_Items.Remove(obj); }
 		internal bool Contains(GoObject obj) { return m_Items.Contains(obj); }
 		public virtual void Clear() { m_Items.Clear(); }
+		public virtual GoObject[] CopyArray() { return m_Items.ToArray(); }
 		/// <summary>Enumerates a snapshot, so the collection may change meanwhile.</summary>
 		public GoCollectionEnumerator GetEnumerator() { return new GoCollectionEnumerator(m_Items.ToArray()); }
 		IEnumerator<GoObject> IEnumerable<GoObject>.GetEnumerator() { return GetEnumerator(); }
