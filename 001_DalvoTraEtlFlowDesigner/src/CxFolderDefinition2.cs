@@ -90,8 +90,8 @@ namespace DalvoTra.EtlFlowDesigner {
     }
     
     public string SizeEx {
-      // An empty Size gives an empty display; otherwise Size must parse as an int.
-      get {return Size != "" ? ConvertSize(int.Parse(Size)) : "";}
+      // An empty Size gives an empty display; otherwise Size must parse as a long.
+      get {return Size != "" ? ConvertSize(long.Parse(Size)) : "";}
 		}
 
     protected override bool IsStorable(string name) {
@@ -101,7 +101,7 @@ namespace DalvoTra.EtlFlowDesigner {
     /// <summary>
     /// Uses the same 1024-step scaling as CxFileDefinition: 2048 gives "2 Kb".
     /// </summary>
-    protected string ConvertSize(int size) {
+    protected string ConvertSize(long size) {
       String SizeInChar = "";
       double SizeInDouble = size;
       if (SizeInDouble / 1024 >= 1) {
