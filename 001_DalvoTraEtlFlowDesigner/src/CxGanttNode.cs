@@ -103,6 +103,7 @@ namespace DalvoTra.EtlFlowDesigner
 			
 			// add the label with the text
 			m_Label = CreateLabel(this.TaskName);
+			this.Add(m_Label);
 			this.Label.Text = "Show";
 			this.Label.Text = this.TaskName;	
 			
