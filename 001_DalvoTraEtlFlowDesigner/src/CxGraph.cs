@@ -78,6 +78,8 @@ using System.Drawing;
 						IList resCycle = (System.Collections.IList)CxUtils.Revert( nodeChain );
 						throw new ExCycleInGraphException( resCycle );
 					}
+					if ( nodeChain.Contains( pred ) )
+						continue;
 
 					int listCount = nodeChain.Count;
 					nodeChain.Add( pred );
@@ -474,10 +476,10 @@ using System.Drawing;
 					CxGraphNodeEx node = (CxGraphNodeEx)nodeExList[i];
 					if (node.XLevel == j)
 					{
-						// Unlike FlowArrange, the row spacing for Vertical uses the node height.
+						// As in FlowArrange, the row spacing for Vertical uses the node width.
 						if ( direction == NxLayoutDirection.Vertical )
 							point = new PointF(
-								(float)(leftOffset + (2 * nodeSize.Height * node.YLevel )),
+								(float)(leftOffset + (2 * nodeSize.Width * node.YLevel )),
 								(float)(xOffset + ( maxNodeWidth + deltaHeight ) / 2 )
 							);
 						else
