@@ -1231,13 +1231,17 @@ namespace DalvoTra.EtlFlowDesigner
 
         /// <summary>
         /// The list views are copied back into the definition before the base class writes the
-        /// simple fields. Both write into the same definition object.
+        /// simple fields. The lists are copied only when writing to the dialog's own definition,
+        /// since the store methods always target it.
         /// </summary>
         protected override void WriteDataToDefinition(IxDefinition definition)
         {
-            StoreMailingLists();
-            StoreMailingEvents();
-            StoreOptions();
+            if( definition == Definition )
+            {
+                StoreMailingLists();
+                StoreMailingEvents();
+                StoreOptions();
+            }
             base.WriteDataToDefinition(definition);
         } // WriteDataToDefinition
 
