@@ -1227,7 +1227,7 @@ namespace DalvoTra.EtlFlowDesigner
 			for (int i = 0; i < charsToReplace.Length; i++)
 			{
 				String oldChars = new String(charsToReplace[i], 1);
-				String newChars = i < replacementChars.Length - 1 ? new String(replacementChars[i], 1) : "";
+				String newChars = i < replacementChars.Length ? new String(replacementChars[i], 1) : "";
 				temp = temp.Replace(oldChars, newChars);
 			}
 			return temp;
@@ -1537,7 +1537,7 @@ namespace DalvoTra.EtlFlowDesigner
 				string sizeHeight = dWnd.GetValue("DockSizeHeight").ToString();
 				string sizeWidth = dWnd.GetValue("DockSizeWidth").ToString();
 				if (sizeHeight!=null && sizeWidth!=null) docWnd.DockedSize
-						= new Size(int.Parse(sizeWidth) , docWnd.DockedSize.Height+int.Parse(sizeHeight));
+						= new Size(int.Parse(sizeWidth) , int.Parse(sizeHeight));
 
 				string dockStyle = dWnd.GetValue("DocStyle").ToString();
 				if(dockStyle==BarDockStyle.Top.ToString()) 
