@@ -621,12 +621,17 @@ namespace DalvoTra.EtlFlowDesigner
           { // get validated object
             CxAttachedObject attached = (CxAttachedObject)lvObjects.Items[i].Tag;
             // indicate that it is executing now
+            int previousImageIndex = item.ImageIndex;
             item.ImageIndex = 2;
             // give chance to screen manager 
             Application.DoEvents();
 
             // process messages and check if stop requested - exit loop
-            if (!ValidatingNow) break;
+            if (!ValidatingNow)
+            {
+              item.ImageIndex = previousImageIndex;
+              break;
+            }
 
             // Counts only checked items, so the label reads "n of m" with m taken from
             // CheckedItems; unchecking items during the run changes m.
