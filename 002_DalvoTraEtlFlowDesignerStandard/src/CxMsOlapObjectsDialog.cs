@@ -214,7 +214,10 @@ namespace DalvoTra.EtlFlowDesigner._Standard
 
     private void vwObjects_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
     {
-      DataRow dataRow = ((DataRowView)vwObjects.GetRow(e.FocusedRowHandle)).Row;
+      DataRowView rowView = vwObjects.GetRow(e.FocusedRowHandle) as DataRowView;
+      if (rowView == null)
+        return;
+      DataRow dataRow = rowView.Row;
 
       // The process type cannot be changed on rows showing the virtual-cube icon.
       riComboBox.ReadOnly = ((string)dataRow["Icon"] == CxMsOlapObjectsDefinition.ICON_CUBE_VIRTUAL);
