@@ -1732,6 +1732,7 @@ namespace DalvoTra.EtlFlowDesigner
         protected void LoadActions()
         {
             ArrayList loadViewIconProcessedList = new ArrayList();
+            Hashtable viewIconShifts = new Hashtable();
             // Only the first generated button starts a group, which separates the action types
             // from the Arrow and Comment buttons.
             bool makeBeginGroup = true;
@@ -1790,8 +1791,9 @@ namespace DalvoTra.EtlFlowDesigner
                         ilViewIcon.Images.Add(ignoredImageList.Images[i]);
                     }
                     loadViewIconProcessedList.Add(imageList);
+                    viewIconShifts[imageList] = currentViewIcon;
                 }
-                actionType.ViewIconShift = currentViewIcon;
+                actionType.ViewIconShift = (int)viewIconShifts[imageList];
             }
             bar.EndUpdate();
         }
