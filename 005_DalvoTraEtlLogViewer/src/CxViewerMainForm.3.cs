@@ -275,7 +275,7 @@ namespace DalvoTra.EtlLogViewer
        using(new CxWaitCursorWithMessage("Reading repository data..."))
         {
 		 String tmp_TASK_NAME = CurrentTaskName;
-         m_TaskHolder.Open(CxMetadata.GetTaskQuery(this.TablePrefix,m_EtlHolder.OrderBy),
+         m_TaskHolder.Open(CxMetadata.GetTaskQuery(this.TablePrefix,m_TaskHolder.OrderBy),
                            CxViewerOptionsDefinition.Options);
          m_TaskHolder.ExchangeValues();
          m_TaskHolder.FillDxGrid();
@@ -294,7 +294,7 @@ namespace DalvoTra.EtlLogViewer
      using(new CxWaitCursorWithMessage("Reading task schedule data..."))
       {
        string l_TASK_SCHED_ID = CurrentLaunchMomentId;
-       m_TaskScheduleHolder.Open(CxMetadata.GetTaskScheduleQuery(this.TablePrefix,m_EtlHolder.OrderBy),
+       m_TaskScheduleHolder.Open(CxMetadata.GetTaskScheduleQuery(this.TablePrefix,m_TaskScheduleHolder.OrderBy),
                                  CxViewerOptionsDefinition.Options,CurrentTaskName);
        m_TaskScheduleHolder.ExchangeValues();
        m_TaskScheduleHolder.FillDxGrid();
@@ -308,7 +308,7 @@ namespace DalvoTra.EtlLogViewer
      using(new CxWaitCursorWithMessage("Reading task instance data..."))
       {
        string l_TASK_LOG_ID = CurrentTaskLogId;
-       m_TaskLogHolder.Open(CxMetadata.GetTaskLogQuery(this.TablePrefix,m_EtlHolder.OrderBy),
+       m_TaskLogHolder.Open(CxMetadata.GetTaskLogQuery(this.TablePrefix,m_TaskLogHolder.OrderBy),
                             CxViewerOptionsDefinition.Options,CurrentTaskName,DateTime.Now.AddDays(-CxViewerOptionsDefinition.Options.Deepness));
        m_TaskLogHolder.ExchangeValues();
        m_TaskLogHolder.FillDxGrid();
