@@ -116,14 +116,14 @@ namespace DalvoTra.EtlFlowDesigner {
 
     public string SizeEx {
       // Size holds a byte count as text. An empty Size shows as empty.
-      get {return Size != "" ? ConvertSize(int.Parse(Size)) : "";}
+      get {return Size != "" ? ConvertSize(long.Parse(Size)) : "";}
     }
 
     /// <summary>
     /// Divides by 1024 up to three times and rounds to 2 decimals. 1572864 gives "1.5 Mb", and
     /// values under 1024 keep a unit-less "512 ".
     /// </summary>
-    protected string ConvertSize(int size) {
+    protected string ConvertSize(long size) {
       String SizeInChar = "";
       double SizeInDouble = size;
       if (SizeInDouble / 1024 >= 1) {
