@@ -648,18 +648,18 @@ namespace DalvoTra.EtlFlowDesigner
 
                     SetProgress(0, "");
 
-                    int totalSize = 0;
-                    int alreadySize = 0;
+                    long totalSize = 0;
+                    long alreadySize = 0;
                     // The starting total is the definition's local size; the sizes of unchecked
                     // rows are taken off below so only selected files count toward progress.
-                    int allowedFilesSize = int.Parse(TransferFileListDefinition.LocalSize);
+                    long allowedFilesSize = long.Parse(TransferFileListDefinition.LocalSize);
 
                     foreach (DataRow row in m_Table.Rows)
                     {
                         // The check column stores the strings "True" and "False", so rows are
                         // compared by text rather than as booleans.
                         if (row[gcNeedProcess.FieldName].ToString() == bool.FalseString)
-                            totalSize += (!CxUtils.IsEmpty(row[gcLocalFileSize.FieldName].ToString())) ? int.Parse(row[gcLocalFileSize.FieldName].ToString()) : 0;
+                            totalSize += (!CxUtils.IsEmpty(row[gcLocalFileSize.FieldName].ToString())) ? long.Parse(row[gcLocalFileSize.FieldName].ToString()) : 0;
                     }
 
                     allowedFilesSize -= totalSize;
@@ -688,7 +688,7 @@ namespace DalvoTra.EtlFlowDesigner
                             {
                                 // The size is counted even when NeedToTransfer declines the file,
                                 // so skipped files still move the bar forward.
-                                alreadySize += int.Parse(row[gcLocalFileSize.FieldName].ToString());
+                                alreadySize += long.Parse(row[gcLocalFileSize.FieldName].ToString());
                                 if (NeedToTransfer(row))
                                     CxFileTransfer.UploadFile(Connection, localFile, remoteDirectory, row[gcRemoteFileName.FieldName].ToString());
                             }
