@@ -85,16 +85,16 @@ namespace DalvoTra.EtlFlowDesigner
 
                     SetProgress(0, "");
 
-                    int totalSize = 0;
-                    int alreadySize = 0;
+                    long totalSize = 0;
+                    long alreadySize = 0;
                     // The starting total is the definition's remote size; the sizes of unchecked
                     // rows are taken off below so only selected files count toward progress.
-                    int allowedFilesSize = int.Parse(TransferFileListDefinition.RemoteSize);
+                    long allowedFilesSize = long.Parse(TransferFileListDefinition.RemoteSize);
 
                     foreach (DataRow row in m_Table.Rows)
                     {
                         if (row[gcNeedProcess.FieldName].ToString() == bool.FalseString)
-                            totalSize += (!CxUtils.IsEmpty(row[gcRemoteFileSize.FieldName].ToString())) ? int.Parse(row[gcRemoteFileSize.FieldName].ToString()) : 0;
+                            totalSize += (!CxUtils.IsEmpty(row[gcRemoteFileSize.FieldName].ToString())) ? long.Parse(row[gcRemoteFileSize.FieldName].ToString()) : 0;
                     }
 
                     allowedFilesSize -= totalSize;
