@@ -366,7 +366,7 @@ namespace DalvoTra.EtlFlowDesigner
             CxConnectionComboBoxWrapper.Register(cbConnectionName, NxConnectionType.ServerConnection);
             LoadConnections();
             base.ReadDataFromDefinition (definition);
-            CxBrowseRemoteDirecoryWrapper.Register(edRemoteDirectory, new DxLoadDataDelegate(LoadFolderData));
+            CxBrowseRemoteDirectoryWrapper.Register(edRemoteDirectory, new DxLoadDataDelegate(LoadFolderData));
         }
 
         protected void LoadConnections()

@@ -8,7 +8,7 @@ namespace DalvoTra.EtlFlowDesigner
 	/// Turns a ButtonEdit into a remote folder picker. The picked tree node's Tag, a relative path,
 	/// becomes the editor text.
 	/// </summary>
-	public class CxBrowseRemoteDirecoryWrapper
+	public class CxBrowseRemoteDirectoryWrapper
 	{
 		protected ButtonEdit m_Control;
 		protected CxServerConnectionDefinition m_Connection;
@@ -20,18 +20,18 @@ namespace DalvoTra.EtlFlowDesigner
 		/// </summary>
 		public static void Register(ButtonEdit control, CxServerConnectionDefinition connection)
 		{
-			new CxBrowseRemoteDirecoryWrapper(control, connection);
+			new CxBrowseRemoteDirectoryWrapper(control, connection);
 		}
 
 		public static void Register(ButtonEdit control, DxLoadDataDelegate loadData)
 		{
-			new CxBrowseRemoteDirecoryWrapper(control, loadData);
+			new CxBrowseRemoteDirectoryWrapper(control, loadData);
 		}
 
 		/// <summary>
 		/// Sets the connection; the load delegate reads the folders of that connection.
 		/// </summary>
-		protected CxBrowseRemoteDirecoryWrapper(ButtonEdit control, CxServerConnectionDefinition connection)
+		protected CxBrowseRemoteDirectoryWrapper(ButtonEdit control, CxServerConnectionDefinition connection)
 		{
 			m_Control = control;
 			m_Control.ButtonClick += new ButtonClickEventHandler(this.ControlButtonClick);
@@ -43,7 +43,7 @@ namespace DalvoTra.EtlFlowDesigner
 		/// <summary>
 		/// Sets only the load delegate; the connection stays null.
 		/// </summary>
-		protected CxBrowseRemoteDirecoryWrapper(ButtonEdit control, DxLoadDataDelegate loadData)
+		protected CxBrowseRemoteDirectoryWrapper(ButtonEdit control, DxLoadDataDelegate loadData)
 		{
 			m_Control = control;
 			m_Control.ButtonClick += new ButtonClickEventHandler(this.ControlButtonClick);
@@ -53,7 +53,7 @@ namespace DalvoTra.EtlFlowDesigner
 
 		protected void SelectRemoteDirectory()
 		{
-			object dirNode = (object)CxTreeDropDownForm.SelectDirectory(m_Control, m_LoadDataDelegate);
+			object dirNode = CxTreeDropDownForm.SelectDirectory(m_Control, m_LoadDataDelegate);
 
 			// The text is replaced only when the chosen path differs from the current one.
 			if (dirNode != null && dirNode is TreeNode
