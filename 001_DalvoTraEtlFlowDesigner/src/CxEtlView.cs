@@ -158,7 +158,7 @@ namespace DalvoTra.EtlFlowDesigner
 					g.DrawLine(pen, 0, center, scalePanelWidth, center);
 					// Tick spacing in screen pixels is the cell width times the zoom, for example
 					// 100 for hours at scale 0.5 gives 50 pixels.
-					float drawShift = (float) GridCellSize.Width * DocScale;
+					float drawShift = GridCellSize.Width * DocScale;
 					// The first tick index is the number of whole cells scrolled past on the left
 					// of the document.
 					float start = (float) Math.Ceiling( (double) (int) (docPosition / GridCellSize.Width) );

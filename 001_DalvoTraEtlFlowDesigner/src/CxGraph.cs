@@ -75,7 +75,7 @@ using System.Drawing;
 					{
 						// The reported cycle is the path reversed, so it reads from predecessor to
 						// owner.
-						IList resCycle = (System.Collections.IList)CxUtils.Revert( nodeChain );
+						IList resCycle = CxUtils.Revert( nodeChain );
 						throw new ExCycleInGraphException( resCycle );
 					}
 					if ( nodeChain.Contains( pred ) )
