@@ -249,6 +249,12 @@ namespace DalvoTra.Tests
 				((CxAbstractDefinition)package.ActionDefinition)["Name"] = "Package";
 				((CxAbstractDefinition)package.ActionDefinition)["PackageFileName"] = "missing.dts";
 				CxEtl.Etl.AddAction(package);
+				AddScriptAction("Stage", "missing.sql");
+				CxEtlFlowDefinition flow = CxEtl.Etl.MainEtlFlow;
+				CxAction load = (CxAction)flow.ActionList[0], stage = (CxAction)flow.ActionList[2];
+				flow.AddOneCondition(load, package, NxConditionType.OnSuccess);
+				flow.AddOneCondition(package, stage, NxConditionType.OnSuccess);
+				flow.AddOneCondition(stage, package, NxConditionType.OnSuccess);
 				string etlFile = Harness.TempFile("validate.etl");
 				CxEtl.Etl.Save(etlFile);
 
@@ -274,6 +280,7 @@ namespace DalvoTra.Tests
 				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
 				Assert.Contains("Warehouse (Database Connection) passed.", log);
 				Assert.Contains("Package (DTS Package) FAILED: DTS package file missing.dts does not exist", log);
+				Assert.Contains("Validate (Main Flow) FAILED: Actions Stage, Package make up cycle", log);
 				Close(form);
 			}
 		}
