@@ -488,19 +488,22 @@ namespace DalvoTra.Tests
 			Insert("insert into opb_load_session (session_id, sessname, subj_id) values (?, ?, ?)", 20, "s_ledger", 2);
 			Insert("insert into opb_batch_object (object_id, parent_id) values (?, ?)", 12, 5);
 			List<string> folders = null, sessions = null;
+			string stopType = null;
 			Place("Infa", null,
 				dialog =>
 				{
+					stopType = Find<ComboBox>(dialog, "cbStopType").Text;
 					Type(dialog, "edName", "Load orders session");
 					Pick(dialog, "cbConnection", "Infa");
 					folders = Items(dialog, "cbFolder");
 					Click(dialog, "btOk");
 				},
 				dialog => { Pick(dialog, "cbFolder", "Sales"); sessions = Items(dialog, "cbSession"); Pick(dialog, "cbSession", "s_load_orders"); },
-				dialog => Click(dialog, "btOk"));
+				dialog => { Check(dialog, "cbTimeoutOnOff"); Pick(dialog, "cbStopType", "stop it immediately"); Click(dialog, "btOk"); });
 			Assert.Equal(new[] { "Folder could not be empty." }, m_Errors.ToArray());
 			Assert.Equal(new[] { "Finance", "Sales" }, folders.ToArray());
 			Assert.Equal(new[] { "s_load_items", "s_load_orders" }, sessions.ToArray());
+			Assert.Equal("try to stop it", stopType);
 
 			string xml = SaveAndOpen("infa.etl");
 			Assert.Contains("s_load_orders", xml);
@@ -509,6 +512,8 @@ namespace DalvoTra.Tests
 				Assert.Equal("Infa", Find<Control>(dialog, "cbConnection").Text);
 				Assert.Equal("Sales", Find<ComboBox>(dialog, "cbFolder").Text);
 				Assert.Equal("s_load_orders", Find<ComboBox>(dialog, "cbSession").Text);
+				Assert.True(Find<CheckBox>(dialog, "cbTimeoutOnOff").Checked);
+				Assert.Equal("stop it immediately", Find<ComboBox>(dialog, "cbStopType").Text);
 			});
 		}
 
