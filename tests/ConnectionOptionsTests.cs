@@ -227,6 +227,28 @@ namespace DalvoTra.Tests
 			Assert.Equal("5", options.TimingOptions.TimeScaleStep);
 			Assert.Equal("/usr/bin/bcp", options.OtherOptions.Bcp);
 			Assert.Equal("EMEA", ((CxOptionDefinition)options.UserDefinedOptions.Options[0]).Value);
+
+			List<string> messages = new List<string>();
+			using (Dialogs(form =>
+			{
+				if (form is CxOptionsDialog)
+					Later(form,
+						dialog => ((RadioButton)Show(dialog, "rbTiming__UseActualTime")).Checked = true,
+						dialog => Click(dialog, "btAddOption"),
+						dialog => Click(dialog, "btTiming__AnalyzeLog"),
+						dialog => Click(dialog, "btCancel"));
+				else if (form is CxOptionDialog)
+					Later(form, dialog => { Type(dialog, "edName", "STAGE"); Type(dialog, "edValue", "test"); }, dialog => Click(dialog, "btOk"));
+				else
+				{
+					messages.Add(form.Text);
+					Harness.Close(form, DialogResult.OK);
+				}
+			}))
+				Assert.False(CxEtl.Etl.Options.Edit());
+			Assert.Equal(new[] { "Success" }, messages.ToArray());
+			Assert.Empty(m_Errors);
+			Assert.Equal("REGION", ((CxOptionDefinition)Assert.Single(CxEtl.Etl.Options.UserDefinedOptions.Options)).Name);
 		}
 
 		[Fact]
