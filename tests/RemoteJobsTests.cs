@@ -174,6 +174,9 @@ namespace DalvoTra.Tests
 				AddDbConnection();
 				AddScriptAction("Load", "load.sql");
 				AddScriptAction("Keep", "keep.sql");
+				using (FileStream big = File.Create(Path.Combine(Path.GetDirectoryName(etlFile), "big.sql")))
+					big.SetLength(3L << 30);
+				AddScriptAction("Big", "big.sql");
 				CxEtl.Etl.Save(etlFile);
 				string remote = Path.Combine(m_Server.Root, "load.sql");
 				File.WriteAllText(remote, "older");
@@ -188,7 +191,11 @@ namespace DalvoTra.Tests
 					Later(f, delegate
 					{
 						foreach (DataRow row in Rows(f).Rows)
+						{
 							row["OverrideOption"] = "Override if file date later";
+							if ((string)row["LocalFileName"] == "big.sql")
+								row["NeedProcess"] = "False";
+						}
 						compared = new string[Rows(f).Rows.Count];
 						for (int i = 0; i < compared.Length; i++)
 							compared[i] = Rows(f).Rows[i]["RemoteFileName"] + " " + Rows(f).Rows[i]["FilesCompare"];
@@ -197,7 +204,8 @@ namespace DalvoTra.Tests
 					});
 				}))
 					Click(form, "biFileUploadEtlFiles");
-				Assert.Equal(new string[] { "upload.etl New", "load.sql Changed", "keep.sql Changed" }, compared);
+				Assert.Equal(new string[] { "upload.etl New", "load.sql Changed", "keep.sql Changed", "big.sql New" }, compared);
+				Assert.False(File.Exists(Path.Combine(m_Server.Root, "big.sql")));
 				Assert.Equal("insert into target select * from source", File.ReadAllText(remote));
 				Assert.Equal("newer on the server", File.ReadAllText(newer));
 				Assert.True(File.Exists(Path.Combine(m_Server.Root, "upload.etl")));
