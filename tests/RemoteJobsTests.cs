@@ -191,11 +191,11 @@ namespace DalvoTra.Tests
 					Later(f, delegate
 					{
 						foreach (DataRow row in Rows(f).Rows)
-						{
 							row["OverrideOption"] = "Override if file date later";
+						Find<Button>(f, "btSelectAll").PerformClick();
+						foreach (DataRow row in Rows(f).Rows)
 							if ((string)row["LocalFileName"] == "big.sql")
 								row["NeedProcess"] = "False";
-						}
 						compared = new string[Rows(f).Rows.Count];
 						for (int i = 0; i < compared.Length; i++)
 							compared[i] = Rows(f).Rows[i]["RemoteFileName"] + " " + Rows(f).Rows[i]["FilesCompare"];
