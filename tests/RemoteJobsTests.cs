@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -267,11 +268,23 @@ namespace DalvoTra.Tests
 				CxEtl.Etl.Save(etlFile);
 
 				string problem = null;
+				List<int> stopped = new List<int>();
 				using (Harness.OnModal(f =>
 				{
 					if (f is CxValidationForm)
 						Later(f, delegate
 						{
+							BarEditItem progress = (BarEditItem)typeof(CxValidationForm).GetField("biProgress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+							EventHandler stop = null;
+							stop = delegate
+							{
+								progress.EditValueChanged -= stop;
+								f.BeginInvoke((MethodInvoker)delegate { Find<Button>(f, "btValidate").PerformClick(); });
+							};
+							progress.EditValueChanged += stop;
+							Find<Button>(f, "btValidate").PerformClick();
+							foreach (ListViewItem item in Find<ListView>(f, "lvObjects").Items)
+								stopped.Add(item.ImageIndex);
 							Find<Button>(f, "btValidate").PerformClick();
 							foreach (ListViewItem item in Find<ListView>(f, "lvObjects").Items)
 								if (item.Text == "Load")
@@ -283,6 +296,7 @@ namespace DalvoTra.Tests
 						AnswerFileDialog(f, etlFile + ".log");
 				}))
 					Click(form, "biWorkflowValidate");
+				Assert.All(stopped, image => Assert.Equal(3, image));
 				Assert.Contains("File \"missing.sql\" does not exist", problem);
 				string log = File.ReadAllText(etlFile + ".log");
 				Assert.Contains("Load (MS SQL Server SQL) FAILED: File \"missing.sql\" does not exist", log);
