@@ -224,7 +224,7 @@ namespace DalvoTra.Tests
 		}
 		#endregion
 
-		#region Issue 9 and 17: the Logs tab, properties, refresh, polling, options, save, task log, designer, help
+		#region The Logs tab, properties, refresh, polling, options, save, task log, designer, help
 		[Fact]
 		public void LogsTabListsRecentRunsWithDurationAndSuccessTheFocusedRunsActionsAndTheirSteps()
 		{
@@ -443,7 +443,7 @@ namespace DalvoTra.Tests
 		}
 		#endregion
 
-		#region Issue 18: tasks, start now, stop, close an instance or a run
+		#region Tasks, start now, stop, close an instance or a run
 		/// <summary>Answers the task dialog: name, command line and two launch moments, then OK.</summary>
 		static Action<Form> TaskDialog(string name, string commandLine, List<string> forms)
 		{
@@ -668,7 +668,7 @@ namespace DalvoTra.Tests
 		}
 		#endregion
 
-		#region Issue 23: refresh after a click on the focused task, the options' required fields
+		#region Refresh after a click on the focused task, the options' required fields
 		[Fact]
 		public void RefreshAfterClickingTheFocusedTaskRowKeepsTheTasksInTheGrid()
 		{
