@@ -1731,7 +1731,6 @@ namespace DalvoTra.EtlFlowDesigner
         /// </summary>
         protected void LoadActions()
         {
-            ArrayList loadViewIconProcessedList = new ArrayList();
             Hashtable viewIconShifts = new Hashtable();
             // Only the first generated button starts a group, which separates the action types
             // from the Arrow and Comment buttons.
@@ -1782,7 +1781,7 @@ namespace DalvoTra.EtlFlowDesigner
                 ImageList imageList = actionType.ViewImageList;
                 ImageList ignoredImageList = actionType.ViewIgnoreImageList;
                 // An image list shared by several action types is copied only once.
-                if (loadViewIconProcessedList.IndexOf(imageList) == -1)
+                if (!viewIconShifts.ContainsKey(imageList))
                 {
                     currentViewIcon = ilViewIcon.Images.Count;
                     for (int i = 0; i < imageList.Images.Count; i++)
@@ -1790,7 +1789,6 @@ namespace DalvoTra.EtlFlowDesigner
                         ilViewIcon.Images.Add(imageList.Images[i]);
                         ilViewIcon.Images.Add(ignoredImageList.Images[i]);
                     }
-                    loadViewIconProcessedList.Add(imageList);
                     viewIconShifts[imageList] = currentViewIcon;
                 }
                 actionType.ViewIconShift = (int)viewIconShifts[imageList];
