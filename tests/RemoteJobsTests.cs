@@ -218,7 +218,10 @@ namespace DalvoTra.Tests
 		public void DownloadCopiesTheChosenRemoteFileUnderTheLocalFolderWithItsDate()
 		{
 			using (TestMainForm form = Start("Download"))
+			using (EtlServer other = new EtlServer())
 			{
+				CxEtl.Etl.ConnectionManager[NxConnectionType.ServerConnection].Add(other.Connection("Other"));
+				File.WriteAllText(Path.Combine(other.Root, "other.csv"), "2;other order");
 				string etlFile = Harness.TempFile("download.etl");
 				CxEtl.Etl.Save(etlFile);
 				Directory.CreateDirectory(Path.Combine(m_Server.Root, "data"));
@@ -227,6 +230,7 @@ namespace DalvoTra.Tests
 				DateTime date = new DateTime(2026, 3, 1, 8, 30, 0);
 				File.SetLastWriteTime(remote, date);
 
+				List<string> listed = new List<string>();
 				using (Harness.OnModal(f =>
 				{
 					Later(f, delegate
@@ -235,10 +239,19 @@ namespace DalvoTra.Tests
 							if (row["RemoteFileName"].ToString() == "orders.csv")
 								row["NeedProcess"] = "True";
 						Find<Button>(f, "btTransfer").PerformClick();
+						// Another server chosen while the local folder is empty lists its files once the folder is back.
+						Type(f, "edLocalDirectory", "");
+						Pick(f, "cbConnectionName", "Other");
+						Type(f, "edLocalDirectory", Path.GetDirectoryName(etlFile));
+						Find<Button>(f, "btRefresh").PerformClick();
+						foreach (DataRow row in Rows(f).Rows)
+							listed.Add(row["RemoteFileName"].ToString());
 						Find<Button>(f, "btCancel").PerformClick();
 					});
 				}))
 					Click(form, "biFileDownloadEtlFiles");
+				Assert.Contains("other.csv", listed);
+				Assert.DoesNotContain("orders.csv", listed);
 				string local = Path.Combine(Path.GetDirectoryName(etlFile), "data", "orders.csv");
 				Assert.Equal("1;first order", File.ReadAllText(local));
 				Assert.Equal(date, File.GetLastWriteTime(local));

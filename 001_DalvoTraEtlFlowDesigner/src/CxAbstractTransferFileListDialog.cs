@@ -1054,7 +1054,7 @@ namespace DalvoTra.EtlFlowDesigner
 		void cbConnectionName_ValueChanged(object sender, System.EventArgs e)
 		{
 			// A download needs both directories before a refresh. An upload needs only the remote
-			// one. Otherwise the new connection is not applied to the definition at all.
+			// one. Otherwise the new connection is applied to the definition without a refresh.
 			if (CxUtils.NotEmpty(this["RemoteDirectory"]) && CxUtils.NotEmpty(this["LocalDirectory"]) && TransferFileListDefinition.TransferType == NxTransferType.Download
 				|| CxUtils.NotEmpty(this["RemoteDirectory"]) && TransferFileListDefinition.TransferType == NxTransferType.Upload)
 			{
@@ -1065,6 +1065,8 @@ namespace DalvoTra.EtlFlowDesigner
 					RefreshData ();	
 				}
 			}
+			else
+				TransferFileListDefinition.Connection = Connection;
 		}
 
 		void CxAbstractTransferFileListDialog_KeyDown(object sender, KeyEventArgs e)
