@@ -564,7 +564,7 @@ using System.Drawing;
                     PointF rPoint = new PointF( 100 + randomX.Next( 50 ), 100 + randomY.Next( 50 ) );
 				}
 
-				// Here [i, j] counts links from i to j, for i not equal to j.
+				// Here [i, j] counts links between i and j in either direction, for i not equal to j.
 				int[,] adjacenceyMatrix = new int[nodeCount, nodeCount];
 				for ( int i = 0; i < nodeCount; i++ )
 				{
@@ -574,7 +574,7 @@ using System.Drawing;
 						{
 							adjacenceyMatrix[i, j] = 0;
 							for ( int c = 0; c < connectionList.Count; c++ )
-								if ( ( ( ((IxGraphConnection)connectionList[c]).Owner == (IxGraphNode)nodeList[i] ) && ( ((IxGraphConnection)connectionList[c]).Predecessor== (IxGraphNode)nodeList[i] ) ) || ( ( ((IxGraphConnection)connectionList[c]).Owner == (IxGraphNode)nodeList[j] ) && ( ((IxGraphConnection)connectionList[c]).Predecessor== (IxGraphNode)nodeList[i] ) ) )
+								if ( ( ( ((IxGraphConnection)connectionList[c]).Owner == (IxGraphNode)nodeList[i] ) && ( ((IxGraphConnection)connectionList[c]).Predecessor== (IxGraphNode)nodeList[j] ) ) || ( ( ((IxGraphConnection)connectionList[c]).Owner == (IxGraphNode)nodeList[j] ) && ( ((IxGraphConnection)connectionList[c]).Predecessor== (IxGraphNode)nodeList[i] ) ) )
 									adjacenceyMatrix[i, j] = adjacenceyMatrix[i, j] + 1;
 						}
 					}
@@ -584,7 +584,7 @@ using System.Drawing;
 				int endIndex = -1;
 				System.Collections.ArrayList endNodes = new System.Collections.ArrayList();
 				// Rows summing to 1 mark a candidate anchor (first one found); rows summing to 0
-				// are nodes with no outgoing links.
+				// are nodes with no links.
 				for ( int i = 0; i < nodeCount; i++ )
 				{
 					int indexCount = 0;
